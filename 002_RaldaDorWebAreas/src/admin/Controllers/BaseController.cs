@@ -1,0 +1,60 @@
+using System.Web.Mvc;
+using RaldaDor.DAL;
+using RaldaDor.Web.Helpers.Notification;
+using RaldaDor.Web.Areas.admin.DataModels.Models.Configuration;
+using RaldaDor.Web.Helpers;
+using System.Linq;
+using Microsoft.AspNet.Identity;
+namespace RaldaDor.Web.Areas.admin.Controllers
+{
+    public abstract class BaseController : Controller
+    {
+        public Toastr Toastr { get; set; }
+        protected RaldaDorAppEntities context = new RaldaDorAppEntities();
+        #region Helper Methods
+        public BaseController()
+        {
+            Toastr = new Toastr();
+        }
+        public ToastMessage AddToastMessage(string title, string message, ToastType toastType)
+        {
+            return Toastr.AddToastMessage(title, message, toastType);
+        }
+        #endregion
+        public void AdminSetting(BaseModel model)
+        {
+            var AdminSetting = context.Settings.Where(x => x.Id == 1).FirstOrDefault();
+
+        var claimsIdentity = User.Identity;
+            if (claimsIdentity.GetUserName() == "superadmin@admin.com")
+                model.UserRole = "superadmin@admin.com";
+            if(AdminSetting.AdminEvents != null)
+            model.AdminMenuEvents = (bool)AdminSetting.AdminEvents;
+            if (AdminSetting.AdminProject != null)
+                model.AdminMenuProjects = (bool)AdminSetting.AdminProject;
+            if (AdminSetting.AdminPhotoGallery != null)
+                model.AdminMenuPhotoGalleries = (bool)AdminSetting.AdminPhotoGallery;
+            if (AdminSetting.AdminProduct != null)
+                model.AdminMenuProducts = (bool)AdminSetting.AdminProduct;
+            if (AdminSetting.AdminMaterials != null)
+                model.AdminMenuMaterials = (bool)AdminSetting.AdminMaterials;
+            if (AdminSetting.AdminShowRooms != null)
+                model.AdminMenuShowRooms = (bool)AdminSetting.AdminShowRooms;
+            if (AdminSetting.AdminNews != null)
+                model.AdminMenuNews = (bool)AdminSetting.AdminNews;
+            if (AdminSetting.ArabicLanguage != null)
+                model.hasArabic = (bool)AdminSetting.ArabicLanguage;
+            if (AdminSetting.EnglishLanguage != null)
+                model.hasEnglish = (bool)AdminSetting.EnglishLanguage;
+            if (AdminSetting.AdminMobileSetting != null)
+                model.AdminMenuMobileSettings = (bool)AdminSetting.AdminMobileSetting;
+            model.ENCompanyName = AdminSetting.EnCompanyName;
+          
+          
+
+        }
+
+
+    }
+
+}
