@@ -10,8 +10,10 @@ namespace RaldaDor.DAL
         public int Id { get; set; }
         public string TitleNl { get; set; }
         public string TitleFr { get; set; }
+        public string TitleAr { get; set; }
         public string DescriptionNl { get; set; }
         public string DescriptionFr { get; set; }
+        public string DescriptionAr { get; set; }
         public string TitleEn { get; set; }
         public string DescriptionEn { get; set; }
         /// <summary>

@@ -9,6 +9,7 @@ namespace RaldaDor.DAL
         /// </summary>
         public int Id { get; set; }
         public string Title { get; set; }
+        public string TitleAr { get; set; }
         public string TitleNl { get; set; }
         public string TitleFr { get; set; }
         /// <summary>
@@ -19,6 +20,7 @@ namespace RaldaDor.DAL
         public string Image { get; set; }
         public Nullable<int> PhotoGalleryId { get; set; }
         public string Description { get; set; }
+        public string DescriptionAr { get; set; }
         public string DescriptionNl { get; set; }
         public string DescriptionFr { get; set; }
         public Nullable<bool> Featured { get; set; }

@@ -18,6 +18,7 @@ namespace RaldaDor.DAL
         /// </summary>
         public int Id { get; set; }
         public string Title { get; set; }
+        public string TitleAr { get; set; }
         public string TitleNl { get; set; }
         public string TitleFr { get; set; }
         public string MainImage { get; set; }
@@ -27,9 +28,11 @@ namespace RaldaDor.DAL
         /// </summary>
         public string PhotoGallery { get; set; }
         public string Description { get; set; }
+        public string DescriptionAr { get; set; }
         public string DescriptionNl { get; set; }
         public string DescriptionFr { get; set; }
         public string ShortDescription { get; set; }
+        public string ShortDescriptionAr { get; set; }
         public string ShortDescriptionNl { get; set; }
         public string ShortDescriptionFr { get; set; }
         /// <summary>

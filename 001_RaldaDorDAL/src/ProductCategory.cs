@@ -15,10 +15,12 @@ namespace RaldaDor.DAL
     
         public int Id { get; set; }
         public string Title { get; set; }
+        public string TitleAr { get; set; }
         public string TitleFr { get; set; }
         public string TitleNl { get; set; }
         public string Image { get; set; }
         public string Description { get; set; }
+        public string DescriptionAr { get; set; }
         public string DescriptionNl { get; set; }
         public string DescriptionFr { get; set; }
         /// <summary>

@@ -9,6 +9,7 @@ namespace RaldaDor.DAL
         /// </summary>
         public int Id { get; set; }
         public string Title { get; set; }
+        public string TitleAr { get; set; }
         public string TitleNl { get; set; }
         public string TitleFr { get; set; }
         public string DescriptionNl { get; set; }

@@ -1,0 +1,9 @@
+namespace RaldaDor.DAL
+{
+    using System;
+    
+    public partial class AspNetRole
+    {
+        public string Id { get; set; }
+    }
+}

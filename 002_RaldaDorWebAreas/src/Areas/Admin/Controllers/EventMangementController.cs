@@ -1,0 +1,244 @@
+using RaldaDor.Web.Areas.admin.DataModels.Models.Content;
+using RaldaDor.Web.Areas.admin.DataModels.Models.FrameWorkModels;
+using RaldaDor.Web.Helpers.Notification;
+using RaldaDor.DAL;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+using System.Security.Claims;
+using Microsoft.AspNet.Identity;
+using System.IO;
+namespace RaldaDor.Web.Areas.admin.Controllers
+{
+    [Authorize]
+    public class EventMangementController : BaseController
+    {
+        // GET: admin/EventMangement
+        public ActionResult Index()
+        {
+            EventModel model = new EventModel();
+            AdminSetting(model);
+            LoadLookups(model);
+          
+            return View(model);
+        }
+
+        [HttpPost]
+        public JsonResult Search(string Title, int? EventCategoryId, int jtStartIndex = 0, int jtPageSize = 20, string jtSorting = null)
+        {
+            var EventsQuery = from p in context.Events
+                              where ((Title == null || Title == "" ||
+                                  p.Title.ToLower().Contains(Title.ToLower())
+                                  ))
+                                  where ((EventCategoryId == null ||
+                                  p.EventCategory.Id == EventCategoryId
+                                  ))
+
+                              select new EventModel()
+                              {
+                                  Id = p.Id,
+                                  Title = p.Title
+
+                              };
+            var count = EventsQuery.Count();
+            List<EventModel> model = new List<EventModel>();
+
+
+            if (jtSorting.Equals("Id ASC"))
+            {
+                model = EventsQuery.OrderBy(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
+            }
+            else if (jtSorting.Equals("Id DESC"))
+            {
+                model = EventsQuery.OrderByDescending(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
+            }
+            else if (jtSorting.Equals("Title ASC"))
+            {
+                model = EventsQuery.OrderBy(item => item.Title).Skip(jtStartIndex).Take(jtPageSize).ToList();
+            }
+            else if (jtSorting.Equals("Title DESC"))
+            {
+                model = EventsQuery.OrderByDescending(item => item.Title).Skip(jtStartIndex).Take(jtPageSize).ToList();
+            }
+            return Json(new
+            {
+                Result = "OK",
+                Records = model,
+                TotalRecordCount = count,
+                JsonRequestBehavior.AllowGet
+            });
+        }
+        [HttpPost]
+        public ActionResult AddEditAr(EventModel model)
+        {
+            var modelcat = context.Events.Where(p => p.Id == model.Id).FirstOrDefault();
+
+            modelcat.TitleAr = model.TitleAr;
+            modelcat.DescriptionAr = model.DescriptionAr;
+            
+            context.SaveChanges();
+                AddToastMessage("Error", "Product updated successfully",
+                    ToastType.Success);
+
+            return RedirectToAction("/Index");
+        }
+        public ActionResult AddEdit(int? id)
+        {
+            EventModel model = new EventModel();
+            if (id.HasValue && id.Value > 0)
+            {
+                var entity = context.Events.Where(d => d.Id == id).FirstOrDefault();
+
+                model.Id = entity.Id;
+                model.Title = entity.Title;
+                model.TitleAr = entity.TitleAr;
+                model.Description = entity.Description;
+                model.DescriptionAr = entity.DescriptionAr;
+                model.MainPhoto = entity.Image;
+                model.EventCategoryId = entity.EventCategoryId;
+                model.PhotoGalleryId = entity.PhotoGalleryId;
+
+                model.Date = entity.Date.Value;
+            }
+            else
+            {
+                 model = new EventModel();
+                model.Date = DateTime.Now.Date;
+            }
+            AdminSetting(model);
+            LoadLookups(model);
+            return View(model);
+        }
+
+        [HttpPost]
+        public ActionResult AddEdit(EventModel model, IEnumerable<HttpPostedFileBase> files)
+        {
+            var projects = context.Projects.ToList();
+
+            if (ModelState.IsValid)
+            {
+                if (model.MainImage == null)
+                {
+                    if (string.IsNullOrEmpty(model.MainPhoto))
+                    {
+
+                        AddToastMessage("Error", "Image are required", ToastType.Error);
+                        LoadLookups(model);
+                        return View(model);
+                    }
+                }
+                Event eventpost = null;
+                string errors = "";
+                if (model.Id > 0)
+                {
+                    eventpost = context.Events.Where(p => p.Id == model.Id).FirstOrDefault();
+                }
+                else
+                    eventpost = new Event();
+
+
+                eventpost.Title = model.Title;
+
+                eventpost.Description = model.Description;
+                if (model.PhotoGalleryId.HasValue)
+                {
+                    eventpost.PhotoGalleryId = model.PhotoGalleryId;
+                }
+
+                eventpost.EventCategoryId = model.EventCategoryId;
+                eventpost.Date = model.Date;
+                if (model.MainImage != null && model.MainImage.ContentLength > 0)
+                {
+                    Stream fileStream = model.MainImage.InputStream;
+                    var fileName = Path.GetFileName(model.MainImage.FileName);
+                    var link = string.Format("/Uploads/Event/{0}", fileName);
+                    model.MainImage.SaveAs(Server.MapPath(link));
+                    eventpost.Image = fileName;
+                }
+
+
+                if (eventpost.Id == 0)
+                {
+                    context.Events.Add(eventpost);
+                    context.SaveChanges();
+                    TempData["Delete"] = "Delete";
+                    AddToastMessage("Success", "Event Added Successfully",
+                 ToastType.Success);
+                    return RedirectToAction("/Index");
+                }
+                else
+                {
+                    context.SaveChanges();
+                    AddToastMessage("Success", "Event Edited Successfully",
+ToastType.Success);
+                    return RedirectToAction("/Index");
+                }
+            }
+            else
+            {
+                LoadLookups(model);
+                List<string> errors = new List<string>();
+                foreach (var modelState in ModelState.Values)
+                {
+                    foreach (var error in modelState.Errors)
+                    {
+                        errors.Add(error.ErrorMessage);
+                        AddToastMessage("Error", error.ErrorMessage,
+                 ToastType.Error);
+                    }
+                }
+                if (model.MainImage == null)
+                {
+                    if (string.IsNullOrEmpty(model.MainPhoto))
+                    {
+
+                        AddToastMessage("Error", "Image are required", ToastType.Error);
+                        errors.Add("Image are required");
+                    }
+                }
+
+                return View(model);
+            }
+        }
+
+        public ActionResult Delete(int id)
+        {
+            var entity = context.Events.Find(id);
+            context.Events.Remove(entity);
+            context.SaveChanges();
+            return Json(new { status = true, entity = entity }, JsonRequestBehavior.AllowGet);
+        }
+
+        private void LoadLookups(EventModel model)
+        {
+            var projs = context.PhotoGalleries.ToList().Select((c) =>
+            {
+                var notification = new BaseObject();
+                notification.Id = c.Id;
+                notification.Name = c.Title;
+                return notification;
+            });
+            model.PhotoGalleryList = new List<BaseObject>();
+
+            model.PhotoGalleryList.Add(new BaseObject { Id = null, Name = "Select PhotoGallery" });
+            model.PhotoGalleryList.AddRange(projs.ToList());
+
+
+            var projsCategoies = context.EventCategories.ToList().Select((c) =>
+            {
+                var notification = new BaseObject();
+                notification.Id =c.Id;
+                notification.Name = c.Title;
+                return notification;
+            }
+           );
+            model.EventCategoryList = new List<BaseObject>();
+
+            model.EventCategoryList.Add(new BaseObject { Id = null, Name = "Select Event Category" });
+            model.EventCategoryList.AddRange(projsCategoies.ToList());
+        }
+    }
+}

@@ -1,0 +1,325 @@
+#region
+
+using RaldaDor.DAL;
+using RaldaDor.Web.Areas.admin.DataModels.Models.FrameWorkModels;
+using RaldaDor.Web.Areas.admin.DataModels.Models.Materials;
+using RaldaDor.Web.Helpers.Notification;
+using PagedList;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Web;
+using System.Web.Mvc;
+
+#endregion
+
+namespace RaldaDor.Web.Areas.admin.Controllers
+{
+    [Authorize]
+    public class MaterialMangementController : BaseController
+    {
+        // GET: /admin/MaterialMangement/
+        public ActionResult Index()
+        {
+            var model = new MaterialModel();
+
+            AdminSetting(model);
+
+            return View(model);
+        }
+
+        [HttpPost]
+        public JsonResult Search(string Title, int jtStartIndex = 0, int jtPageSize = 20, string jtSorting = null)
+        {
+            var Materials = context.Materials.Where(p =>
+                                     string.IsNullOrEmpty(Title) || p.Title.ToLower().Contains(Title.ToLower())).Select(
+                                         p => new MaterialModel { Id = p.Id, Title = p.Title });
+            var TotalRecords = Materials.Count();
+            List<MaterialModel> cpg = new List<MaterialModel>();
+            if (string.Equals(jtSorting, "Id ASC"))
+            {
+                cpg = Materials.OrderBy(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
+            }
+            else if (string.Equals(jtSorting, "Id DESC"))
+            {
+                cpg = Materials.OrderByDescending(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
+            }
+            else if (string.Equals(jtSorting, "Title ASC"))
+            {
+                cpg = Materials.OrderBy(item => item.Title).Skip(jtStartIndex).Take(jtPageSize).ToList();
+            }
+            else if (string.Equals(jtSorting, "Title DESC"))
+            {
+                cpg = Materials.OrderByDescending(item => item.Title).Skip(jtStartIndex).Take(jtPageSize).ToList();
+            }
+
+            return Json(new { Result = "OK", Records = cpg, TotalRecordCount = TotalRecords, JsonRequestBehavior.AllowGet });
+        }
+
+        [HttpPost]
+        public ActionResult AddEditAr(MaterialModel model)
+        {
+            var cpg = context.Materials.Where(p => p.Id == model.Id).FirstOrDefault();
+            cpg.TitleAr = model.TitleAr;
+            cpg.DescriptionAr = model.DescriptionAr;
+
+            context.SaveChanges();
+
+            AddToastMessage("Error", "Product updated successfully", ToastType.Success);
+            return RedirectToAction("/Index");
+        }
+
+        public ActionResult AddEdit(int? id)
+        {
+            var model = new MaterialModel();
+            if (id.HasValue && id.Value > 0)
+            {
+                var cpg = context.Materials.Where(d => d.Id == id).FirstOrDefault();
+                model.Id = cpg.Id;
+                model.Title = cpg.Title;
+                model.TitleAr = cpg.TitleAr;
+                model.Description = cpg.Description;
+                model.DescriptionAr = cpg.DescriptionAr;
+
+                model.MainPhoto = cpg.Image;
+                model.ProductId = cpg.ProductId;
+                if (cpg.PhotoGallery != null)
+                    model.PhotosUpload = cpg.PhotoGallery.Split(',').ToList();
+
+                LoadLookups(model);
+                AdminSetting(model);
+                return View(model);
+            }
+            else
+            {
+                model = new MaterialModel();
+                LoadLookups(model);
+                AdminSetting(model);
+                return View(model);
+            }
+        }
+
+        [HttpPost]
+        public ActionResult AddEdit(MaterialModel model, IEnumerable<HttpPostedFileBase> files, string[] SelectedProducts)
+        {
+            var products = context.Products.ToList();
+
+            if (ModelState.IsValid)
+            {
+                if (model.MainImage == null)
+                {
+                    if (string.IsNullOrEmpty(model.MainPhoto))
+                    {
+                        AddToastMessage("Error", "Image are required", ToastType.Error);
+                        LoadLookups(model);
+                        return View(model);
+                    }
+                }
+                else if (model.MainImage.ContentLength > 0 && !IsImageFile(model.MainImage.FileName))
+                {
+                    AddToastMessage("Error", "Only image files are allowed", ToastType.Error);
+                    LoadLookups(model);
+                    return View(model);
+                }
+
+                Material material = null;
+                string message = "";
+                if (model.Id.HasValue && model.Id.Value > 0)
+                {
+                    material = context.Materials.Where(p => p.Id == model.Id).FirstOrDefault();
+                }
+                else
+                    material = new Material();
+
+                material.Title = (model.Title);
+                material.Description = (model.Description);
+
+
+
+                material.Color = model.Color;
+                material.Type = model.Type;
+
+                if (model.ProductId != null)
+                    material.ProductId = model.ProductId;
+
+                if (model.MainImage != null && model.MainImage.ContentLength > 0)
+                {
+                    var stream = model.MainImage.InputStream;
+                    var fileName = Path.GetFileName(model.MainImage.FileName);
+                    var path = string.Format("/Uploads/Material/{0}", fileName);
+                    model.MainImage.SaveAs(Server.MapPath(path));
+                    material.Image = fileName;
+                }
+
+                if (material.Id == 0)
+                {
+                    context.Materials.Add(material);
+                    context.SaveChanges();
+
+                    TempData["Delete"] = "Delete";
+
+                    AddToastMessage("Success", "Material Added Successfully", ToastType.Success);
+                    return RedirectToAction("AddEdit", new
+                    {
+                        id = material.Id
+                    });
+                }
+                else
+                {
+                    context.SaveChanges();
+
+                    AddToastMessage("Success", "Material Edited Successfully", ToastType.Success);
+                    return RedirectToAction("/Index");
+                }
+            }
+            else
+            {
+                var errors = new List<string>();
+                foreach (ModelState modelState in ModelState.Values)
+                {
+                    foreach (ModelError error in modelState.Errors)
+                    {
+                        errors.Add(error.ErrorMessage);
+                    }
+                }
+                AddToastMessage("Error", string.Join("<br />", errors.ToArray()), ToastType.Error);
+                LoadLookups(model);
+                return View(model);
+            }
+        }
+
+
+        [HttpPost]
+        public ActionResult EditPhotoGallary(MaterialModel model, IEnumerable<HttpPostedFileBase> files)
+        {
+
+            var cpg = context.Materials.Where(p => p.Id == model.Id).FirstOrDefault();
+            //setting
+            var setting = context.Settings.Where(x => x.Id == 1).FirstOrDefault();
+            model.ENCompanyName = setting.EnCompanyName;
+
+            string s = "";
+            if (files != null)
+            {
+                foreach (var file in files)
+                {
+                    var fileName = Path.GetFileName(file.FileName);
+                    if (!IsImageFile(fileName))
+                        continue;
+                    var path = string.Format("/Uploads/Material/{0}", fileName);
+                    file.SaveAs(Server.MapPath(path));
+
+                    if (s == "")
+                    {
+                        s = fileName;
+                    }
+                    else
+                    {
+                        s = s + "," + fileName;
+                    }
+                }
+            }
+
+
+            if (cpg.PhotoGallery == null || cpg.PhotoGallery == "")
+                cpg.PhotoGallery = s;
+            else
+                cpg.PhotoGallery = cpg.PhotoGallery + "," + s;
+
+            context.SaveChanges();
+
+
+            
+            AddToastMessage("Error", "Material updated successfully", ToastType.Success);
+            return RedirectToAction("/Index");
+        }
+
+        public ActionResult Delete(int id)
+        {
+            
+
+            var prod = context.Products.Find(id);
+            context.Products.Remove(prod);
+            context.SaveChanges();
+
+            return Json(new { s = true, p = prod }, JsonRequestBehavior.AllowGet);
+
+        }
+
+
+        public ActionResult DeletePhoto(int Id, int Index)
+        {
+            var cpg = context.Products.Where(f => f.Id == Id).SingleOrDefault();
+
+            List<string> list = cpg.PhotoGallery.Split(',').ToList();
+
+            list.RemoveAt(Index);
+            var p = "";
+            foreach (var item in list)
+            {
+                if (p == "")
+                {
+                    p = item;
+                }
+                else
+                {
+                    p = p + "," + item;
+                }
+            }
+
+            cpg.PhotoGallery = p;
+
+            context.SaveChanges();
+
+            TempData["Delete"] = "Delete";
+
+            return RedirectToAction("AddEdit", "MaterialMangement", new
+            {
+                id = Id
+            });
+        }
+
+        private static bool IsImageFile(string fileName)
+        {
+            if (string.IsNullOrEmpty(fileName))
+                return false;
+            return MimeMapping.GetMimeMapping(fileName).StartsWith("image/", StringComparison.OrdinalIgnoreCase);
+        }
+
+        private static string ConvertStringArrayToString(string[] array)
+        {
+            // Concatenate all the elements into a StringBuilder.
+            StringBuilder builder = new StringBuilder();
+            foreach (string value in array)
+            {
+                if (value != "")
+                    builder.Append(value);
+                builder.Append(',');
+            }
+            return builder.ToString();
+
+        }
+
+        void LoadLookups(MaterialModel model)
+        {
+            var productLitView = context.Products.ToList().Select(c =>
+            {
+                var p = new BaseObject();
+                p.Id = c.Id;
+                p.Name = c.Title;
+                return p;
+            });
+
+            model.ProductList = new List<BaseObject>();
+            model.ProductList.Add(new BaseObject
+            {
+                Id = -1,
+                Name = "Select Product"
+            });
+            model.ProductList.AddRange(productLitView.ToList());
+        }
+    }
+}

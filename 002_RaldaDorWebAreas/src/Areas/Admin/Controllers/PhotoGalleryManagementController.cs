@@ -1,0 +1,291 @@
+using RaldaDor.DAL;
+using RaldaDor.Web.Areas.admin.DataModels.Models.PhotoGallery;
+using RaldaDor.Web.Helpers;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web.Mvc;
+using Notification = RaldaDor.Web.Helpers.Notification;
+
+namespace RaldaDor.Web.Areas.admin.Controllers
+{
+    [Authorize]
+    public class PhotoGalleryManagementController : BaseController
+    {
+        public ActionResult Index()
+        {
+            PhotoGalleryModel model = new PhotoGalleryModel();
+            AdminSetting(model);
+            return View(model);
+        }
+        [HttpPost]
+        public JsonResult Search(string Title, int jtStartIndex = 0, int jtPageSize = 20, string jtSorting = null)
+        {
+
+            var query = context.PhotoGalleries.Where(p => string.IsNullOrEmpty(Title)
+                                    || (p.Title.ToLower().Contains(Title.ToLower())))
+                                    .Select(p => new PhotoGalleryModel
+                                    {
+                                        Id = p.Id,
+                                        Title = p.Title,
+                                        ImagesNo = p.PhotoGalleryItems.Count()
+                                    });
+            var count = query.Count();
+            var records = new List<PhotoGalleryModel>();
+
+            if (jtSorting.Equals("Id ASC"))
+                records = query.OrderBy(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
+            else if (jtSorting.Equals("Id DESC"))
+                records = query.OrderByDescending(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
+            else if (jtSorting.Equals("Title ASC"))
+                records = query.OrderBy(item => item.Title).Skip(jtStartIndex).Take(jtPageSize).ToList();
+            else if (jtSorting.Equals("Title DESC"))
+                records = query.OrderByDescending(item => item.Title).Skip(jtStartIndex).Take(jtPageSize).ToList();
+
+            return Json(new
+            {
+                Result = "OK",
+                Records = records,
+                TotalRecordCount = count
+            },
+            JsonRequestBehavior.AllowGet);
+        }
+
+        public ActionResult AddEdit(int? id)
+        {
+            PhotoGalleryModel model = new PhotoGalleryModel();
+            AdminSetting(model);
+            if (id != null)
+            {
+                PhotoGallery db = context.PhotoGalleries.Where(p => p.Id == id).FirstOrDefault();
+                model.Id = db.Id;
+                model.Title = db.Title;
+                model.TitleAr = db.TitleAr;
+                model.Featured = db.Featured;
+                model.Photo = db.Photo;
+                if (db.PhotoGalleryItems.Count() > 0)
+                    model.Items = db.PhotoGalleryItems.Select(a => new Item
+                    {
+                        Id = a.Id,
+                        Description = a.Description,
+                        DescriptionAr = a.DescriptionAr,
+                        Photo = a.Image
+                    });
+            }
+            return View(model);
+        }
+        [HttpPost]
+        public ActionResult AddEditAr(PhotoGalleryModel model)
+        {
+            PhotoGallery db = context.PhotoGalleries.Where(p => p.Id == model.Id).FirstOrDefault();
+            db.TitleAr = model.TitleAr;
+        
+            context.SaveChanges();
+            AddToastMessage("Error", "Product updated successfully", Notification.ToastType.Success);
+            return RedirectToAction("/Index");
+        }
+        [HttpPost]
+        public ActionResult AddEdit(PhotoGalleryModel model)
+        {
+            if (ModelState.IsValid)
+            {
+                if (model.MainImage == null)
+                {
+
+                    if (string.IsNullOrEmpty(model.Photo))
+                    {
+                        AddToastMessage("Error", "Image are required", Notification.ToastType.Error);
+                        return View(model);
+                    }
+                }
+                PhotoGallery db = null;
+                if (model.Id > 0)
+                {
+                    db = context.PhotoGalleries.Where(p => p.Id == model.Id).FirstOrDefault();
+                }
+                else
+                    db = new PhotoGallery();
+
+                db.Title = model.Title;              
+                db.Featured = model.Featured;
+
+                #region image
+
+                if (model.MainImage != null && model.MainImage.ContentLength > 0)
+                {
+
+                    string FileName = System.IO.Path.GetFileName(model.MainImage.FileName);
+                    string path = string.Format("/Uploads/PhotoGallery/{0}", FileName);
+                    model.MainImage.SaveAs(Server.MapPath(path));
+
+                    db.Photo = FileName;
+
+                }
+
+
+
+                #endregion
+
+                if (db.Id == 0)
+                {
+
+                    context.PhotoGalleries.Add(db);
+                    context.SaveChanges();
+                    TempData["Delete"] = "Delete";
+                    AddToastMessage("Success", "Photogallery Added Successfully", Notification.ToastType.Success);
+                    return RedirectToAction("AddEdit", new { id = db.Id });
+
+                }
+
+                else
+                {
+                    
+                    context.SaveChanges();
+                    AddToastMessage("Success", "Photogallery Edited Successfully", Notification.ToastType.Success);
+                    return RedirectToAction("/Index");
+                }
+
+
+            }
+            AddToastMessage("Error", "Check Your from", Notification.ToastType.Error);
+            return View(model);
+        }
+        public ActionResult Upload(int? id)
+        {
+            var file = Request.Files["Filedata"];
+            string fileName = System.IO.Path.GetFileName(file.FileName);
+            string filePath = Server.MapPath("~\\Uploads\\PhotoGallery\\" + fileName);
+
+            file.SaveAs(filePath);
+            TempData["Delete"] = "Delete";
+           PhotoGallery db= context.PhotoGalleries.Find(id);
+            db.PhotoGalleryItems.Add(new PhotoGalleryItem
+            {
+                Image = fileName
+            });
+            context.SaveChanges();
+
+            return Content(Url.Content("~\\Uploads\\PhotoGallery\\" + fileName));
+        }
+        public ActionResult GetItemEditor()
+        {
+            return PartialView("~/Areas/Admin/Views/Shared/Editor/_AddEditItem.cshtml", new Item());
+        }
+        public ActionResult EditPhotoGallary(PhotoGalleryModel model)
+        {
+            PhotoGallery photoGalleryModel = context.PhotoGalleries.Where(p => p.Id == model.Id).FirstOrDefault();
+
+        
+            if (model.Items != null)
+            {
+                var newItems = model.Items.Where(x => !x.Id.HasValue).ToList();
+                var existItems = photoGalleryModel.PhotoGalleryItems
+                               .Where(dbItem => model.Items.Any(e => e.Id == dbItem.Id))
+                               .ToList();
+   
+                var deleteItems = photoGalleryModel.PhotoGalleryItems
+                                            .Except(existItems)
+                                            .ToList();
+               
+                foreach (var item in newItems)
+                {
+                    var photoGalleryItem = new PhotoGalleryItem()
+                    {
+                        Description = item.Description,
+                        DescriptionAr = item.DescriptionAr,
+                        PhotoGalleryId = model.Id
+                  
+                    };
+                    if (item.ItemImage != null && item.ItemImage.ContentLength > 0)
+                    {
+
+                        string FileName = System.IO.Path.GetFileName(item.ItemImage.FileName);
+                        string path = string.Format("/Uploads/PhotoGallery/{0}", FileName);
+                        item.ItemImage.SaveAs(Server.MapPath(path));
+
+                        photoGalleryItem.Image = FileName;
+
+                    }
+                    photoGalleryModel.PhotoGalleryItems.Add(photoGalleryItem);
+                }
+               
+
+                // update old item
+
+                foreach (var item in existItems)
+                {
+                    var editItem = model.Items.SingleOrDefault(x => x.Id == item.Id);
+                    if (editItem != null)
+                    {
+                        item.Description = editItem.Description;
+                        item.DescriptionAr = editItem.DescriptionAr;
+
+                        if (editItem.Photo==null)
+                        {
+                            if (editItem.ItemImage != null && editItem.ItemImage.ContentLength > 0)
+                            {
+
+                                string FileName = System.IO.Path.GetFileName(editItem.ItemImage.FileName);
+                                string path = string.Format("/Uploads/PhotoGallery/{0}", FileName);
+                                editItem.ItemImage.SaveAs(Server.MapPath(path));
+
+                                item.Image = FileName;
+
+                            }
+                        }
+
+                    }
+                   
+                }
+                // delete old item 
+                if (deleteItems != null)
+                    deleteItems.ForEach(item => context.PhotoGalleryItems.Remove(item));
+            }
+               
+
+
+
+            context.SaveChanges();
+            AddToastMessage("Error", "Photogallery updated successfully", Notification.ToastType.Success);
+            var redirectResult = RedirectToAction("/Index");
+            return redirectResult;
+
+
+        }
+        private bool CreateFolderIfNeeded(string path)
+        {
+            bool result = true;
+            if (!System.IO.Directory.Exists(path))
+            {
+                try
+                {
+                    System.IO.Directory.CreateDirectory(path);
+                }
+                catch (Exception)
+                {
+                    result = false;
+                }
+            }
+
+            return result;
+        }
+        public ActionResult Delete(int id)
+        {
+            try
+            {
+                PhotoGallery db = context.PhotoGalleries.Where(p => p.Id == id).FirstOrDefault();
+                context.PhotoGalleries.Remove(db);
+                context.SaveChanges();
+                AddToastMessage("Error", "gallery removed successfully", Notification.ToastType.Error);
+                return RedirectToAction("/Index");
+            }
+            catch (Exception)
+            {
+                AddToastMessage("Error", "gallery removed successfully", Notification.ToastType.Error);
+                return RedirectToAction("/Index");
+            }
+
+
+        }
+    }
+}

@@ -1,0 +1,312 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Web;
+using System.Data;
+using System.Web.Mvc;
+using System.Data.Entity;
+using PagedList;
+using RaldaDor.DAL;
+using RaldaDor.Web.Areas.admin.DataModels;
+using Models = RaldaDor.Web.Areas.admin.DataModels.Models;
+
+namespace RaldaDor.Web.Areas.admin.Controllers
+{
+    [Authorize]
+    public class ProductMangementController : BaseController
+    {
+        // GET: /admin/ProductMangement/
+        public ActionResult Index()
+        {
+            var model = new Models.Products.ProductModel();
+            AdminSetting(model);
+            return View(model);
+        }
+
+        [HttpPost]
+        public JsonResult Search(string Title, int jtStartIndex = 0, int jtPageSize = 20, string jtSorting = null)
+        {
+            var elements = context.Products.Where(p => string.IsNullOrEmpty(Title) || p.Title.ToLower().Contains(Title.ToLower())).Select(p => new Models.Products.ProductModel
+            {
+                Id = p.Id,
+                Title = p.Title,
+                ProductCategory=p.ProductCategory.Title
+            });
+
+            int numberOfRecords = elements.Count();
+            var result = new List<Models.Products.ProductModel>();
+            if (jtSorting.Equals("Id ASC"))
+            {
+                result = elements.OrderBy(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
+            }
+            else if (jtSorting.Equals("Id DESC"))
+            {
+                result = elements.OrderByDescending(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
+            }
+            else if (jtSorting.Equals("Title ASC"))
+            {
+                result = elements.OrderBy(item => item.Title).Skip(jtStartIndex).Take(jtPageSize).ToList();
+            }
+            else if (jtSorting.Equals("Title DESC"))
+            {
+                result = elements.OrderByDescending(item => item.Title).Skip(jtStartIndex).Take(jtPageSize).ToList();
+            }
+            else if (jtSorting.Equals("ProductCategory ASC"))
+            {
+                result = elements.OrderBy(item => item.ProductCategory).Skip(jtStartIndex).Take(jtPageSize).ToList();
+            }
+            else if (jtSorting.Equals("ProductCategory DESC"))
+            {
+                result = elements.OrderByDescending(item => item.ProductCategory).Skip(jtStartIndex).Take(jtPageSize).ToList();
+            }
+
+            return Json(new { Result = "OK", Records = result, TotalRecordCount = numberOfRecords, JsonRequestBehavior.DenyGet });
+        }
+
+        public ActionResult AddEdit(int? id)
+        {
+            Models.Products.ProductModel model = new Models.Products.ProductModel();
+            if (id != null && id > 0)
+            {
+                var dt = context.Products.Where(d => d.Id == id).FirstOrDefault();
+
+                model.Id = dt.Id;
+                model.Title = dt.Title;
+                model.TitleAr = dt.TitleAr;
+                model.Description = dt.Description;
+                model.DescriptionAr = dt.DescriptionAr;
+                model.ShortDescription = dt.ShortDescription;
+                model.ShortDescriptionAr = dt.ShortDescriptionAr;
+                model.MainPhoto = dt.MainImage;
+                model.ProductCategoryId = dt.CategoryId;
+                model.Featured = dt.Featured;
+                if (dt.PhotoGallery != null)
+                    model.PhotosUpload = dt.PhotoGallery.Split(',').ToList();
+                AdminSetting(model);
+                LoadLookups(model);
+                return View(model);
+            }
+            else
+            {
+                model = new Models.Products.ProductModel();
+                AdminSetting(model);
+
+                LoadLookups(model);
+                return View(model);
+            }
+        }
+
+        [HttpPost]
+        public ActionResult AddEdit(Models.Products.ProductModel model, IEnumerable<HttpPostedFileBase> files, string[] SelectedProducts)
+        {
+            List<Product> features = context.Products.ToList();
+
+            if (ModelState.IsValid)
+            {
+
+                if (model.MainImage == null)
+                {
+                    if (string.IsNullOrEmpty(model.MainPhoto))
+                    {
+                        AddToastMessage("Error", "Image are required", Web.Helpers.Notification.ToastType.Error);
+                        LoadLookups(model);
+                        return View(model);
+                    }
+                }
+                else if (model.MainImage.ContentLength > 0 && !IsImageFile(model.MainImage.FileName))
+                {
+                    AddToastMessage("Error", "Only image files are allowed", Web.Helpers.Notification.ToastType.Error);
+                    LoadLookups(model);
+                    return View(model);
+                }
+
+                Product product = null;
+                string path = "";
+
+                if (model.Id > 0)
+                {
+                    product = context.Products.Where(p => p.Id == model.Id).FirstOrDefault();
+                }
+                else
+                    product = new Product();
+                product.Title = model.Title;
+                product.Description = model.Description;
+                product.ShortDescription = model.ShortDescription;
+                product.Featured = model.Featured;
+                if (model.ProductCategoryId != null)
+                    product.CategoryId = model.ProductCategoryId;
+
+                #region save main photo to physical location
+
+                if (model.MainImage != null)
+                {
+                    if (model.MainImage.ContentLength > 0)
+                    {
+                        var fileInputStreamMain = model.MainImage.InputStream;
+                        var fileNameMain = Path.GetFileName(model.MainImage.FileName);
+                        var pathMain = string.Format(@"{0}", "/Uploads/Product/" + fileNameMain);
+                        model.MainImage.SaveAs(Server.MapPath(pathMain));
+                        product.MainImage = fileNameMain;
+                    }
+                }
+
+                #endregion
+
+                if (product.Id == 0)
+                {
+                    context.Products.Add(product);
+                    context.SaveChanges();
+                    TempData["Delete"] = "Delete";
+                    AddToastMessage("Success", "Product Added Successfully", Web.Helpers.Notification.ToastType.Success);
+                    return RedirectToAction("AddEdit", new { id = product.Id });
+
+                }
+                else
+                {
+                    context.SaveChanges();
+                    AddToastMessage("Success", "Product Edited Successfully", Web.Helpers.Notification.ToastType.Success);
+                    return RedirectToAction("/Index");
+                }
+
+            }
+            else
+            {
+                List<string> errors = new List<string>();
+                // You will get your model errors here
+                foreach (var value in ModelState.Values)
+                {
+                    foreach (var error in value.Errors)
+                    {
+                        errors.Add(error.ErrorMessage);
+                    }
+                }
+                AddToastMessage("Error", string.Join("<br />", errors.ToArray()), Web.Helpers.Notification.ToastType.Error);
+                LoadLookups(model);
+                AdminSetting(model);
+                return View(model);
+            }
+        }
+
+        [HttpPost]
+        public ActionResult EditPhotoGallary(Models.Products.ProductModel model, IEnumerable<HttpPostedFileBase> files)
+        {
+
+            var product = context.Products.Where(p => p.Id == model.Id).FirstOrDefault();
+            string fileNames = "";
+            if (files != null)
+            {
+                foreach (var file in files)
+                {
+
+
+                    var fileName = Path.GetFileName(file.FileName);
+                    if (!IsImageFile(fileName))
+                        continue;
+                    var path = string.Format(@"{0}", "/Uploads/Product/" + fileName);
+                    file.SaveAs(Server.MapPath(path));
+
+                    if (fileNames == "")
+                    {
+                        fileNames = fileName;
+                    }
+                    else
+                    {
+                        fileNames = fileNames + "," + fileName;
+                    }
+                }
+
+            }
+            if (product.PhotoGallery == null || product.PhotoGallery == "")
+                product.PhotoGallery = fileNames;
+            else
+                product.PhotoGallery = product.PhotoGallery + "," + fileNames;
+            context.SaveChanges();
+            AddToastMessage("Success", "Product updated successfully", Web.Helpers.Notification.ToastType.Success);
+            return RedirectToAction("/Index");
+        }
+        
+        [HttpPost]
+        public ActionResult AddEditAr(Models.Products.ProductModel model)
+        {
+            var product = context.Products.Where(p => p.Id == model.Id).FirstOrDefault();
+            product.TitleAr = model.TitleAr;
+            product.DescriptionAr = model.DescriptionAr;
+            product.ShortDescriptionAr = model.ShortDescriptionAr;
+            context.SaveChanges();
+            AddToastMessage("Success", "Product updated successfully", Web.Helpers.Notification.ToastType.Success);
+            return RedirectToAction("/Index");
+        }
+
+        
+        public ActionResult Delete(int id)
+        {
+            Product model = context.Products.Find(id);
+            context.Products.Remove(model);
+            context.SaveChanges();
+            return Json(new { Result = true, Record = model }, JsonRequestBehavior.DenyGet);
+        }
+
+        public ActionResult DeletePhoto(int Id, int Index)
+        {
+            var item = context.Products.SingleOrDefault(f => f.Id == Id);
+            List<string> imageList = item.PhotoGallery.Split(',').ToList();
+            imageList.RemoveAt(Index);
+            string photo = "";
+            foreach (string s in imageList)
+            {
+                if (photo == "")
+                {
+                    photo = s;
+                }
+                else
+                {
+                    photo = photo + "," + s;
+                }
+
+            }
+            item.PhotoGallery = photo;
+
+            context.SaveChanges();
+            TempData["Delete"] = "Delete";
+            return RedirectToAction("AddEdit", "ProductMangement", new { Id = Id });
+        }
+
+        private static bool IsImageFile(string fileName)
+        {
+            if (string.IsNullOrEmpty(fileName))
+                return false;
+            return MimeMapping.GetMimeMapping(fileName).StartsWith("image/", StringComparison.OrdinalIgnoreCase);
+        }
+
+        private static String ConvertStringArrayToString(string[] array)
+        {
+            // Concatenate all the elements into a StringBuilder.
+            StringBuilder builder = new StringBuilder();
+            foreach (string value in array)
+            {
+                if (value != "")
+                    builder.Append(value);
+                builder.Append(',');
+
+            }
+            return builder.ToString();
+        }
+        private void LoadLookups(Models.Products.ProductModel model)
+        {
+            IEnumerable<Models.FrameWorkModels.BaseObject> productCategoryList = context.ProductCategories.ToList().Select((c) =>
+            {
+                Models.FrameWorkModels.BaseObject obj = new Models.FrameWorkModels.BaseObject();
+                obj.Id = c.Id;
+                obj.Name = c.Title;
+                return obj;
+            });
+
+
+            model.ProductCategoryList = new List<Models.FrameWorkModels.BaseObject>();
+            model.ProductCategoryList.Add(new Models.FrameWorkModels.BaseObject { Id = -1, Name = "Select Product Category" });
+            model.ProductCategoryList.AddRange(productCategoryList.ToList());
+        }
+    }
+}

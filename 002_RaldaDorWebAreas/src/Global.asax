@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="RaldaDor.Web.MvcApplication" Language="C#" %>
