@@ -1,0 +1,41 @@
+#!/usr/bin/env bash
+# Runs the xunit tests under Mono against the site, started from a copy of the web root with a
+# fresh copy of the seeded database, and prints "N passed, N failed". Run ./build.sh first.
+#   ./test.sh [xunit.console options, e.g. -class RaldaDor.Tests.StartTests]   environment: TEST_PORT (default 8090)
+set -uo pipefail
+here=$(cd "$(dirname "$0")" && pwd)
+port=${TEST_PORT:-8090}
+work=$(mktemp -d /tmp/raldador-test.XXXXXX)
+site="$work/site"
+
+mkdir -p "$site"
+(cd "$here/002_RaldaDorWebAreas/src" && tar cf - --exclude=./obj --exclude=./App_Data .) | (cd "$site" && tar xf -)
+mkdir -p "$site/App_Data"
+sqlite3 "$site/App_Data/RaldaDorApp.db" < "$here/001_RaldaDorDAL/src/RaldaDorApp.sql"
+
+export RALDADOR_URL="http://127.0.0.1:$port" RALDADOR_SITE="$site"
+stop() { RUN_DIR="$work/run" "$here/stop.sh"; }
+trap stop EXIT
+if ! WEB_ROOT="$site" RUN_DIR="$work/run" "$here/start.sh" "$port"; then
+  tail -50 "$work/run/fastcgi.log"
+  echo "0 passed, 1 failed"
+  exit 1
+fi
+
+packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
+LD_LIBRARY_PATH="$here/tests/bin" MONO_IOMAP=all mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+  "$here/tests/bin/RaldaDor.Tests.dll" -noshadow -xml "$work/results.xml" "$@"
+
+summary=$(python3 - "$work/results.xml" <<'PY'
+import sys, xml.etree.ElementTree as ET
+try:
+    a = ET.parse(sys.argv[1]).getroot().find("assembly")
+    total, passed = int(a.get("total")), int(a.get("passed"))
+    print(passed, total - passed - int(a.get("skipped")))
+except Exception:
+    print(0, 1)
+PY
+)
+set -- $summary
+echo "$1 passed, $2 failed"
+[ "$2" = 0 ] && [ "$1" -gt 0 ]
