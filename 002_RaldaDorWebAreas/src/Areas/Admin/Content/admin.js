@@ -58,7 +58,8 @@
                         });
                     pager.appendChild(document.createTextNode(' Page ' + (start / pageSize + 1) + ' of ' + pages +
                         ', ' + data.TotalRecordCount + ' records'));
-                });
+                })
+                .catch(function () { pager.textContent = 'The records could not be loaded.'; });
         }
         Array.prototype.forEach.call(headers, function (th) {
             var field = th.getAttribute('data-sort');

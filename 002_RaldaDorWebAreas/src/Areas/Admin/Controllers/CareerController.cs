@@ -125,9 +125,11 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                     {
                         Id = p.Id,
                         Name = p.Name,
+                        // Max of the one title with that id: SQLite's provider has no APPLY join,
+                        // which FirstOrDefault here needs once the query is counted.
                         JobTitle = (from c in context.Jobs
                           where c.Id == p.JobId
-                          select c.TitleEn).FirstOrDefault()
+                          select c.TitleEn).Max()
                     };
             #endregion
             int TotalCount = q.Count();

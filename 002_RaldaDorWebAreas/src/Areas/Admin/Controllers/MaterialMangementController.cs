@@ -86,6 +86,8 @@ namespace RaldaDor.Web.Areas.admin.Controllers
 
                 model.MainPhoto = cpg.Image;
                 model.ProductId = cpg.ProductId;
+                model.Color = cpg.Color;
+                model.Type = cpg.Type;
                 if (cpg.PhotoGallery != null)
                     model.PhotosUpload = cpg.PhotoGallery.Split(',').ToList();
 
@@ -241,8 +243,8 @@ namespace RaldaDor.Web.Areas.admin.Controllers
         {
             
 
-            var prod = context.Products.Find(id);
-            context.Products.Remove(prod);
+            var prod = context.Materials.Find(id);
+            context.Materials.Remove(prod);
             context.SaveChanges();
 
             return Json(new { s = true, p = prod }, JsonRequestBehavior.AllowGet);
@@ -252,7 +254,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
 
         public ActionResult DeletePhoto(int Id, int Index)
         {
-            var cpg = context.Products.Where(f => f.Id == Id).SingleOrDefault();
+            var cpg = context.Materials.Where(f => f.Id == Id).SingleOrDefault();
 
             List<string> list = cpg.PhotoGallery.Split(',').ToList();
 

@@ -154,7 +154,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
         {
             var file = Request.Files["Filedata"];
             string fileName = System.IO.Path.GetFileName(file.FileName);
-            string filePath = Server.MapPath("~\\Uploads\\PhotoGallery\\" + fileName);
+            string filePath = Server.MapPath("~/Uploads/PhotoGallery/" + fileName);
 
             file.SaveAs(filePath);
             TempData["Delete"] = "Delete";

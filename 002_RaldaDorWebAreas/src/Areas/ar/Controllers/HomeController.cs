@@ -22,8 +22,8 @@ namespace RaldaDor.Web.Areas.ar.Controllers
             // The product titles are both Text and Value, so the form posts back the displayed
             // Arabic title.
             prod.productList.Add(new SelectListItem { Value = "تطبيق هذا المنتج", Text = "تطبيق هذا المنتج" });
-            // One entry is built per row in Products, and all of them are read.
-            prod.productList = context.Products.Select(v => new SelectListItem() { Text = v.TitleAr, Value = v.TitleAr }).ToList();
+            // One entry per row in Products follows the placeholder.
+            prod.productList.AddRange(context.Products.Select(v => new SelectListItem() { Text = v.TitleAr, Value = v.TitleAr }).ToList());
             return PartialView(prod);
         }
     
@@ -33,7 +33,7 @@ namespace RaldaDor.Web.Areas.ar.Controllers
 
             prod.productList.Add(new SelectListItem { Value = "Application of this product", Text = "Application of this product" });
             // Same as the Arabic popup, but it uses the non-Arabic Title column.
-            prod.productList = context.Products.Select(v => new SelectListItem() { Text = v.Title, Value = v.Title }).ToList();
+            prod.productList.AddRange(context.Products.Select(v => new SelectListItem() { Text = v.Title, Value = v.Title }).ToList());
             
             return PartialView(prod);
         }

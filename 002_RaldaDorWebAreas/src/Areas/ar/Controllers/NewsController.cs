@@ -28,6 +28,7 @@ namespace RaldaDor.Web.Areas.ar.Controllers
                 Id = c.Id,
                 Description = c.DescriptionAr,
                 Title = c.TitleAr,
+                SeoTitle = c.Title.Replace(" ", "-"),
                 MainPhoto = c.Image,
                 Date = c.Date
             }).Take(3).ToList();
@@ -46,6 +47,7 @@ namespace RaldaDor.Web.Areas.ar.Controllers
                 Id = c.Id,
                 Description = c.DescriptionAr,
                 Title = c.TitleAr,
+                SeoTitle = c.Title.Replace(" ", "-"),
                 MainPhoto = c.Image,
                 Date = c.Date
             }).ToList();

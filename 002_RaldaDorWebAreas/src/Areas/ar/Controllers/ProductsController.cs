@@ -27,7 +27,7 @@ namespace RaldaDor.Web.Areas.ar.Controllers
             var model = new ProductModel();
             model.productList.Add(new SelectListItem { Value = "تطبيق هذا المنتج", Text = "تطبيق هذا المنتج" });
 
-            model.productList = context.Products.Select(v => new SelectListItem { Text = v.TitleAr, Value = v.TitleAr }).ToList();
+            model.productList.AddRange(context.Products.Select(v => new SelectListItem { Text = v.TitleAr, Value = v.TitleAr }).ToList());
 
             return PartialView(model);
         }
@@ -42,7 +42,7 @@ namespace RaldaDor.Web.Areas.ar.Controllers
             var model = new ProductModel();
             model.productList.Add(new SelectListItem { Value = "Application of this product", Text = "Application of this product" });
 
-            model.productList = context.Products.Select(v => new SelectListItem { Text = v.Title, Value = v.Title }).ToList();
+            model.productList.AddRange(context.Products.Select(v => new SelectListItem { Text = v.Title, Value = v.Title }).ToList());
 
             return PartialView(model);
         }

@@ -25,20 +25,19 @@ namespace RaldaDor.Web.Areas.en.Controllers
         {
             var model = new ProductModel();
 
-            // This first item is lost: the assignment below replaces the whole list, so the
-            // drop-down holds only product titles.
+            // The placeholder comes first; the product titles are added after it.
             model.productList.Add(new SelectListItem
             {
                 Value = "تطبيق هذا المنتج",
                 Text = "تطبيق هذا المنتج",
             });
             // Text and value are both the title, so the posted value is the title string and not
-            // the product Id. An empty Products table gives an empty list.
-            model.productList = context.Products.Select(v => new SelectListItem()
+            // the product Id. An empty Products table leaves only the placeholder.
+            model.productList.AddRange(context.Products.Select(v => new SelectListItem()
             {
                 Text = v.TitleAr,
                 Value = v.TitleAr,
-            }).ToList();
+            }).ToList());
             return PartialView(model);
         }
 
@@ -50,17 +49,17 @@ namespace RaldaDor.Web.Areas.en.Controllers
         {
             var model = new ProductModel();
 
-            // Overwritten by the assignment below, so this leading entry never reaches the view.
+            // The leading placeholder entry; the product titles follow it.
             model.productList.Add(new SelectListItem
             {
                 Value = "Application of this product",
                 Text = "Application of this product",
             });
-            model.productList = context.Products.Select(v => new SelectListItem()
+            model.productList.AddRange(context.Products.Select(v => new SelectListItem()
             {
                 Text = v.Title,
                 Value = v.Title,
-            }).ToList();
+            }).ToList());
             return PartialView(model);
         }
 

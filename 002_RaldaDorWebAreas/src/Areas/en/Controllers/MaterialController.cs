@@ -13,8 +13,7 @@ namespace RaldaDor.Web.Areas.en.Controllers
     public class MaterialController : BaseController
     {
         /// <summary>
-        /// Loads settings into the model, but View() is called without it, so the view gets a null
-        /// model.
+        /// Loads settings into the model and passes it to the view.
         /// </summary>
         public ActionResult Index()
         {
@@ -32,7 +31,7 @@ namespace RaldaDor.Web.Areas.en.Controllers
             if (dataBse.GalleryMenu != null) model.GalleryMenu = dataBse.GalleryMenu.Value;
             if (dataBse.NewsMenu != null) model.NewsMenu = dataBse.NewsMenu.Value;
 
-            return View();
+            return View(model);
         }
 
         /// <summary>

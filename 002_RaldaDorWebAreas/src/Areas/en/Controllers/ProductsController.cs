@@ -147,8 +147,8 @@ namespace RaldaDor.Web.Areas.en.Controllers
         {
             ProductModel model = new ProductModel();
             model.productList.Add(new SelectListItem() { Value = "تطبيق هذا المنتج", Text = "تطبيق هذا المنتج" });
-            model.productList =
-                context.Products.Select(v => new SelectListItem() { Text = v.TitleAr, Value = v.TitleAr }).ToList();
+            model.productList.AddRange(
+                context.Products.Select(v => new SelectListItem() { Text = v.TitleAr, Value = v.TitleAr }).ToList());
             return PartialView(model);
         }
         /// <summary>
@@ -159,8 +159,8 @@ namespace RaldaDor.Web.Areas.en.Controllers
         {
             ProductModel model = new ProductModel();
             model.productList.Add(new SelectListItem() { Value = "Application of this product", Text = "Application of this product" });
-            model.productList =
-                context.Products.Select(v => new SelectListItem() { Text = v.Title, Value = v.Title }).ToList();
+            model.productList.AddRange(
+                context.Products.Select(v => new SelectListItem() { Text = v.Title, Value = v.Title }).ToList());
             return PartialView(model);
         }
 

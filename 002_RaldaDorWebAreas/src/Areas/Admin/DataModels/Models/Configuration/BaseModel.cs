@@ -41,10 +41,6 @@ namespace RaldaDor.Web.Areas.admin.DataModels.Models.Configuration
         public bool AdminMenuPhotoGalleries { get; set; }
         public bool AdminMenuMobileSettings { get; set; }
         public string UserRole { get; set; }
-        public string FacebookURL { get; set; }
-        public string TwitterURL { get; set; }
-        public string GoogleURL { get; set; }
-        public string Address { get; set; }
         public string YouTubeURL { get; set; }
         public string LinkedInURL { get; set; }
     }

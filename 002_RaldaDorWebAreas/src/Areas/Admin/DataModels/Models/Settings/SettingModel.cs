@@ -5,7 +5,9 @@ namespace RaldaDor.Web.Areas.admin.DataModels.Models.Settings
 {
     /// <summary>
     /// The site settings form (settings row 1). Image fields hold stored file names; MainImage is
-    /// the uploaded main image.
+    /// the uploaded main image. The social links and the address are here rather than in BaseModel,
+    /// whose subclass ContactUsModel has its own facebookURL, twitterURL, googleURL and address:
+    /// the model binder takes names without regard to case and cannot bind a class with both.
     /// </summary>
     public class SettingModel : BaseModel
     {
@@ -27,6 +29,10 @@ namespace RaldaDor.Web.Areas.admin.DataModels.Models.Settings
         public bool ShowHeaderIamges { get; set; }
         public string Latitude { get; set; }
         public string Longitude { get; set; }
+        public string FacebookURL { get; set; }
+        public string TwitterURL { get; set; }
+        public string GoogleURL { get; set; }
+        public string Address { get; set; }
         public HttpPostedFileBase MainImage { get; set; }
     }
 }

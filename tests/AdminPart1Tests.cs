@@ -1,0 +1,338 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text.RegularExpressions;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace RaldaDor.Tests
+{
+    /// <summary>
+    /// The admin pages for settings, career applications, product categories, products and
+    /// projects, used over HTTP by the signed-in admin.
+    /// </summary>
+    public class AdminPart1Tests
+    {
+        static string Unique(string prefix)
+        {
+            return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
+        }
+
+        static JObject Search(Site site, string controller, params string[] fields)
+        {
+            var all = new List<string> { "jtStartIndex", "0", "jtPageSize", "10", "jtSorting", "Id DESC" };
+            for (int i = 0; i < fields.Length; i += 2)
+            {
+                int at = all.IndexOf(fields[i]);
+                if (at >= 0) all[at + 1] = fields[i + 1]; else all.AddRange(new[] { fields[i], fields[i + 1] });
+            }
+            return JObject.Parse(site.Post("/admin/" + controller + "/Search", all.ToArray()).Text);
+        }
+
+        static string[] Titles(JObject result)
+        {
+            return result["Records"].Select(r => (string)r["Title"]).ToArray();
+        }
+
+        /// <summary>The name/value pairs a browser posts for the text, hidden and checked inputs of a page.</summary>
+        static string[] FormFields(string html, params string[] changes)
+        {
+            var fields = new List<string>();
+            foreach (Match input in Regex.Matches(html, "<input [^>]*>"))
+            {
+                var name = Regex.Match(input.Value, "name=\"([^\"]*)\"");
+                var value = Regex.Match(input.Value, "value=\"([^\"]*)\"");
+                if (!name.Success || !value.Success) continue;
+                if (input.Value.Contains("type=\"checkbox\"") && !input.Value.Contains("checked")) continue;
+                if (Array.IndexOf(changes, name.Groups[1].Value) % 2 == 0) continue;
+                fields.Add(name.Groups[1].Value);
+                fields.Add(WebUtility.HtmlDecode(value.Groups[1].Value));
+            }
+            fields.AddRange(changes);
+            return fields.ToArray();
+        }
+
+        static string Upload(string folder, string name)
+        {
+            return Path.Combine(Site.Root, "Uploads", folder, name);
+        }
+
+        static long Id(string table, string title)
+        {
+            return (long)Site.Scalar("SELECT Id FROM " + table + " WHERE Title = @p0", title);
+        }
+
+        static long Category(string table, string title)
+        {
+            Site.Execute(table == "ProductCategories" ? "INSERT INTO ProductCategories (Title, ParentId) VALUES (@p0, 0)"
+                : "INSERT INTO ProjectCategories (Title) VALUES (@p0)", title);
+            return Id(table, title);
+        }
+
+        const string RestoreSettings =
+            "UPDATE Settings SET Image = @p0, Header_Photo = @p1, Welcome_Footer = @p2, Event_Footer = @p3, GoogleAnalytic = @p4 WHERE Id = 1";
+
+        static object[] SettingsImages()
+        {
+            return new[] { "Image", "Header_Photo", "Welcome_Footer", "Event_Footer", "GoogleAnalytic" }
+                .Select(c => Site.Scalar("SELECT " + c + " FROM Settings WHERE Id = 1")).ToArray();
+        }
+
+        [Fact]
+        public void SettingsSaveTheFieldsAndTheImages()
+        {
+            var before = SettingsImages();
+            string mark = Unique("UA-"), main = Unique("main-") + ".png", header = Unique("head-") + ".png", footer = Unique("wf-") + ".PNG";
+            try
+            {
+                using (var site = Site.Admin())
+                {
+                    var page = site.Get("/admin/Setting/Index");
+                    Assert.Contains("value=\"" + Site.Scalar("SELECT SMTP FROM Settings WHERE Id = 1") + "\"", page.Text);
+                    var saved = site.PostFiles("/admin/Setting/Index", FormFields(page.Text, "GoogleAnalytic", mark),
+                        Site.File("MainImage", main), Site.File("files", header), Site.File("WFooter", footer));
+                    Assert.Contains("Settings Added Successfully", saved.Text);
+                }
+                Assert.Equal(mark, Site.Scalar("SELECT GoogleAnalytic FROM Settings WHERE Id = 1"));
+                Assert.Equal(main, Site.Scalar("SELECT Image FROM Settings WHERE Id = 1"));
+                Assert.Equal(header, Site.Scalar("SELECT Header_Photo FROM Settings WHERE Id = 1"));
+                Assert.Equal(footer, Site.Scalar("SELECT Welcome_Footer FROM Settings WHERE Id = 1"));
+                Assert.True(File.Exists(Upload("Setting", main)) && File.Exists(Upload("Setting", header)) && File.Exists(Upload("Setting", footer)));
+            }
+            finally
+            {
+                Site.Execute(RestoreSettings, before);
+            }
+        }
+
+        [Fact]
+        public void SettingsRefuseANonImageAndAMissingMainImage()
+        {
+            var before = SettingsImages();
+            string mark = Unique("UA-"), text = Unique("notes-") + ".txt", main = Unique("main-") + ".png";
+            try
+            {
+                using (var site = Site.Admin())
+                {
+                    var form = site.Get("/admin/Setting/Index").Text;
+                    var page = site.PostFiles("/admin/Setting/Index", FormFields(form, "GoogleAnalytic", mark),
+                        Site.File("MainImage", main), Site.File("EFooter", text));
+                    Assert.Contains("Only image files can be uploaded", page.Text);
+                    Assert.False(File.Exists(Upload("Setting", text)) || File.Exists(Upload("Setting", main)));
+
+                    page = site.PostFiles("/admin/Setting/Index", FormFields(form, "GoogleAnalytic", mark, "Photo", ""));
+                    Assert.Contains("Image are required", page.Text);
+                }
+                Assert.Equal(before, SettingsImages());
+            }
+            finally
+            {
+                Site.Execute(RestoreSettings, before);
+            }
+        }
+
+        static long Application(string name, string job, string cv)
+        {
+            Site.Execute("INSERT INTO Jobs (TitleEn, DescriptionEn) VALUES (@p0, 'Work')", job);
+            Site.Execute("INSERT INTO Careers (Name, Position, Email, cvpath, JobId) VALUES (@p0, 'Welder', 'a@b.example', @p1, " +
+                "(SELECT Id FROM Jobs WHERE TitleEn = @p2))", name, cv, job);
+            return (long)Site.Scalar("SELECT Id FROM Careers WHERE Name = @p0", name);
+        }
+
+        [Fact]
+        public void CareerApplicationShowsItsJobAndCvAndIsEditedAndDeleted()
+        {
+            string name = Unique("Applicant "), job = Unique("Job "), cv = Unique("cv-") + ".pdf";
+            File.WriteAllText(Upload("CV", cv), "%PDF " + cv);
+            var id = Application(name, job, cv);
+            Application(name + " B", job, "");
+            using (var site = Site.Admin())
+            {
+                var found = Search(site, "Career", "Name", name.ToUpperInvariant(), "jtSorting", "Title DESC", "jtPageSize", "1");
+                Assert.Equal(2, (int)found["TotalRecordCount"]);
+                Assert.Equal(name + " B|" + job, found["Records"][0]["Name"] + "|" + found["Records"][0]["JobTitle"]);
+                var page = site.Get("/admin/Career/AddEdit/" + id);
+                Assert.Contains(job, page.Text);
+                Assert.Contains("/admin/Career/Downloadpdf?file=" + cv, page.Text);
+                Assert.Equal("%PDF " + cv, site.Get("/admin/Career/Downloadpdf?file=" + cv).Text);
+
+                site.Post("/admin/Career/AddEdit/" + id, FormFields(page.Text, "Name", name + " C", "Mobile", "0100", "Department", "Works"));
+                Assert.Equal("Works", Site.Scalar("SELECT Department FROM Careers WHERE Name = @p0 AND cvpath = @p1", name + " C", cv));
+
+                site.Post("/admin/Career/Delete/" + id);
+                Assert.Equal(0L, Site.Scalar("SELECT COUNT(*) FROM Careers WHERE Id = @p0", id));
+            }
+        }
+
+        [Fact]
+        public void CareerRequiresItsFieldsAndKeepsDownloadsInTheCvFolder()
+        {
+            string name = Unique("Applicant ");
+            var id = Application(name, Unique("Job "), "cv.pdf");
+            using (var site = Site.Admin())
+            {
+                var page = site.Post("/admin/Career/AddEdit/" + id, "Id", id.ToString(), "Name", "Changed", "Email", "x@y.example");
+                Assert.Contains("Position Empty", page.Text);
+                Assert.Contains("Mobile Empty", page.Text);
+                Assert.Equal(name, Site.Scalar("SELECT Name FROM Careers WHERE Id = @p0", id));
+
+                Assert.True(File.Exists(Upload("Setting", "logo.png")));
+                Assert.Equal(404, site.Get("/admin/Career/Downloadpdf?file=..%2FSetting%2Flogo.png").Status);
+                Assert.Equal(404, site.Get("/admin/Career/Downloadpdf?file=..%2F..%2FWeb.config").Status);
+                Assert.Equal(404, site.Get("/admin/Career/Downloadpdf?file=%2Fetc%2Fhostname").Status);
+            }
+        }
+
+        static Page SaveCategory(Site site, long id, string title, long parent, string image = null, string photo = "")
+        {
+            var fields = new[] { "Id", id.ToString(), "MainPhoto", photo, "Title", title, "Description", "About " + title, "ParentId", parent.ToString() };
+            return image == null ? site.PostFiles("/admin/ProductCategoryMangement/AddEdit", fields)
+                : site.PostFiles("/admin/ProductCategoryMangement/AddEdit", fields, Site.File("MainImage", image));
+        }
+
+        [Fact]
+        public void ProductCategoryIsAddedFoundEditedAndDeleted()
+        {
+            string title = Unique("Category "), image = Unique("cat-") + ".png";
+            using (var site = Site.Admin())
+            {
+                Assert.EndsWith("/ProductCategoryMangement/Index", SaveCategory(site, 0, title, -1, image).FinalUrl);
+                Assert.True(File.Exists(Upload("ProductCategory", image)));
+                SaveCategory(site, 0, title + " B", -1, image);
+                var found = Search(site, "ProductCategoryMangement", "Title", title, "jtSorting", "Title ASC", "jtPageSize", "1", "jtStartIndex", "1");
+                Assert.Equal(2, (int)found["TotalRecordCount"]);
+                Assert.Equal(new[] { title + " B" }, Titles(found));
+
+                var id = Id("ProductCategories", title);
+                Assert.Contains("value=\"" + image + "\"", site.Get("/admin/ProductCategoryMangement/AddEdit/" + id).Text);
+                SaveCategory(site, id, title + " C", -1, null, image);
+                site.Post("/admin/ProductCategoryMangement/AddEditAr", "Id", id.ToString(), "TitleAr", "فئة", "DescriptionAr", "وصف");
+                Assert.Equal(title + " C|فئة|" + image, Site.Scalar("SELECT Title || '|' || TitleAr || '|' || Image FROM ProductCategories WHERE Id = @p0", id));
+
+                site.Post("/admin/ProductCategoryMangement/Delete/" + id);
+                Assert.Equal(new[] { title + " B" }, Titles(Search(site, "ProductCategoryMangement", "Title", title)));
+            }
+        }
+
+        [Fact]
+        public void ProductCategoryNeedsAnImageAndListsItsChildrenOnItsParent()
+        {
+            string parent = Unique("Parent "), child = Unique("Child "), text = Unique("cat-") + ".txt";
+            using (var site = Site.Admin())
+            {
+                Assert.Contains("Image file type is not supported", SaveCategory(site, 0, child, -1, text).Text);
+                Assert.Contains("Image are required", SaveCategory(site, 0, child, -1).Text);
+                Assert.False(File.Exists(Upload("ProductCategory", text)));
+                Assert.Equal(0L, Site.Scalar("SELECT COUNT(*) FROM ProductCategories WHERE Title = @p0", child));
+
+                SaveCategory(site, 0, parent, -1, "p.png");
+                var parentId = Id("ProductCategories", parent);
+                SaveCategory(site, 0, child, parentId, "c.png");
+                SaveCategory(site, 0, child + " 2", parentId, "c.png");
+                SaveCategory(site, Id("ProductCategories", child), child, parentId, null, "c.png");
+                Assert.Equal(child + "," + child + " 2", Site.Scalar("SELECT ChildList FROM ProductCategories WHERE Id = @p0", parentId));
+                Assert.Equal(parentId, (long)Site.Scalar("SELECT ParentId FROM ProductCategories WHERE Title = @p0", child));
+            }
+        }
+
+        static Page SaveProduct(Site site, long id, string title, long category, string image = null, string photo = "")
+        {
+            var fields = new[] { "Id", id.ToString(), "MainPhoto", photo, "Title", title, "ShortDescription", "Short", "Description", "Long",
+                "ProductCategoryId", category.ToString(), "Featured", "true", "Featured", "false" };
+            return image == null ? site.PostFiles("/admin/ProductMangement/AddEdit", fields)
+                : site.PostFiles("/admin/ProductMangement/AddEdit", fields, Site.File("MainImage", image));
+        }
+
+        [Fact]
+        public void ProductIsAddedFoundEditedAndDeleted()
+        {
+            string title = Unique("Product "), image = Unique("prod-") + ".jpg";
+            var first = Category("ProductCategories", Unique("A "));
+            var second = Category("ProductCategories", Unique("B "));
+            using (var site = Site.Admin())
+            {
+                var added = SaveProduct(site, 0, title, second, image);
+                var id = Id("Products", title);
+                Assert.Equal("/admin/ProductMangement/AddEdit/" + id, added.FinalUrl);
+                Assert.True(File.Exists(Upload("Product", image)));
+                SaveProduct(site, 0, title + " 2", first, image);
+                var found = Search(site, "ProductMangement", "Title", title, "jtSorting", "ProductCategory DESC");
+                Assert.Equal(new[] { title, title + " 2" }, Titles(found));
+
+                SaveProduct(site, id, title + " C", first, null, image);
+                site.Post("/admin/ProductMangement/AddEditAr", "Id", id.ToString(), "TitleAr", "منتج", "DescriptionAr", "و", "ShortDescriptionAr", "ق");
+                Assert.Equal(title + " C|منتج|ق|" + image + "|" + first,
+                    Site.Scalar("SELECT Title || '|' || TitleAr || '|' || ShortDescriptionAr || '|' || MainImage || '|' || CategoryId FROM Products WHERE Id = @p0", id));
+
+                site.Post("/admin/ProductMangement/Delete/" + id);
+                Assert.Equal(new[] { title + " 2" }, Titles(Search(site, "ProductMangement", "Title", title)));
+            }
+        }
+
+        [Fact]
+        public void ProductNeedsAnImageAndItsGalleryTakesImagesAndLosesOneByIndex()
+        {
+            string title = Unique("Product ");
+            var category = Category("ProductCategories", Unique("C "));
+            string[] photos = { Unique("g0-") + ".png", Unique("g1-") + ".txt", Unique("g2-") + ".gif", Unique("g3-") + ".png" };
+            using (var site = Site.Admin())
+            {
+                Assert.Contains("Only image files are allowed", SaveProduct(site, 0, title, category, title + ".txt").Text);
+                Assert.Contains("Image are required", SaveProduct(site, 0, title, category).Text);
+                Assert.Equal(0L, Site.Scalar("SELECT COUNT(*) FROM Products WHERE Title = @p0", title));
+
+                SaveProduct(site, 0, title, category, "p.png");
+                var id = Id("Products", title);
+                site.PostFiles("/admin/ProductMangement/EditPhotoGallary", new[] { "Id", id.ToString() },
+                    photos.Select(p => Site.File("files", p)).ToArray());
+                Assert.Equal(photos[0] + "," + photos[2] + "," + photos[3], Site.Scalar("SELECT PhotoGallery FROM Products WHERE Id = @p0", id));
+                Assert.False(File.Exists(Upload("Product", photos[1])));
+
+                var page = site.Get("/admin/ProductMangement/DeletePhoto?Id=" + id + "&Index=1");
+                Assert.Equal("/admin/ProductMangement/AddEdit/" + id, page.FinalUrl);
+                Assert.Equal(photos[0] + "," + photos[3], Site.Scalar("SELECT PhotoGallery FROM Products WHERE Id = @p0", id));
+                Assert.Contains("Index=1", page.Text);
+                Assert.DoesNotContain("Index=2", page.Text);
+            }
+        }
+
+        static Page SaveProject(Site site, long id, string title, long category, string image = null, string photo = "")
+        {
+            var fields = new[] { "Id", id.ToString(), "MainPhoto", photo, "Title", title, "ShortDescription", "Short", "Description", "Long",
+                "YouTubeLink", "https://youtube.example/" + title, "ProjectCategoryId", category.ToString(), "Featured", "true", "Featured", "false" };
+            return image == null ? site.PostFiles("/admin/ProjectMangement/AddEdit", fields)
+                : site.PostFiles("/admin/ProjectMangement/AddEdit", fields, Site.File("MainImage", image));
+        }
+
+        [Fact]
+        public void ProjectIsAddedFilteredEditedGivenPhotosAndDeleted()
+        {
+            string title = Unique("Project "), image = Unique("proj-") + ".png", p0 = Unique("p0-") + ".png", p1 = Unique("p1-") + ".png";
+            var ports = Category("ProjectCategories", Unique("Ports "));
+            var roads = Category("ProjectCategories", Unique("Roads "));
+            using (var site = Site.Admin())
+            {
+                Assert.Contains("Image are required", SaveProject(site, 0, title, ports).Text);
+                var added = SaveProject(site, 0, title, ports, image);
+                var id = Id("Projects", title);
+                Assert.Equal("/admin/ProjectMangement/AddEdit/" + id, added.FinalUrl);
+                SaveProject(site, 0, title + " R", roads, image);
+                Assert.Equal(new[] { title }, Titles(Search(site, "ProjectMangement", "Title", title, "ProjectCategoryId", ports.ToString())));
+                Assert.Equal(new[] { title + " R", title }, Titles(Search(site, "ProjectMangement", "Title", title, "jtSorting", "Title DESC")));
+
+                SaveProject(site, id, title + " C", roads, null, image);
+                site.Post("/admin/ProjectMangement/AddEditAr", "Id", id.ToString(), "TitleAr", "مشروع", "DescriptionAr", "و", "ShortDescriptionAr", "ق");
+                site.PostFiles("/admin/ProjectMangement/EditPhotoGallary", new[] { "Id", id.ToString() }, Site.File("files", p0), Site.File("files", p1));
+                Assert.True(File.Exists(Upload("Project", p0)) && File.Exists(Upload("Project", p1)));
+                site.Get("/admin/ProjectMangement/DeletePhoto?Id=" + id + "&Index=0");
+                Assert.Equal(title + " C|مشروع|https://youtube.example/" + title + " C|1|" + roads + "|" + image + "|" + p1,
+                    Site.Scalar("SELECT Title || '|' || TitleAr || '|' || YoutubeLink || '|' || Featured || '|' || CategoryId || '|' || MainImage || '|' || PhotoGallery FROM Projects WHERE Id = @p0", id));
+
+                site.Post("/admin/ProjectMangement/Delete/" + id);
+                Assert.Equal(new[] { title + " R" }, Titles(Search(site, "ProjectMangement", "Title", title)));
+            }
+        }
+    }
+}
