@@ -14,8 +14,13 @@ mkdir -p "$site/App_Data"
 sqlite3 "$site/App_Data/RaldaDorApp.db" < "$here/001_RaldaDorDAL/src/RaldaDorApp.sql"
 
 export RALDADOR_URL="http://127.0.0.1:$port" RALDADOR_SITE="$site"
-stop() { RUN_DIR="$work/run" "$here/stop.sh"; }
+# The mail tests read the messages the SMTP stand-in stores in RALDADOR_MAIL; they stop and start
+# it with RALDADOR_MAIL_SH (RUN_DIR names this run's pid file).
+export RALDADOR_MAIL="$work/mail" RALDADOR_MAIL_SH="$here/mail.sh"
+stop() { RUN_DIR="$work/run" "$here/stop.sh"; RUN_DIR="$work/run" "$here/mail.sh" stop; }
 trap stop EXIT
+# When the stand-in cannot start (port 587 taken, say), only the mail tests fail.
+RUN_DIR="$work/run" "$here/mail.sh" start "$work/mail" || echo "no SMTP stand-in: the mail tests will fail" >&2
 if ! WEB_ROOT="$site" RUN_DIR="$work/run" "$here/start.sh" "$port"; then
   tail -50 "$work/run/fastcgi.log"
   echo "0 passed, 1 failed"
@@ -23,7 +28,7 @@ if ! WEB_ROOT="$site" RUN_DIR="$work/run" "$here/start.sh" "$port"; then
 fi
 
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
-LD_LIBRARY_PATH="$here/tests/bin" MONO_IOMAP=all mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+RUN_DIR="$work/run" LD_LIBRARY_PATH="$here/tests/bin" MONO_IOMAP=all mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
   "$here/tests/bin/RaldaDor.Tests.dll" -noshadow -xml "$work/results.xml" "$@"
 
 summary=$(python3 - "$work/results.xml" <<'PY'

@@ -368,9 +368,6 @@ namespace RaldaDor.Web.Areas.ar.Controllers
                     message.To.Add(settings.Email ?? "");
                     message.Subject = "Contact Us";
                     smtp.EnableSsl = true;
-                    // The Credentials assignment on the following line replaces the default
-                    // credentials, so the settings account is the one used.
-                    smtp.UseDefaultCredentials = true;
                     smtp.Credentials = new System.Net.NetworkCredential(settings.Email ?? "", settings.Password);
                     smtp.Port = 587;
                     // The body lists name, email, phone and message, one per line.

@@ -341,9 +341,6 @@ namespace RaldaDor.Web.Areas.en.Controllers
                     mail.Subject = "Contact Us";
 
                     SmtpServer.EnableSsl = true;
-                    // Setting Credentials on the next line replaces the default credentials chosen
-                    // here, so the configured account is the one sent.
-                    SmtpServer.UseDefaultCredentials = true;
                     SmtpServer.Credentials = new NetworkCredential(dataBase.Email ?? "", dataBase.Password);
                     SmtpServer.Port = 587;
                     ss.Append("First name: " + model.name);
