@@ -17,7 +17,7 @@ export RALDADOR_URL="http://127.0.0.1:$port" RALDADOR_SITE="$site"
 # The mail tests read the messages the SMTP stand-in stores in RALDADOR_MAIL; they stop and start
 # it with RALDADOR_MAIL_SH (RUN_DIR names this run's pid file).
 export RALDADOR_MAIL="$work/mail" RALDADOR_MAIL_SH="$here/mail.sh"
-stop() { RUN_DIR="$work/run" "$here/stop.sh"; RUN_DIR="$work/run" "$here/mail.sh" stop; }
+stop() { RUN_DIR="$work/run" "$here/stop.sh"; RUN_DIR="$work/run" "$here/mail.sh" stop; rm -rf "$work"; }
 trap stop EXIT
 # When the stand-in cannot start (port 587 taken, say), only the mail tests fail.
 RUN_DIR="$work/run" "$here/mail.sh" start "$work/mail" || echo "no SMTP stand-in: the mail tests will fail" >&2
