@@ -15,27 +15,6 @@ namespace RaldaDor.Tests
     /// </summary>
     public class AdminPart1Tests
     {
-        static string Unique(string prefix)
-        {
-            return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
-
-        static JObject Search(Site site, string controller, params string[] fields)
-        {
-            var all = new List<string> { "jtStartIndex", "0", "jtPageSize", "10", "jtSorting", "Id DESC" };
-            for (int i = 0; i < fields.Length; i += 2)
-            {
-                int at = all.IndexOf(fields[i]);
-                if (at >= 0) all[at + 1] = fields[i + 1]; else all.AddRange(new[] { fields[i], fields[i + 1] });
-            }
-            return JObject.Parse(site.Post("/admin/" + controller + "/Search", all.ToArray()).Text);
-        }
-
-        static string[] Titles(JObject result)
-        {
-            return result["Records"].Select(r => (string)r["Title"]).ToArray();
-        }
-
         /// <summary>The name/value pairs a browser posts for the text, hidden and checked inputs of a page.</summary>
         static string[] FormFields(string html, params string[] changes)
         {
@@ -84,7 +63,7 @@ namespace RaldaDor.Tests
         public void SettingsSaveTheFieldsAndTheImages()
         {
             var before = SettingsImages();
-            string mark = Unique("UA-"), main = Unique("main-") + ".png", header = Unique("head-") + ".png", footer = Unique("wf-") + ".PNG";
+            string mark = Site.Unique("UA-"), main = Site.Unique("main-") + ".png", header = Site.Unique("head-") + ".png", footer = Site.Unique("wf-") + ".PNG";
             try
             {
                 using (var site = Site.Admin())
@@ -111,7 +90,7 @@ namespace RaldaDor.Tests
         public void SettingsRefuseANonImageAndAMissingMainImage()
         {
             var before = SettingsImages();
-            string mark = Unique("UA-"), text = Unique("notes-") + ".txt", main = Unique("main-") + ".png";
+            string mark = Site.Unique("UA-"), text = Site.Unique("notes-") + ".txt", main = Site.Unique("main-") + ".png";
             try
             {
                 using (var site = Site.Admin())
@@ -144,13 +123,13 @@ namespace RaldaDor.Tests
         [Fact]
         public void CareerApplicationShowsItsJobAndCvAndIsEditedAndDeleted()
         {
-            string name = Unique("Applicant "), job = Unique("Job "), cv = Unique("cv-") + ".pdf";
+            string name = Site.Unique("Applicant "), job = Site.Unique("Job "), cv = Site.Unique("cv-") + ".pdf";
             File.WriteAllText(Upload("CV", cv), "%PDF " + cv);
             var id = Application(name, job, cv);
             Application(name + " B", job, "");
             using (var site = Site.Admin())
             {
-                var found = Search(site, "Career", "Name", name.ToUpperInvariant(), "jtSorting", "Title DESC", "jtPageSize", "1");
+                var found = site.Search("Career", "Name", name.ToUpperInvariant(), "jtSorting", "Title DESC", "jtPageSize", "1");
                 Assert.Equal(2, (int)found["TotalRecordCount"]);
                 Assert.Equal(name + " B|" + job, found["Records"][0]["Name"] + "|" + found["Records"][0]["JobTitle"]);
                 var page = site.Get("/admin/Career/AddEdit/" + id);
@@ -169,8 +148,8 @@ namespace RaldaDor.Tests
         [Fact]
         public void CareerRequiresItsFieldsAndKeepsDownloadsInTheCvFolder()
         {
-            string name = Unique("Applicant ");
-            var id = Application(name, Unique("Job "), "cv.pdf");
+            string name = Site.Unique("Applicant ");
+            var id = Application(name, Site.Unique("Job "), "cv.pdf");
             using (var site = Site.Admin())
             {
                 var page = site.Post("/admin/Career/AddEdit/" + id, "Id", id.ToString(), "Name", "Changed", "Email", "x@y.example");
@@ -195,15 +174,15 @@ namespace RaldaDor.Tests
         [Fact]
         public void ProductCategoryIsAddedFoundEditedAndDeleted()
         {
-            string title = Unique("Category "), image = Unique("cat-") + ".png";
+            string title = Site.Unique("Category "), image = Site.Unique("cat-") + ".png";
             using (var site = Site.Admin())
             {
                 Assert.EndsWith("/ProductCategoryMangement/Index", SaveCategory(site, 0, title, -1, image).FinalUrl);
                 Assert.True(File.Exists(Upload("ProductCategory", image)));
                 SaveCategory(site, 0, title + " B", -1, image);
-                var found = Search(site, "ProductCategoryMangement", "Title", title, "jtSorting", "Title ASC", "jtPageSize", "1", "jtStartIndex", "1");
+                var found = site.Search("ProductCategoryMangement", "Title", title, "jtSorting", "Title ASC", "jtPageSize", "1", "jtStartIndex", "1");
                 Assert.Equal(2, (int)found["TotalRecordCount"]);
-                Assert.Equal(new[] { title + " B" }, Titles(found));
+                Assert.Equal(new[] { title + " B" }, Site.Titles(found));
 
                 var id = Id("ProductCategories", title);
                 Assert.Contains("value=\"" + image + "\"", site.Get("/admin/ProductCategoryMangement/AddEdit/" + id).Text);
@@ -212,14 +191,14 @@ namespace RaldaDor.Tests
                 Assert.Equal(title + " C|فئة|" + image, Site.Scalar("SELECT Title || '|' || TitleAr || '|' || Image FROM ProductCategories WHERE Id = @p0", id));
 
                 site.Post("/admin/ProductCategoryMangement/Delete/" + id);
-                Assert.Equal(new[] { title + " B" }, Titles(Search(site, "ProductCategoryMangement", "Title", title)));
+                Assert.Equal(new[] { title + " B" }, Site.Titles(site.Search("ProductCategoryMangement", "Title", title)));
             }
         }
 
         [Fact]
         public void ProductCategoryNeedsAnImageAndListsItsChildrenOnItsParent()
         {
-            string parent = Unique("Parent "), child = Unique("Child "), text = Unique("cat-") + ".txt";
+            string parent = Site.Unique("Parent "), child = Site.Unique("Child "), text = Site.Unique("cat-") + ".txt";
             using (var site = Site.Admin())
             {
                 Assert.Contains("Image file type is not supported", SaveCategory(site, 0, child, -1, text).Text);
@@ -248,9 +227,9 @@ namespace RaldaDor.Tests
         [Fact]
         public void ProductIsAddedFoundEditedAndDeleted()
         {
-            string title = Unique("Product "), image = Unique("prod-") + ".jpg";
-            var first = Category("ProductCategories", Unique("A "));
-            var second = Category("ProductCategories", Unique("B "));
+            string title = Site.Unique("Product "), image = Site.Unique("prod-") + ".jpg";
+            var first = Category("ProductCategories", Site.Unique("A "));
+            var second = Category("ProductCategories", Site.Unique("B "));
             using (var site = Site.Admin())
             {
                 var added = SaveProduct(site, 0, title, second, image);
@@ -258,8 +237,8 @@ namespace RaldaDor.Tests
                 Assert.Equal("/admin/ProductMangement/AddEdit/" + id, added.FinalUrl);
                 Assert.True(File.Exists(Upload("Product", image)));
                 SaveProduct(site, 0, title + " 2", first, image);
-                var found = Search(site, "ProductMangement", "Title", title, "jtSorting", "ProductCategory DESC");
-                Assert.Equal(new[] { title, title + " 2" }, Titles(found));
+                var found = site.Search("ProductMangement", "Title", title, "jtSorting", "ProductCategory DESC");
+                Assert.Equal(new[] { title, title + " 2" }, Site.Titles(found));
 
                 SaveProduct(site, id, title + " C", first, null, image);
                 site.Post("/admin/ProductMangement/AddEditAr", "Id", id.ToString(), "TitleAr", "منتج", "DescriptionAr", "و", "ShortDescriptionAr", "ق");
@@ -267,16 +246,16 @@ namespace RaldaDor.Tests
                     Site.Scalar("SELECT Title || '|' || TitleAr || '|' || ShortDescriptionAr || '|' || MainImage || '|' || CategoryId FROM Products WHERE Id = @p0", id));
 
                 site.Post("/admin/ProductMangement/Delete/" + id);
-                Assert.Equal(new[] { title + " 2" }, Titles(Search(site, "ProductMangement", "Title", title)));
+                Assert.Equal(new[] { title + " 2" }, Site.Titles(site.Search("ProductMangement", "Title", title)));
             }
         }
 
         [Fact]
         public void ProductNeedsAnImageAndItsGalleryTakesImagesAndLosesOneByIndex()
         {
-            string title = Unique("Product ");
-            var category = Category("ProductCategories", Unique("C "));
-            string[] photos = { Unique("g0-") + ".png", Unique("g1-") + ".txt", Unique("g2-") + ".gif", Unique("g3-") + ".png" };
+            string title = Site.Unique("Product ");
+            var category = Category("ProductCategories", Site.Unique("C "));
+            string[] photos = { Site.Unique("g0-") + ".png", Site.Unique("g1-") + ".txt", Site.Unique("g2-") + ".gif", Site.Unique("g3-") + ".png" };
             using (var site = Site.Admin())
             {
                 Assert.Contains("Only image files are allowed", SaveProduct(site, 0, title, category, title + ".txt").Text);
@@ -309,9 +288,9 @@ namespace RaldaDor.Tests
         [Fact]
         public void ProjectIsAddedFilteredEditedGivenPhotosAndDeleted()
         {
-            string title = Unique("Project "), image = Unique("proj-") + ".png", p0 = Unique("p0-") + ".png", p1 = Unique("p1-") + ".png";
-            var ports = Category("ProjectCategories", Unique("Ports "));
-            var roads = Category("ProjectCategories", Unique("Roads "));
+            string title = Site.Unique("Project "), image = Site.Unique("proj-") + ".png", p0 = Site.Unique("p0-") + ".png", p1 = Site.Unique("p1-") + ".png";
+            var ports = Category("ProjectCategories", Site.Unique("Ports "));
+            var roads = Category("ProjectCategories", Site.Unique("Roads "));
             using (var site = Site.Admin())
             {
                 Assert.Contains("Image are required", SaveProject(site, 0, title, ports).Text);
@@ -319,8 +298,8 @@ namespace RaldaDor.Tests
                 var id = Id("Projects", title);
                 Assert.Equal("/admin/ProjectMangement/AddEdit/" + id, added.FinalUrl);
                 SaveProject(site, 0, title + " R", roads, image);
-                Assert.Equal(new[] { title }, Titles(Search(site, "ProjectMangement", "Title", title, "ProjectCategoryId", ports.ToString())));
-                Assert.Equal(new[] { title + " R", title }, Titles(Search(site, "ProjectMangement", "Title", title, "jtSorting", "Title DESC")));
+                Assert.Equal(new[] { title }, Site.Titles(site.Search("ProjectMangement", "Title", title, "ProjectCategoryId", ports.ToString())));
+                Assert.Equal(new[] { title + " R", title }, Site.Titles(site.Search("ProjectMangement", "Title", title, "jtSorting", "Title DESC")));
 
                 SaveProject(site, id, title + " C", roads, null, image);
                 site.Post("/admin/ProjectMangement/AddEditAr", "Id", id.ToString(), "TitleAr", "مشروع", "DescriptionAr", "و", "ShortDescriptionAr", "ق");
@@ -331,7 +310,7 @@ namespace RaldaDor.Tests
                     Site.Scalar("SELECT Title || '|' || TitleAr || '|' || YoutubeLink || '|' || Featured || '|' || CategoryId || '|' || MainImage || '|' || PhotoGallery FROM Projects WHERE Id = @p0", id));
 
                 site.Post("/admin/ProjectMangement/Delete/" + id);
-                Assert.Equal(new[] { title + " R" }, Titles(Search(site, "ProjectMangement", "Title", title)));
+                Assert.Equal(new[] { title + " R" }, Site.Titles(site.Search("ProjectMangement", "Title", title)));
             }
         }
     }

@@ -12,25 +12,9 @@ namespace RaldaDor.Tests
     /// </summary>
     public class AdminPart2Tests
     {
-        static string Unique(string name)
-        {
-            return name + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
-
         static Tuple<string, string, byte[]> Image(string field, string fileName)
         {
             return Site.File(field, fileName, "not really a png");
-        }
-
-        static JObject Search(Site site, string controller, string sorting, params string[] fields)
-        {
-            var all = fields.Concat(new[] { "jtStartIndex", "0", "jtPageSize", "10", "jtSorting", sorting }).ToArray();
-            return JObject.Parse(site.Post("/admin/" + controller + "/Search", all).Text);
-        }
-
-        static string[] Titles(JObject result)
-        {
-            return result["Records"].Select(r => (string)r["Title"]).ToArray();
         }
 
         // The table names below are constants of these tests; values are parameters.
@@ -60,13 +44,13 @@ namespace RaldaDor.Tests
         {
             using (var site = Site.Admin())
             {
-                var prefix = Unique("Cat");
+                var prefix = Site.Unique("Cat");
                 Assert.Contains("data-search=\"/admin/EventCategoryMangement/Search\"", site.Get("/admin/EventCategoryMangement/Index").Text);
                 foreach (var letter in new[] { "a", "b", "c" })
                     site.Post("/admin/EventCategoryMangement/AddEdit", "Id", "0", "Title", prefix + letter, "Color", "#00000" + letter);
-                var page = Search(site, "EventCategoryMangement", "Title DESC", "Title", prefix, "jtPageSize", "2");
+                var page = site.Search("EventCategoryMangement", "jtSorting", "Title DESC", "Title", prefix, "jtPageSize", "2");
                 Assert.Equal(3, (int)page["TotalRecordCount"]);
-                Assert.Equal(new[] { prefix + "c", prefix + "b" }, Titles(page).Take(2));
+                Assert.Equal(new[] { prefix + "c", prefix + "b" }, Site.Titles(page).Take(2));
 
                 var id = IdOf("EventCategories", prefix + "a");
                 Assert.Contains("value=\"#00000a\"", site.Get("/admin/EventCategoryMangement/AddEdit/" + id).Text);
@@ -86,7 +70,7 @@ namespace RaldaDor.Tests
         {
             using (var site = Site.Admin())
             {
-                var title = Unique("Event");
+                var title = Site.Unique("Event");
                 Site.Execute("INSERT INTO EventCategories (Title) VALUES (@p0), (@p1)", title + "A", title + "B");
                 int catA = IdOf("EventCategories", title + "A"), catB = IdOf("EventCategories", title + "B");
                 var gallery = AddGallery(title + "G");
@@ -96,8 +80,8 @@ namespace RaldaDor.Tests
                 var id = IdOf("Events", title);
                 Assert.True(Uploaded("Event", title + ".png"));
                 Assert.Equal(gallery.ToString(), Column("Events", "PhotoGalleryId", id).ToString());
-                Assert.Equal(1, (int)Search(site, "EventMangement", "Id DESC", "Title", title, "EventCategoryId", catA.ToString())["TotalRecordCount"]);
-                Assert.Equal(0, (int)Search(site, "EventMangement", "Id DESC", "Title", title, "EventCategoryId", catB.ToString())["TotalRecordCount"]);
+                Assert.Equal(1, (int)site.Search("EventMangement", "jtSorting", "Id DESC", "Title", title, "EventCategoryId", catA.ToString())["TotalRecordCount"]);
+                Assert.Equal(0, (int)site.Search("EventMangement", "jtSorting", "Id DESC", "Title", title, "EventCategoryId", catB.ToString())["TotalRecordCount"]);
 
                 // An edit without a new upload keeps the stored image through the hidden MainPhoto.
                 Assert.Contains("value=\"" + title + ".png\"", site.Get("/admin/EventMangement/AddEdit/" + id).Text);
@@ -119,14 +103,14 @@ namespace RaldaDor.Tests
         {
             using (var site = Site.Admin())
             {
-                var prefix = Unique("News");
+                var prefix = Site.Unique("News");
                 var gallery = AddGallery(prefix + "G");
                 foreach (var letter in new[] { "b", "a" })
                     site.PostFiles("/admin/NewsMangement/AddEdit", new[] { "Id", "0", "Title", prefix + letter, "Featured", letter == "a" ? "true" : "false",
                         "PhotoGalleryId", gallery.ToString() }, Image("MainImage", prefix + letter + ".jpg"));
-                Assert.Equal(new[] { prefix + "a", prefix + "b" }, Titles(Search(site, "NewsMangement", "Title ASC", "Title", prefix)));
-                Assert.Equal(new[] { prefix + "b", prefix + "a" }, Titles(Search(site, "NewsMangement", "Id ASC", "Title", prefix)));
-                Assert.Equal(new[] { prefix + "a", prefix + "b" }, Titles(Search(site, "NewsMangement", "Date DESC", "Title", prefix)));
+                Assert.Equal(new[] { prefix + "a", prefix + "b" }, Site.Titles(site.Search("NewsMangement", "jtSorting", "Title ASC", "Title", prefix)));
+                Assert.Equal(new[] { prefix + "b", prefix + "a" }, Site.Titles(site.Search("NewsMangement", "jtSorting", "Id ASC", "Title", prefix)));
+                Assert.Equal(new[] { prefix + "a", prefix + "b" }, Site.Titles(site.Search("NewsMangement", "jtSorting", "Date DESC", "Title", prefix)));
 
                 var id = IdOf("News", prefix + "a");
                 Assert.True(Uploaded("News", prefix + "a.jpg"));
@@ -150,7 +134,7 @@ namespace RaldaDor.Tests
         {
             using (var site = Site.Admin())
             {
-                var title = Unique("Material");
+                var title = Site.Unique("Material");
                 Site.Execute("INSERT INTO Products (Title, Featured) VALUES (@p0, 0)", title + "P");
                 var product = IdOf("Products", title + "P");
                 var added = site.PostFiles("/admin/MaterialMangement/AddEdit", new[] { "Title", title, "ProductId", product.ToString(),
@@ -160,7 +144,7 @@ namespace RaldaDor.Tests
                 Assert.Contains("<option selected=\"selected\" value=\"" + product + "\">", added.Text);
                 Assert.Contains("value=\"red\"", added.Text);
                 Assert.Contains("value=\"wood\"", added.Text);
-                Assert.Equal(new[] { title }, Titles(Search(site, "MaterialMangement", "Title ASC", "Title", title)));
+                Assert.Equal(new[] { title }, Site.Titles(site.Search("MaterialMangement", "jtSorting", "Title ASC", "Title", title)));
                 Assert.Equal((long)product, Column("Materials", "ProductId", id));
                 Assert.Equal("wood", Column("Materials", "Type", id));
 
@@ -188,7 +172,7 @@ namespace RaldaDor.Tests
         {
             using (var site = Site.Admin())
             {
-                var title = Unique("Gallery");
+                var title = Site.Unique("Gallery");
                 var added = site.PostFiles("/admin/PhotoGalleryManagement/AddEdit", new[] { "Id", "0", "Title", title, "Featured", "true", "Photo", "" },
                     Image("MainImage", title + ".png"));
                 var id = IdOf("PhotoGalleries", title);
@@ -209,7 +193,7 @@ namespace RaldaDor.Tests
                 Assert.Equal("/Uploads/PhotoGallery/" + title + "3.png", site.PostFiles("/admin/PhotoGalleryManagement/Upload/" + id,
                     new string[0], Image("Filedata", title + "3.png")).Text);
                 Assert.True(Uploaded("PhotoGallery", title + "3.png"));
-                var found = Search(site, "PhotoGalleryManagement", "Title DESC", "Title", title);
+                var found = site.Search("PhotoGalleryManagement", "jtSorting", "Title DESC", "Title", title);
                 Assert.Equal(3, (int)found["Records"].Single()["ImagesNo"]);
                 Assert.Contains("value=\"" + title + "2.png\"", site.Get("/admin/PhotoGalleryManagement/AddEdit/" + id).Text);
 
@@ -224,7 +208,7 @@ namespace RaldaDor.Tests
         {
             using (var site = Site.Admin())
             {
-                var title = Unique("NoImage");
+                var title = Site.Unique("NoImage");
                 var cases = new[]
                 {
                     Tuple.Create("EventMangement", "Events", new[] { "Date", "2026-01-02", "MainPhoto", "" }, "Image are required"),
@@ -254,7 +238,7 @@ namespace RaldaDor.Tests
         {
             using (var site = Site.Admin())
             {
-                var title = Unique("Twin");
+                var title = Site.Unique("Twin");
                 var id = Convert.ToInt32(Site.Scalar("SELECT MAX(n) + 1 FROM (SELECT IFNULL(MAX(Id), 0) AS n FROM Products UNION ALL SELECT IFNULL(MAX(Id), 0) FROM Materials " +
                     "UNION ALL SELECT seq FROM sqlite_sequence WHERE name IN ('Products', 'Materials'))"));
                 Site.Execute("INSERT INTO Products (Id, Title, Featured, PhotoGallery) VALUES (@p0, @p1, 0, 'p0.png,p1.png')", id, title);
@@ -276,7 +260,7 @@ namespace RaldaDor.Tests
         {
             using (var site = Site.Admin())
             {
-                var title = Unique("Items");
+                var title = Site.Unique("Items");
                 var gallery = AddGallery(title);
                 Site.Execute("INSERT INTO PhotoGalleryItems (Image, Description, PhotoGalleryId) VALUES ('kept.png', 'old', @p0), ('dropped.png', 'gone', @p0)", gallery);
                 var kept = Convert.ToInt32(Site.Scalar("SELECT Id FROM PhotoGalleryItems WHERE PhotoGalleryId = @p0 AND Image = 'kept.png'", gallery));

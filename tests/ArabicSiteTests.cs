@@ -11,20 +11,9 @@ namespace RaldaDor.Tests
     /// </summary>
     public class ArabicSiteTests
     {
-        /// <summary>Runs an INSERT and gives the new row's id.</summary>
-        static int Insert(string sql, params object[] args)
-        {
-            return Convert.ToInt32(Site.Scalar(sql + "; SELECT last_insert_rowid()", args));
-        }
-
-        static string Unique(string text)
-        {
-            return text + " " + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
-
         static int AddGallery(string photoDescriptionAr)
         {
-            int gallery = Insert("INSERT INTO PhotoGalleries (Title, TitleAr, Featured, Photo) VALUES (@p0, @p0, 0, 'cover.jpg')", Unique("gallery"));
+            int gallery = Site.Insert("INSERT INTO PhotoGalleries (Title, TitleAr, Featured, Photo) VALUES (@p0, @p0, 0, 'cover.jpg')", Site.Unique("gallery" + " "));
             Site.Execute("INSERT INTO PhotoGalleryItems (Image, Description, DescriptionAr, PhotoGalleryId) VALUES (@p0, @p1, @p1, @p2)",
                 gallery + "-photo.jpg", photoDescriptionAr, gallery);
             return gallery;
@@ -39,7 +28,7 @@ namespace RaldaDor.Tests
         [Fact]
         public void HomePageShowsTheTextsTheSectionsAndTheForms()
         {
-            string slide = Unique("شريحة"), category = Unique("فئة مشاريع"), product = Unique("منتج");
+            string slide = Site.Unique("شريحة" + " "), category = Site.Unique("فئة مشاريع" + " "), product = Site.Unique("منتج" + " ");
             Site.Execute("INSERT INTO Rotators (Title, TitleAr, Photo, \"Order\") VALUES ('slide', @p0, 'slide.jpg', 1)", slide);
             Site.Execute("INSERT INTO ProjectCategories (Title, TitleAr) VALUES ('category', @p0)", category);
             Site.Execute("INSERT INTO Products (Title, TitleAr, Featured) VALUES (@p0, @p0, 0)", product);
@@ -80,8 +69,8 @@ namespace RaldaDor.Tests
         [Fact]
         public void CareersListTheJobsAndShowTheApplicationForm()
         {
-            string title = Unique("وظيفة"), description = Unique("وصف الوظيفة");
-            int job = Insert("INSERT INTO Jobs (TitleEn, TitleAr, DescriptionEn, DescriptionAr) VALUES ('job', @p0, 'text', @p1)", title, description);
+            string title = Site.Unique("وظيفة" + " "), description = Site.Unique("وصف الوظيفة" + " ");
+            int job = Site.Insert("INSERT INTO Jobs (TitleEn, TitleAr, DescriptionEn, DescriptionAr) VALUES ('job', @p0, 'text', @p1)", title, description);
             using (var site = new Site())
             {
                 var page = site.Get("/ar/Careers");
@@ -100,8 +89,8 @@ namespace RaldaDor.Tests
         [Fact]
         public void CareerApplicationIsStoredWithItsFile()
         {
-            string jobTitle = Unique("Engineer"), name = Unique("Applicant").Replace(" ", "-");
-            int job = Insert("INSERT INTO Jobs (TitleEn, TitleAr, DescriptionEn) VALUES (@p0, @p0, 'text')", jobTitle);
+            string jobTitle = Site.Unique("Engineer" + " "), name = Site.Unique("Applicant" + " ").Replace(" ", "-");
+            int job = Site.Insert("INSERT INTO Jobs (TitleEn, TitleAr, DescriptionEn) VALUES (@p0, @p0, 'text')", jobTitle);
             using (var site = new Site())
             {
                 var form = site.Get("/ar/Careers/ApplyOnJob/" + job).Text;
@@ -143,10 +132,10 @@ namespace RaldaDor.Tests
         [Fact]
         public void EventsPageAndDetailsShowTheEventWithItsGallery()
         {
-            string category = Unique("فئة فعاليات"), title = Unique("فعالية"), photo = Unique("صورة الفعالية");
-            int categoryId = Insert("INSERT INTO EventCategories (Title, TitleAr) VALUES ('category', @p0)", category);
+            string category = Site.Unique("فئة فعاليات" + " "), title = Site.Unique("فعالية" + " "), photo = Site.Unique("صورة الفعالية" + " ");
+            int categoryId = Site.Insert("INSERT INTO EventCategories (Title, TitleAr) VALUES ('category', @p0)", category);
             int gallery = AddGallery(photo);
-            int id = Insert("INSERT INTO Events (Title, TitleAr, Date, Image, DescriptionAr, EventCategoryId, PhotoGalleryId) VALUES ('event', @p0, '2026-04-10 10:00:00', 'event.jpg', 'وصف الفعالية', @p1, @p2)",
+            int id = Site.Insert("INSERT INTO Events (Title, TitleAr, Date, Image, DescriptionAr, EventCategoryId, PhotoGalleryId) VALUES ('event', @p0, '2026-04-10 10:00:00', 'event.jpg', 'وصف الفعالية', @p1, @p2)",
                 title, categoryId, gallery);
             using (var site = new Site())
             {
@@ -162,8 +151,8 @@ namespace RaldaDor.Tests
         [Fact]
         public void EventFiltersAnswerTheListPartial()
         {
-            string category = Unique("فئة"), inCategory = Unique("فعالية الفئة"), other = Unique("فعالية أخرى");
-            int categoryId = Insert("INSERT INTO EventCategories (Title, TitleAr) VALUES ('category', @p0)", category);
+            string category = Site.Unique("فئة" + " "), inCategory = Site.Unique("فعالية الفئة" + " "), other = Site.Unique("فعالية أخرى" + " ");
+            int categoryId = Site.Insert("INSERT INTO EventCategories (Title, TitleAr) VALUES ('category', @p0)", category);
             Site.Execute("INSERT INTO Events (Title, TitleAr, Date, EventCategoryId) VALUES ('event', @p0, '2026-02-10 10:00:00', @p1)", inCategory, categoryId);
             Site.Execute("INSERT INTO Events (Title, TitleAr, Date) VALUES ('event', @p0, '2026-11-10 10:00:00')", other);
             using (var site = new Site())
@@ -183,9 +172,9 @@ namespace RaldaDor.Tests
         [Fact]
         public void ProjectsPageFilterAndDetails()
         {
-            string category = Unique("فئة مشروع"), title = Unique("مشروع"), shortText = Unique("وصف قصير");
-            int categoryId = Insert("INSERT INTO ProjectCategories (Title, TitleAr) VALUES ('category', @p0)", category);
-            int id = Insert("INSERT INTO Projects (Title, TitleAr, ShortDescriptionAr, DescriptionAr, MainImage, PhotoGallery, YoutubeLink, Featured, CategoryId) VALUES ('project', @p0, @p1, 'وصف المشروع الكامل', 'main.jpg', 'one.jpg,two.jpg', 'https://youtube.example/project', 0, @p2)",
+            string category = Site.Unique("فئة مشروع" + " "), title = Site.Unique("مشروع" + " "), shortText = Site.Unique("وصف قصير" + " ");
+            int categoryId = Site.Insert("INSERT INTO ProjectCategories (Title, TitleAr) VALUES ('category', @p0)", category);
+            int id = Site.Insert("INSERT INTO Projects (Title, TitleAr, ShortDescriptionAr, DescriptionAr, MainImage, PhotoGallery, YoutubeLink, Featured, CategoryId) VALUES ('project', @p0, @p1, 'وصف المشروع الكامل', 'main.jpg', 'one.jpg,two.jpg', 'https://youtube.example/project', 0, @p2)",
                 title, shortText, categoryId);
             using (var site = new Site())
             {
@@ -204,9 +193,9 @@ namespace RaldaDor.Tests
         [Fact]
         public void MaterialsPageAndDetails()
         {
-            string title = Unique("خامة"), product = Unique("منتج الخامة");
-            int productId = Insert("INSERT INTO Products (Title, TitleAr, Featured) VALUES ('product', @p0, 0)", product);
-            int id = Insert("INSERT INTO Materials (Title, TitleAr, DescriptionAr, Image, PhotoGallery, Color, Type, ProductId) VALUES ('material', @p0, 'وصف الخامة', 'material.jpg', 'm1.jpg,m2.jpg', 'أزرق', 'معدن', @p1)",
+            string title = Site.Unique("خامة" + " "), product = Site.Unique("منتج الخامة" + " ");
+            int productId = Site.Insert("INSERT INTO Products (Title, TitleAr, Featured) VALUES ('product', @p0, 0)", product);
+            int id = Site.Insert("INSERT INTO Materials (Title, TitleAr, DescriptionAr, Image, PhotoGallery, Color, Type, ProductId) VALUES ('material', @p0, 'وصف الخامة', 'material.jpg', 'm1.jpg,m2.jpg', 'أزرق', 'معدن', @p1)",
                 title, productId);
             using (var site = new Site())
             {
@@ -230,9 +219,9 @@ namespace RaldaDor.Tests
         [Fact]
         public void NewsPageLinksToDetailsByTheEnglishTitle()
         {
-            string english = Unique("Arabic Site News"), title = Unique("خبر"), photo = Unique("صورة الخبر");
+            string english = Site.Unique("Arabic Site News" + " "), title = Site.Unique("خبر" + " "), photo = Site.Unique("صورة الخبر" + " ");
             int gallery = AddGallery(photo);
-            int id = Insert("INSERT INTO News (Title, TitleAr, Date, DescriptionAr, Image, Featured, PhotoGalleryId) VALUES (@p0, @p1, @p2, 'نص الخبر', 'news.jpg', 0, @p3)",
+            int id = Site.Insert("INSERT INTO News (Title, TitleAr, Date, DescriptionAr, Image, Featured, PhotoGalleryId) VALUES (@p0, @p1, @p2, 'نص الخبر', 'news.jpg', 0, @p3)",
                 english, title, new DateTime(2001, 1, 1).AddMinutes(new Random().Next(500000)).ToString("yyyy-MM-dd HH:mm:ss"), gallery);
             string slug = english.Replace(" ", "-");
             using (var site = new Site())
@@ -250,7 +239,7 @@ namespace RaldaDor.Tests
         [Fact]
         public void PhotoGalleryPageShowsTheGalleries()
         {
-            string title = Unique("معرض صور");
+            string title = Site.Unique("معرض صور" + " ");
             Site.Execute("INSERT INTO PhotoGalleries (Title, TitleAr, Featured, Photo) VALUES ('gallery', @p0, 0, 'gallery-cover.jpg')", title);
             using (var site = new Site())
             {
@@ -263,8 +252,8 @@ namespace RaldaDor.Tests
         [Fact]
         public void ProductsPageAndCategoryItems()
         {
-            string category = Unique("فئة منتجات"), inCategory = Unique("منتج الفئة"), other = Unique("منتج آخر");
-            int categoryId = Insert("INSERT INTO ProductCategories (Title, TitleAr, Image) VALUES ('category', @p0, 'category.jpg')", category);
+            string category = Site.Unique("فئة منتجات" + " "), inCategory = Site.Unique("منتج الفئة" + " "), other = Site.Unique("منتج آخر" + " ");
+            int categoryId = Site.Insert("INSERT INTO ProductCategories (Title, TitleAr, Image) VALUES ('category', @p0, 'category.jpg')", category);
             Site.Execute("INSERT INTO Products (Title, TitleAr, DescriptionAr, MainImage, CategoryId, Featured) VALUES ('product', @p0, 'وصف المنتج', 'product.jpg', @p1, 0)", inCategory, categoryId);
             Site.Execute("INSERT INTO Products (Title, TitleAr, Featured) VALUES ('product', @p0, 0)", other);
             using (var site = new Site())
@@ -283,7 +272,7 @@ namespace RaldaDor.Tests
         [Fact]
         public void SliderShowsTheSlidesByOrder()
         {
-            string second = Unique("الشريحة الثانية"), first = Unique("الشريحة الأولى");
+            string second = Site.Unique("الشريحة الثانية" + " "), first = Site.Unique("الشريحة الأولى" + " ");
             Site.Execute("INSERT INTO Rotators (Title, TitleAr, Photo, \"Order\") VALUES ('slide', @p0, 'second.jpg', 1000001)", second);
             Site.Execute("INSERT INTO Rotators (Title, TitleAr, Photo, \"Order\") VALUES ('slide', @p0, 'first.jpg', 1000000)", first);
             using (var site = new Site())

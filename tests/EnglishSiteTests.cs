@@ -13,24 +13,14 @@ namespace RaldaDor.Tests
     /// </summary>
     public class EnglishSiteTests
     {
-        static string Unique()
-        {
-            return Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
-
-        static int Insert(string sql, params object[] args)
-        {
-            return Convert.ToInt32(Site.Scalar(sql + "; SELECT last_insert_rowid()", args));
-        }
-
         static int AddCategory(string title)
         {
-            return Insert("INSERT INTO ProductCategories (Title, TitleAr) VALUES (@p0, @p1)", title, title + " ar");
+            return Site.Insert("INSERT INTO ProductCategories (Title, TitleAr) VALUES (@p0, @p1)", title, title + " ar");
         }
 
         static int AddProduct(string title, object categoryId, string image = null, string gallery = null)
         {
-            return Insert("INSERT INTO Products (Title, TitleAr, MainImage, PhotoGallery, Description, DescriptionAr, CategoryId, Featured) " +
+            return Site.Insert("INSERT INTO Products (Title, TitleAr, MainImage, PhotoGallery, Description, DescriptionAr, CategoryId, Featured) " +
                 "VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, 0)", title, "عربي " + title, (object)image ?? DBNull.Value,
                 (object)gallery ?? DBNull.Value, "<p>About " + title + "</p>", "<p>عن " + title + "</p>", categoryId);
         }
@@ -59,9 +49,9 @@ namespace RaldaDor.Tests
         [Fact]
         public void HomePageShowsTheTextsContactDetailsAndSections()
         {
-            var u = Unique();
-            Insert("INSERT INTO News (Title, Date, Description, Featured) VALUES (@p0, '2999-01-01 00:00:00', 'x', 1)", "Home News " + u);
-            Insert("INSERT INTO ProjectCategories (Title) VALUES (@p0)", "Home Projects " + u);
+            var u = Site.Unique();
+            Site.Insert("INSERT INTO News (Title, Date, Description, Featured) VALUES (@p0, '2999-01-01 00:00:00', 'x', 1)", "Home News " + u);
+            Site.Insert("INSERT INTO ProjectCategories (Title) VALUES (@p0)", "Home Projects " + u);
             using (var site = new Site())
             {
                 var home = site.Get("/").Text;
@@ -83,12 +73,12 @@ namespace RaldaDor.Tests
         [Fact]
         public void MenuListsPagesWithChildrenAndContentOpensBySlug()
         {
-            var u = Unique();
+            var u = Site.Unique();
             const string page = "INSERT INTO Pages (Title, \"Order\", OnMenu, Content, ParentId, Deleted) VALUES (@p0, @p1, @p2, @p3, @p4, @p5)";
-            var parent = Insert(page, "Menu Page " + u, 50, 1, "<p>Parent " + u + "</p>", DBNull.Value, 0);
-            Insert(page, "Child Page " + u, 1, 1, "<p>Child</p>", parent, 0);
-            Insert(page, "Gone Page " + u, 51, 1, "x", DBNull.Value, 1);
-            Insert(page, "Hidden Page " + u, 52, 0, "x", DBNull.Value, 0);
+            var parent = Site.Insert(page, "Menu Page " + u, 50, 1, "<p>Parent " + u + "</p>", DBNull.Value, 0);
+            Site.Insert(page, "Child Page " + u, 1, 1, "<p>Child</p>", parent, 0);
+            Site.Insert(page, "Gone Page " + u, 51, 1, "x", DBNull.Value, 1);
+            Site.Insert(page, "Hidden Page " + u, 52, 0, "x", DBNull.Value, 0);
             using (var site = new Site())
             {
                 var text = site.Get("/en/Home/Content?Title=-Menu-Page-" + u).Text;
@@ -103,7 +93,7 @@ namespace RaldaDor.Tests
         [Fact]
         public void CatalogueShowsCategoriesProductsListAndDetails()
         {
-            var u = Unique();
+            var u = Site.Unique();
             // Index shows the products of category 2.
             Site.Execute("INSERT OR IGNORE INTO ProductCategories (Id, Title, TitleAr) VALUES (2, @p0, @p0)", "Catalogue " + u);
             var category = Site.Scalar("SELECT Title FROM ProductCategories WHERE Id = 2").ToString();
@@ -133,10 +123,10 @@ namespace RaldaDor.Tests
         [Fact]
         public void ProductPagesShowListDetailsAndHomePage()
         {
-            var u = Unique();
+            var u = Site.Unique();
             AddCategory("Product Cat " + u);
             AddProduct("Product Item " + u, AddCategory("Item Cat " + u), "p" + u + ".jpg", "pg" + u + ".jpg");
-            Insert("INSERT INTO ProjectCategories (Title) VALUES (@p0)", "Project Cat " + u);
+            Site.Insert("INSERT INTO ProjectCategories (Title) VALUES (@p0)", "Project Cat " + u);
             using (var site = new Site())
             {
                 Assert.Contains(">Product Cat " + u + "</option>", site.Get("/en/Product/List").Text);
@@ -151,7 +141,7 @@ namespace RaldaDor.Tests
         [Fact]
         public void PopupsListTheProductsAfterThePlaceholderWithTheActionsFields()
         {
-            var u = Unique();
+            var u = Site.Unique();
             AddProduct("Popup " + u, DBNull.Value);
             var registration = "CompanyName Adress countryen Telephone Website Companyactivity Personname Title Prointerested other Email Mobile";
             var inquiry = "CompanyNameh Companyactivity Adressh countryen Telephoneh Website Namehen Title Telephonemobile Quantityrequired Destination Shipmentterms Packingen Applicationen Email";
@@ -181,9 +171,9 @@ namespace RaldaDor.Tests
         [Fact]
         public void MaterialPagesShowTheMaterialItsProductAndPhotos()
         {
-            var u = Unique();
+            var u = Site.Unique();
             var product = AddProduct("Material Product " + u, DBNull.Value);
-            Insert("INSERT INTO Materials (Title, Description, Image, PhotoGallery, Color, Type, ProductId) VALUES (@p0, 'x', @p1, @p2, 'Deep Red', 'Hardwood', @p3)",
+            Site.Insert("INSERT INTO Materials (Title, Description, Image, PhotoGallery, Color, Type, ProductId) VALUES (@p0, 'x', @p1, @p2, 'Deep Red', 'Hardwood', @p3)",
                 "Material " + u, "m" + u + ".jpg", "m1" + u + ".jpg,m2" + u + ".jpg", product);
             using (var site = new Site())
             {
@@ -201,12 +191,12 @@ namespace RaldaDor.Tests
         [Fact]
         public void NewsPagesListNewestFirstAndShowTheGallery()
         {
-            var u = Unique();
-            var gallery = Insert("INSERT INTO PhotoGalleries (Title, Featured, Photo) VALUES (@p0, 0, 'c.jpg')", "News Gallery " + u);
-            Insert("INSERT INTO PhotoGalleryItems (Image, Description, PhotoGalleryId) VALUES (@p0, @p1, @p2)", "n" + u + ".jpg", "Hall " + u, gallery);
+            var u = Site.Unique();
+            var gallery = Site.Insert("INSERT INTO PhotoGalleries (Title, Featured, Photo) VALUES (@p0, 0, 'c.jpg')", "News Gallery " + u);
+            Site.Insert("INSERT INTO PhotoGalleryItems (Image, Description, PhotoGalleryId) VALUES (@p0, @p1, @p2)", "n" + u + ".jpg", "Hall " + u, gallery);
             const string news = "INSERT INTO News (Title, Date, Description, Featured, PhotoGalleryId) VALUES (@p0, @p1, 'x', 0, @p2)";
-            Insert(news, "Older News " + u, "2001-01-01 00:00:00", DBNull.Value);
-            Insert(news, "Newer News " + u, "2001-01-02 00:00:00", gallery);
+            Site.Insert(news, "Older News " + u, "2001-01-01 00:00:00", DBNull.Value);
+            Site.Insert(news, "Newer News " + u, "2001-01-02 00:00:00", gallery);
             using (var site = new Site())
             {
                 Assert.Equal(200, site.Get("/en/News/Index").Status);
@@ -224,8 +214,8 @@ namespace RaldaDor.Tests
         [Fact]
         public void GalleryShowsEveryGalleryWithItsCover()
         {
-            var u = Unique();
-            Insert("INSERT INTO PhotoGalleries (Title, Featured, Photo) VALUES (@p0, 0, @p1)", "Gallery " + u, "cover" + u + ".jpg");
+            var u = Site.Unique();
+            Site.Insert("INSERT INTO PhotoGalleries (Title, Featured, Photo) VALUES (@p0, 0, @p1)", "Gallery " + u, "cover" + u + ".jpg");
             using (var site = new Site())
             {
                 Assert.Equal(200, site.Get("/en/PhotoGallery/Index").Status);
@@ -252,10 +242,10 @@ namespace RaldaDor.Tests
         [Fact]
         public void SupportsFollowTheVisitorsLanguage()
         {
-            var u = Unique();
-            Insert("INSERT INTO Supports (TitleEn, TitleFr, TitleNl, Description, DescriptionFr, DescriptionNl) VALUES (@p0, @p1, @p2, 'a', 'b', 'c')",
+            var u = Site.Unique();
+            Site.Insert("INSERT INTO Supports (TitleEn, TitleFr, TitleNl, Description, DescriptionFr, DescriptionNl) VALUES (@p0, @p1, @p2, 'a', 'b', 'c')",
                 "Help " + u, "Aide " + u, "Hulp " + u);
-            Insert("INSERT INTO Jobs (TitleEn, TitleFr, TitleNl, DescriptionEn, DescriptionFr, DescriptionNl) VALUES (@p0, @p1, @p2, 'a', 'b', 'c')",
+            Site.Insert("INSERT INTO Jobs (TitleEn, TitleFr, TitleNl, DescriptionEn, DescriptionFr, DescriptionNl) VALUES (@p0, @p1, @p2, 'a', 'b', 'c')",
                 "Welder " + u, "Soudeur " + u, "Lasser " + u);
             foreach (var visitor in new[] { Tuple.Create("en-GB", "Title", "Help ", "Welder "), Tuple.Create("fr-FR,fr", "TitleFr", "Aide ", "Soudeur "), Tuple.Create("de-DE", "TitleNl", "Hulp ", "Lasser ") })
             {
@@ -286,9 +276,9 @@ namespace RaldaDor.Tests
         [Fact]
         public void SlugsTakeHyphensForSpacesAndContentADashFirst()
         {
-            var u = Unique();
+            var u = Site.Unique();
             AddProduct("Slug Bar " + u, AddCategory("Slug Cat " + u));
-            Insert("INSERT INTO Pages (Title, \"Order\", OnMenu, Content, Deleted) VALUES (@p0, 60, 1, 'x', 0)", "Slug Page " + u);
+            Site.Insert("INSERT INTO Pages (Title, \"Order\", OnMenu, Content, Deleted) VALUES (@p0, 60, 1, 'x', 0)", "Slug Page " + u);
             using (var site = new Site())
             {
                 Assert.Contains("href=\"/en/Home/Content?Title=-Slug-Page-" + u + "\"", site.Get("/").Text);
@@ -331,7 +321,7 @@ namespace RaldaDor.Tests
         [Fact]
         public void ChangingCategoryReturnsThatCategorysItems()
         {
-            var u = Unique();
+            var u = Site.Unique();
             var first = AddCategory("Switch A " + u);
             var second = AddCategory("Switch B " + u);
             AddProduct("Switch Bar " + u, first);

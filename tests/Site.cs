@@ -4,6 +4,8 @@ using System.Data.SQLite;
 using System.IO;
 using System.Net;
 using System.Net.Http;
+using System.Linq;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -69,6 +71,32 @@ namespace RaldaDor.Tests
             return new Page(client.PostAsync(path, content).Result);
         }
 
+        /// <summary>A name no other test uses: the prefix and eight random hex digits.</summary>
+        public static string Unique(string prefix = "")
+        {
+            return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
+        }
+
+        /// <summary>
+        /// An admin Search answer: fields are name, value, ...; page 1 of 10 sorted by Id DESC
+        /// unless the fields give jtStartIndex, jtPageSize or jtSorting.
+        /// </summary>
+        public JObject Search(string controller, params string[] fields)
+        {
+            var all = new List<string> { "jtStartIndex", "0", "jtPageSize", "10", "jtSorting", "Id DESC" };
+            for (int i = 0; i < fields.Length; i += 2)
+            {
+                int at = all.IndexOf(fields[i]);
+                if (at >= 0) all[at + 1] = fields[i + 1]; else all.AddRange(new[] { fields[i], fields[i + 1] });
+            }
+            return JObject.Parse(Post("/admin/" + controller + "/Search", all.ToArray()).Text);
+        }
+
+        public static string[] Titles(JObject result)
+        {
+            return result["Records"].Select(r => (string)r["Title"]).ToArray();
+        }
+
         public static Tuple<string, string, byte[]> File(string field, string fileName, string text = "file")
         {
             return Tuple.Create(field, fileName, System.Text.Encoding.UTF8.GetBytes(text));
@@ -79,6 +107,12 @@ namespace RaldaDor.Tests
             using (var connection = Open())
             using (var command = Command(connection, sql, args))
                 return command.ExecuteScalar();
+        }
+
+        /// <summary>Runs an INSERT and gives the new row's id.</summary>
+        public static int Insert(string sql, params object[] args)
+        {
+            return Convert.ToInt32(Scalar(sql + "; SELECT last_insert_rowid()", args));
         }
 
         public static int Execute(string sql, params object[] args)
