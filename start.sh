@@ -15,8 +15,9 @@ fcgi_port=$((port + 1))
 db="$web/App_Data/RaldaDorApp.db"
 [ -f "$db" ] || sqlite3 "$db" < "$here/001_RaldaDorDAL/src/RaldaDorApp.sql"
 
-# ASP.NET shadow-copies bin/, so the native SQLite library is found through LD_LIBRARY_PATH.
-LD_LIBRARY_PATH="$web/bin" MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/:"$web" \
+# Mono reads the request path in the locale's encoding, so the server runs under UTF-8 whatever the
+# caller's locale is. ASP.NET shadow-copies bin/, so the native SQLite library is found through LD_LIBRARY_PATH.
+LANG=C.UTF-8 LC_ALL=C.UTF-8 LD_LIBRARY_PATH="$web/bin" MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/:"$web" \
   /socket=tcp:127.0.0.1:$fcgi_port > "$run/fastcgi.log" 2>&1 &
 echo $! > "$run/fastcgi.pid"
 

@@ -21,7 +21,8 @@ stop() { RUN_DIR="$work/run" "$here/stop.sh"; RUN_DIR="$work/run" "$here/mail.sh
 trap stop EXIT
 # When the stand-in cannot start (port 587 taken, say), only the mail tests fail.
 RUN_DIR="$work/run" "$here/mail.sh" start "$work/mail" || echo "no SMTP stand-in: the mail tests will fail" >&2
-if ! WEB_ROOT="$site" RUN_DIR="$work/run" "$here/start.sh" "$port"; then
+# Started without a locale, as in a bare container: start.sh itself has to give the server UTF-8.
+if ! env -u LANG -u LC_ALL -u LC_CTYPE WEB_ROOT="$site" RUN_DIR="$work/run" "$here/start.sh" "$port"; then
   tail -50 "$work/run/fastcgi.log"
   echo "0 passed, 1 failed"
   exit 1

@@ -386,6 +386,21 @@ INSERT INTO "Pages" ("Id", "Title", "TitleAr", "Order", "OnMenu", "Content", "Co
 (1, 'About Us', 'من نحن', 1, 1, '<p>About our company.</p>', '<p>عن شركتنا.</p>', NULL, 0, '2026-01-01 09:00:00'),
 (2, 'Our History', 'تاريخنا', 2, 1, '<p>Our history since 1990.</p>', '<p>تاريخنا منذ 1990.</p>', 1, 0, '2026-01-01 09:00:00');
 
+-- Rows no admin page creates: the jobs to apply for, the project categories, the Arabic slider
+-- (its photos are in Uploads/Setting) and the English supports list.
+INSERT INTO "Jobs" ("Id", "TitleEn", "TitleAr", "DescriptionEn", "DescriptionAr", "CreatedOn") VALUES
+(1, 'Sales Engineer', 'مهندس مبيعات', 'Visits customers and prepares offers.', 'يزور العملاء ويعد العروض.', '2026-01-01 09:00:00'),
+(2, 'Warehouse Keeper', 'أمين مستودع', 'Keeps the stock and the deliveries in order.', 'ينظم المخزون والتسليمات.', '2026-01-02 09:00:00');
+INSERT INTO "ProjectCategories" ("Id", "Title", "TitleAr") VALUES
+(1, 'Residential', 'سكني'),
+(2, 'Commercial', 'تجاري');
+INSERT INTO "Rotators" ("Id", "Title", "TitleAr", "Photo", "Description", "Order", "Link", "UpdatedDate") VALUES
+(1, 'Quality materials', 'مواد عالية الجودة', 'logo.png', 'Materials for every project.', 1, '/ar/Products', '2026-01-01 09:00:00'),
+(2, 'Our projects', 'مشاريعنا', 'logo.png', 'Projects we have finished.', 2, '/ar/Project', '2026-01-01 09:00:00');
+INSERT INTO "Supports" ("Id", "TitleEn", "Description", "CreatedOn") VALUES
+(1, 'Installation', 'Our team installs what you order.', '2026-01-01 09:00:00'),
+(2, 'Maintenance', 'We service your materials after delivery.', '2026-01-01 09:00:00');
+
 -- The admin account (password in README.md), in ASP.NET Identity 2's hash format.
 INSERT INTO "AspNetUsers" ("Id", "Email", "PasswordHash", "UserName") VALUES
 ('5b1f7a0e-3c4d-4e8a-9f21-6d0c2b7e9a11', 'superadmin@admin.com', 'ACFrOfNMJHEkJtEmWAxR9K3zuoevltrX1nEl45TswJcoxSvf24wEbfhXz0KI20C0Hg==', 'superadmin@admin.com');
