@@ -112,6 +112,29 @@ namespace RaldaDor.Tests
             }
         }
 
+        [Fact]
+        public void MarkupIsStoredFromTheSettingsAndADescription()
+        {
+            var before = SettingsImages();
+            string snippet = "<script>var " + Site.Unique("a") + " = 1;</script>", description = "<p>بلاط <b>" + Site.Unique() + "</b></p>";
+            int id = Site.Insert("INSERT INTO Products (Title, Featured) VALUES (@p0, 0)", Site.Unique("Product "));
+            try
+            {
+                using (var site = Site.Admin())
+                {
+                    var form = site.Get("/admin/Setting/Index").Text;
+                    Assert.Contains("Settings Added Successfully", site.PostFiles("/admin/Setting/Index", FormFields(form, "GoogleAnalytic", snippet)).Text);
+                    site.Post("/admin/ProductMangement/AddEditAr", "Id", id.ToString(), "TitleAr", "منتج", "DescriptionAr", description);
+                }
+                Assert.Equal(snippet, Site.Scalar("SELECT GoogleAnalytic FROM Settings WHERE Id = 1"));
+                Assert.Equal(description, Site.Scalar("SELECT DescriptionAr FROM Products WHERE Id = @p0", id));
+            }
+            finally
+            {
+                Site.Execute(RestoreSettings, before);
+            }
+        }
+
         static long Application(string name, string job, string cv)
         {
             Site.Execute("INSERT INTO Jobs (TitleEn, DescriptionEn) VALUES (@p0, 'Work')", job);

@@ -72,6 +72,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             });
         }
         [HttpPost]
+        [ValidateInput(false)]
         public ActionResult AddEditAr(EventModel model)
         {
             var modelcat = context.Events.Where(p => p.Id == model.Id).FirstOrDefault();
@@ -114,6 +115,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
         }
 
         [HttpPost]
+        [ValidateInput(false)]
         public ActionResult AddEdit(EventModel model, IEnumerable<HttpPostedFileBase> files)
         {
             var projects = context.Projects.ToList();

@@ -60,6 +60,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
         }
 
         [HttpPost]
+        [ValidateInput(false)]
         public ActionResult AddEditAr(MaterialModel model)
         {
             var cpg = context.Materials.Where(p => p.Id == model.Id).FirstOrDefault();
@@ -105,6 +106,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
         }
 
         [HttpPost]
+        [ValidateInput(false)]
         public ActionResult AddEdit(MaterialModel model, IEnumerable<HttpPostedFileBase> files, string[] SelectedProducts)
         {
             var products = context.Products.ToList();

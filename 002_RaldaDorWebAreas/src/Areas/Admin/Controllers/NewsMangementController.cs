@@ -65,6 +65,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             return Json(new { Result = "OK", Records = List, TotalRecordCount = count, JsonRequestBehavior.DenyGet });
         }
         [HttpPost]
+        [ValidateInput(false)]
         public ActionResult AddEditAr(NewsModel model)
         {
             var row = context.News.Where(p => p.Id == model.Id).FirstOrDefault();
@@ -113,6 +114,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
         }
 
         [HttpPost]
+        [ValidateInput(false)]
         public ActionResult AddEdit(NewsModel model, IEnumerable<HttpPostedFileBase> files)
         {
             if (ModelState.IsValid)

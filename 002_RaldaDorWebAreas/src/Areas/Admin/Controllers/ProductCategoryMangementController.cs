@@ -87,6 +87,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
         }
 
         [HttpPost]
+        [ValidateInput(false)]
         public ActionResult AddEditAr(ProductCategoryModel model)
         {
             var category = context.ProductCategories.Where(p => p.Id == model.Id).FirstOrDefault();
@@ -99,6 +100,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             return RedirectToAction("/Index");
         }
         [HttpPost]
+        [ValidateInput(false)]
         public ActionResult AddEdit(ProductCategoryModel model, IEnumerable<HttpPostedFileBase> files)
         {
 

@@ -99,6 +99,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
         }
 
         [HttpPost]
+        [ValidateInput(false)]
         public ActionResult AddEdit(Models.Products.ProductModel model, IEnumerable<HttpPostedFileBase> files, string[] SelectedProducts)
         {
             List<Product> features = context.Products.ToList();
@@ -228,6 +229,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
         }
         
         [HttpPost]
+        [ValidateInput(false)]
         public ActionResult AddEditAr(Models.Products.ProductModel model)
         {
             var product = context.Products.Where(p => p.Id == model.Id).FirstOrDefault();

@@ -107,6 +107,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
         }
 
         [HttpPost]
+        [ValidateInput(false)]
         public ActionResult AddEdit(ProjectModel model)
         {
             if (ModelState.IsValid)
@@ -182,6 +183,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
 
 
         [HttpPost]
+        [ValidateInput(false)]
         public ActionResult AddEditAr(ProjectModel model)
         {
             var Project = context.Projects.Where(p => p.Id == model.Id).FirstOrDefault();
