@@ -4,13 +4,9 @@ using RaldaDor.Web.Areas.admin.DataModels.Models.Configuration;
 namespace RaldaDor.Web.Areas.admin.DataModels.Validators
 {
     /// <summary>
-    /// Rules of the page form: the English title is required.
+    /// The validator that the page model's [Validator] names; it has no rule.
     /// </summary>
     public class PageValidator : AbstractValidator<PageModel>
     {
-        public PageValidator()
-        {
-            RuleFor(x => x.Title).NotEmpty().WithMessage("Title Empty");
-        }
     }
 }

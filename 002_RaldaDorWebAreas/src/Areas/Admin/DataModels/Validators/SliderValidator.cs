@@ -4,13 +4,9 @@ using RaldaDor.Web.Areas.admin.DataModels.Models.Configuration;
 namespace RaldaDor.Web.Areas.admin.DataModels.Validators
 {
     /// <summary>
-    /// Rules of the slider form: the English title is required.
+    /// The validator that the slider model's [Validator] names; it has no rule.
     /// </summary>
     public class SliderValidator : AbstractValidator<SliderModel>
     {
-        public SliderValidator()
-        {
-            RuleFor(x => x.Title).NotEmpty().WithMessage("Title Empty");
-        }
     }
 }

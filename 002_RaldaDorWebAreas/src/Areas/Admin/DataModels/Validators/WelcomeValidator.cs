@@ -4,13 +4,9 @@ using RaldaDor.Web.Areas.admin.DataModels.Models.Configuration;
 namespace RaldaDor.Web.Areas.admin.DataModels.Validators
 {
     /// <summary>
-    /// Rules of the welcome form: the English title is required.
+    /// The validator that the welcome model's [Validator] names; it has no rule.
     /// </summary>
     public class WelcomeValidator : AbstractValidator<WelcomeModel>
     {
-        public WelcomeValidator()
-        {
-            RuleFor(x => x.Title).NotEmpty().WithMessage("Title Empty");
-        }
     }
 }
