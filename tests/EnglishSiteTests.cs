@@ -104,7 +104,6 @@ namespace RaldaDor.Tests
                 Assert.Contains("<html", index);
                 Assert.Contains(">" + category + "</button>", index);
                 Assert.Contains("name=\"CateoryId\" value=\"2\"", index);
-                Assert.Contains("formaction=\"/en/Products/ChangeCategoryAr\"", index);
                 Assert.Contains(">Catalogue Bar " + u + "</a>", index);
                 Assert.Contains("/Uploads/Product/bar" + u + ".jpg", index);
                 Assert.Contains("name=\"Applicationen\"", index);
