@@ -87,7 +87,7 @@ namespace RaldaDor.Tests
         }
 
         [Fact]
-        public void SettingsRefuseANonImageAndAMissingMainImage()
+        public void SettingsRefuseANonImageAMissingMainImageAndAPhoneThatIsNoNumber()
         {
             var before = SettingsImages();
             string mark = Site.Unique("UA-"), text = Site.Unique("notes-") + ".txt", main = Site.Unique("main-") + ".png";
@@ -103,6 +103,9 @@ namespace RaldaDor.Tests
 
                     page = site.PostFiles("/admin/Setting/Index", FormFields(form, "GoogleAnalytic", mark, "Photo", ""));
                     Assert.Contains("Image are required", page.Text);
+
+                    page = site.PostFiles("/admin/Setting/Index", FormFields(form, "GoogleAnalytic", mark, "CompanyPhone", "04-123 4567"));
+                    Assert.Contains("The company phone must be a number", page.Text);
                 }
                 Assert.Equal(before, SettingsImages());
             }
@@ -163,7 +166,7 @@ namespace RaldaDor.Tests
                 site.Post("/admin/Career/AddEdit/" + id, FormFields(page.Text, "Name", name + " C", "Mobile", "0100", "Department", "Works"));
                 Assert.Equal("Works", Site.Scalar("SELECT Department FROM Careers WHERE Name = @p0 AND cvpath = @p1", name + " C", cv));
 
-                site.Post("/admin/Career/Delete/" + id);
+                site.PostWithToken("/admin/Career/Delete/" + id);
                 Assert.Equal(0L, Site.Scalar("SELECT COUNT(*) FROM Careers WHERE Id = @p0", id));
             }
         }
@@ -203,6 +206,10 @@ namespace RaldaDor.Tests
                 Assert.EndsWith("/ProductCategoryMangement/Index", SaveCategory(site, 0, title, -1, image).FinalUrl);
                 Assert.True(File.Exists(Upload("ProductCategory", image)));
                 SaveCategory(site, 0, title + " B", -1, image);
+                // The second upload of the same file name is kept beside the first.
+                var second = (string)Site.Scalar("SELECT Image FROM ProductCategories WHERE Title = @p0", title + " B");
+                Assert.NotEqual(image, second);
+                Assert.True(File.Exists(Upload("ProductCategory", second)));
                 var found = site.Search("ProductCategoryMangement", "Title", title, "jtSorting", "Title ASC", "jtPageSize", "1", "jtStartIndex", "1");
                 Assert.Equal(2, (int)found["TotalRecordCount"]);
                 Assert.Equal(new[] { title + " B" }, Site.Titles(found));
@@ -213,7 +220,7 @@ namespace RaldaDor.Tests
                 site.Post("/admin/ProductCategoryMangement/AddEditAr", "Id", id.ToString(), "TitleAr", "فئة", "DescriptionAr", "وصف");
                 Assert.Equal(title + " C|فئة|" + image, Site.Scalar("SELECT Title || '|' || TitleAr || '|' || Image FROM ProductCategories WHERE Id = @p0", id));
 
-                site.Post("/admin/ProductCategoryMangement/Delete/" + id);
+                site.PostWithToken("/admin/ProductCategoryMangement/Delete/" + id);
                 Assert.Equal(new[] { title + " B" }, Site.Titles(site.Search("ProductCategoryMangement", "Title", title)));
             }
         }
@@ -236,6 +243,9 @@ namespace RaldaDor.Tests
                 SaveCategory(site, Id("ProductCategories", child), child, parentId, null, "c.png");
                 Assert.Equal(child + "," + child + " 2", Site.Scalar("SELECT ChildList FROM ProductCategories WHERE Id = @p0", parentId));
                 Assert.Equal(parentId, (long)Site.Scalar("SELECT ParentId FROM ProductCategories WHERE Title = @p0", child));
+
+                var orphan = Site.Insert("INSERT INTO ProductCategories (Title) VALUES (@p0)", child + " without parent");
+                Assert.Contains("value=\"" + child + " without parent\"", site.Get("/admin/ProductCategoryMangement/AddEdit/" + orphan).Text);
             }
         }
 
@@ -268,7 +278,7 @@ namespace RaldaDor.Tests
                 Assert.Equal(title + " C|منتج|ق|" + image + "|" + first,
                     Site.Scalar("SELECT Title || '|' || TitleAr || '|' || ShortDescriptionAr || '|' || MainImage || '|' || CategoryId FROM Products WHERE Id = @p0", id));
 
-                site.Post("/admin/ProductMangement/Delete/" + id);
+                site.PostWithToken("/admin/ProductMangement/Delete/" + id);
                 Assert.Equal(new[] { title + " 2" }, Site.Titles(site.Search("ProductMangement", "Title", title)));
             }
         }
@@ -291,8 +301,11 @@ namespace RaldaDor.Tests
                     photos.Select(p => Site.File("files", p)).ToArray());
                 Assert.Equal(photos[0] + "," + photos[2] + "," + photos[3], Site.Scalar("SELECT PhotoGallery FROM Products WHERE Id = @p0", id));
                 Assert.False(File.Exists(Upload("Product", photos[1])));
+                // A gallery form sent with its file input left empty changes nothing.
+                Assert.Equal(200, site.PostFiles("/admin/ProductMangement/EditPhotoGallary", new[] { "Id", id.ToString() }, Site.File("files", "")).Status);
+                Assert.Equal(photos[0] + "," + photos[2] + "," + photos[3], Site.Scalar("SELECT PhotoGallery FROM Products WHERE Id = @p0", id));
 
-                var page = site.Get("/admin/ProductMangement/DeletePhoto?Id=" + id + "&Index=1");
+                var page = site.PostWithToken("/admin/ProductMangement/DeletePhoto?Id=" + id + "&Index=1");
                 Assert.Equal("/admin/ProductMangement/AddEdit/" + id, page.FinalUrl);
                 Assert.Equal(photos[0] + "," + photos[3], Site.Scalar("SELECT PhotoGallery FROM Products WHERE Id = @p0", id));
                 Assert.Contains("Index=1", page.Text);
@@ -328,12 +341,61 @@ namespace RaldaDor.Tests
                 site.Post("/admin/ProjectMangement/AddEditAr", "Id", id.ToString(), "TitleAr", "مشروع", "DescriptionAr", "و", "ShortDescriptionAr", "ق");
                 site.PostFiles("/admin/ProjectMangement/EditPhotoGallary", new[] { "Id", id.ToString() }, Site.File("files", p0), Site.File("files", p1));
                 Assert.True(File.Exists(Upload("Project", p0)) && File.Exists(Upload("Project", p1)));
-                site.Get("/admin/ProjectMangement/DeletePhoto?Id=" + id + "&Index=0");
+                site.PostWithToken("/admin/ProjectMangement/DeletePhoto?Id=" + id + "&Index=0");
                 Assert.Equal(title + " C|مشروع|https://youtube.example/" + title + " C|1|" + roads + "|" + image + "|" + p1,
                     Site.Scalar("SELECT Title || '|' || TitleAr || '|' || YoutubeLink || '|' || Featured || '|' || CategoryId || '|' || MainImage || '|' || PhotoGallery FROM Projects WHERE Id = @p0", id));
 
-                site.Post("/admin/ProjectMangement/Delete/" + id);
+                site.PostWithToken("/admin/ProjectMangement/Delete/" + id);
                 Assert.Equal(new[] { title + " R" }, Site.Titles(site.Search("ProjectMangement", "Title", title)));
+            }
+        }
+
+        [Fact]
+        public void ProjectTakesOnlyImagesAndAnEmptyGalleryFormChangesNothing()
+        {
+            string title = Site.Unique("Project "), text = Site.Unique("proj-") + ".txt", photo = Site.Unique("p-") + ".png";
+            var category = Category("ProjectCategories", Site.Unique("C "));
+            using (var site = Site.Admin())
+            {
+                Assert.Contains("Only image files are allowed", SaveProject(site, 0, title, category, text).Text);
+                Assert.Equal(0L, Site.Scalar("SELECT COUNT(*) FROM Projects WHERE Title = @p0", title));
+
+                SaveProject(site, 0, title, category, "p.png");
+                var id = Id("Projects", title);
+                site.PostFiles("/admin/ProjectMangement/EditPhotoGallary", new[] { "Id", id.ToString() }, Site.File("files", photo), Site.File("files", text));
+                Assert.Equal(200, site.PostFiles("/admin/ProjectMangement/EditPhotoGallary", new[] { "Id", id.ToString() }, Site.File("files", "")).Status);
+                Assert.Equal(photo, Site.Scalar("SELECT PhotoGallery FROM Projects WHERE Id = @p0", id));
+                Assert.False(File.Exists(Upload("Project", text)));
+            }
+        }
+
+        [Fact]
+        public void DeletesAndPhotoRemovalsTakeOnlyAPostWithTheToken()
+        {
+            var rows = new[]
+            {
+                Tuple.Create("Career", "Careers", Site.Insert("INSERT INTO Careers (Name) VALUES ('kept')")),
+                Tuple.Create("ProductCategoryMangement", "ProductCategories", Site.Insert("INSERT INTO ProductCategories (Title) VALUES ('kept')")),
+                Tuple.Create("ProductMangement", "Products", Site.Insert("INSERT INTO Products (Title, Featured, PhotoGallery) VALUES ('kept', 0, 'a.png,b.png')")),
+                Tuple.Create("ProjectMangement", "Projects", Site.Insert("INSERT INTO Projects (Title, Featured, PhotoGallery) VALUES ('kept', 0, 'a.png,b.png')")),
+                Tuple.Create("MaterialMangement", "Materials", Site.Insert("INSERT INTO Materials (Title, PhotoGallery) VALUES ('kept', 'a.png,b.png')")),
+                Tuple.Create("EventCategoryMangement", "EventCategories", Site.Insert("INSERT INTO EventCategories (Title) VALUES ('kept')")),
+                Tuple.Create("EventMangement", "Events", Site.Insert("INSERT INTO Events (Title) VALUES ('kept')")),
+                Tuple.Create("NewsMangement", "News", Site.Insert("INSERT INTO News (Title, Date) VALUES ('kept', '2026-01-01 00:00:00')")),
+                Tuple.Create("PhotoGalleryManagement", "PhotoGalleries", Site.Insert("INSERT INTO PhotoGalleries (Title, Featured) VALUES ('kept', 0)")),
+            };
+            using (var site = Site.Admin())
+            {
+                foreach (var row in rows)
+                {
+                    site.Get("/admin/" + row.Item1 + "/Delete/" + row.Item3);
+                    site.Post("/admin/" + row.Item1 + "/Delete/" + row.Item3);
+                    Assert.Equal(1L, Site.Scalar("SELECT COUNT(*) FROM " + row.Item2 + " WHERE Id = @p0", row.Item3));
+                    if (row.Item2 != "Products" && row.Item2 != "Projects" && row.Item2 != "Materials") continue;
+                    site.Get("/admin/" + row.Item1 + "/DeletePhoto?Id=" + row.Item3 + "&Index=0");
+                    site.Post("/admin/" + row.Item1 + "/DeletePhoto?Id=" + row.Item3 + "&Index=0");
+                    Assert.Equal("a.png,b.png", Site.Scalar("SELECT PhotoGallery FROM " + row.Item2 + " WHERE Id = @p0", row.Item3));
+                }
             }
         }
     }

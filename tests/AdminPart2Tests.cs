@@ -60,7 +60,7 @@ namespace RaldaDor.Tests
                 Assert.Equal("red", Column("EventCategories", "Color", id));
                 Assert.Equal("فئة " + prefix, Column("EventCategories", "TitleAr", id));
 
-                site.Post("/admin/EventCategoryMangement/Delete/" + id);
+                site.PostWithToken("/admin/EventCategoryMangement/Delete/" + id);
                 Assert.Equal(2L, Site.Scalar("SELECT COUNT(*) FROM EventCategories WHERE Title LIKE @p0", prefix + "%"));
             }
         }
@@ -93,7 +93,7 @@ namespace RaldaDor.Tests
                 Assert.Equal(new DateTime(2026, 5, 6), Column("Events", "Date", id));
                 Assert.Equal("حدث", Column("Events", "TitleAr", id));
 
-                site.Post("/admin/EventMangement/Delete/" + id);
+                site.PostWithToken("/admin/EventMangement/Delete/" + id);
                 Assert.Equal(0L, Site.Scalar("SELECT COUNT(*) FROM Events WHERE Id = @p0", id));
             }
         }
@@ -124,7 +124,7 @@ namespace RaldaDor.Tests
                 Assert.Equal(prefix + "a.jpg", Column("News", "Image", id));
                 Assert.Equal("خبر", Column("News", "TitleAr", id));
 
-                site.Post("/admin/NewsMangement/Delete/" + id);
+                site.PostWithToken("/admin/NewsMangement/Delete/" + id);
                 Assert.Equal(0L, Site.Scalar("SELECT COUNT(*) FROM News WHERE Id = @p0", id));
             }
         }
@@ -148,7 +148,9 @@ namespace RaldaDor.Tests
                 Assert.Equal((long)product, Column("Materials", "ProductId", id));
                 Assert.Equal("wood", Column("Materials", "Type", id));
 
-                site.PostFiles("/admin/MaterialMangement/AddEdit", new[] { "Id", id.ToString(), "Title", title, "Color", "blue", "Type", "stone", "MainPhoto", title + ".png" });
+                // "Select Product" (-1) leaves the material without a product.
+                site.PostFiles("/admin/MaterialMangement/AddEdit", new[] { "Id", id.ToString(), "Title", title, "ProductId", "-1", "Color", "blue", "Type", "stone", "MainPhoto", title + ".png" });
+                Assert.Equal(DBNull.Value, Column("Materials", "ProductId", id));
                 site.Post("/admin/MaterialMangement/AddEditAr", "Id", id.ToString(), "TitleAr", "مادة", "DescriptionAr", "نص");
                 Assert.Equal("blue", Column("Materials", "Color", id));
                 Assert.Equal(title + ".png", Column("Materials", "Image", id));
@@ -162,7 +164,7 @@ namespace RaldaDor.Tests
                 Assert.False(Uploaded("Material", title + ".txt"));
                 Assert.Contains("DeletePhoto/" + id + "?Index=1", site.Get("/admin/MaterialMangement/AddEdit/" + id).Text);
 
-                site.Post("/admin/MaterialMangement/Delete/" + id);
+                site.PostWithToken("/admin/MaterialMangement/Delete/" + id);
                 Assert.Equal(0L, Site.Scalar("SELECT COUNT(*) FROM Materials WHERE Id = @p0", id));
             }
         }
@@ -197,9 +199,10 @@ namespace RaldaDor.Tests
                 Assert.Equal(3, (int)found["Records"].Single()["ImagesNo"]);
                 Assert.Contains("value=\"" + title + "2.png\"", site.Get("/admin/PhotoGalleryManagement/AddEdit/" + id).Text);
 
-                var back = site.Get("/admin/PhotoGalleryManagement/Delete/" + id);
+                var back = site.PostWithToken("/admin/PhotoGalleryManagement/Delete/" + id);
                 Assert.Equal("/admin/PhotoGalleryManagement/Index", back.FinalUrl);
                 Assert.Equal(0L, Site.Scalar("SELECT COUNT(*) FROM PhotoGalleries WHERE Id = @p0", id));
+                Assert.Contains("gallery could not be removed", site.PostWithToken("/admin/PhotoGalleryManagement/Delete/" + id).Text);
             }
         }
 
@@ -230,6 +233,17 @@ namespace RaldaDor.Tests
                 Assert.Equal(0L, Site.Scalar("SELECT (SELECT COUNT(*) FROM News WHERE Title = @p0) + (SELECT COUNT(*) FROM Materials WHERE Title = @p0)", title));
                 Assert.False(Uploaded("News", title + ".txt"));
                 Assert.False(Uploaded("Material", title + ".txt"));
+
+                // Events and galleries take only images too, the quick upload included.
+                var eventPage = site.PostFiles("/admin/EventMangement/AddEdit", new[] { "Title", title, "Date", "2026-01-02" }, Site.File("MainImage", title + ".txt"));
+                Assert.Contains("Only image files are allowed", eventPage.Text);
+                var galleryPage = site.PostFiles("/admin/PhotoGalleryManagement/AddEdit", new[] { "Title", title }, Site.File("MainImage", title + ".txt"));
+                Assert.Contains("Only image files are allowed", galleryPage.Text);
+                var gallery = AddGallery(title + "G");
+                Assert.Equal(400, site.PostFiles("/admin/PhotoGalleryManagement/Upload/" + gallery, new string[0], Site.File("Filedata", title + ".txt")).Status);
+                Assert.Equal(0L, Site.Scalar("SELECT (SELECT COUNT(*) FROM Events WHERE Title = @p0) + (SELECT COUNT(*) FROM PhotoGalleries WHERE Title = @p0) " +
+                    "+ (SELECT COUNT(*) FROM PhotoGalleryItems WHERE PhotoGalleryId = @p1)", title, gallery));
+                Assert.False(Uploaded("Event", title + ".txt") || Uploaded("PhotoGallery", title + ".txt"));
             }
         }
 
@@ -244,12 +258,12 @@ namespace RaldaDor.Tests
                 Site.Execute("INSERT INTO Products (Id, Title, Featured, PhotoGallery) VALUES (@p0, @p1, 0, 'p0.png,p1.png')", id, title);
                 Site.Execute("INSERT INTO Materials (Id, Title, Image, PhotoGallery) VALUES (@p0, @p1, 'm.png', 'a.png,b.png,c.png')", id, title);
 
-                var page = site.Get("/admin/MaterialMangement/DeletePhoto?Id=" + id + "&Index=1");
+                var page = site.PostWithToken("/admin/MaterialMangement/DeletePhoto?Id=" + id + "&Index=1");
                 Assert.Equal("/admin/MaterialMangement/AddEdit/" + id, page.FinalUrl);
                 Assert.Equal("a.png,c.png", Column("Materials", "PhotoGallery", id));
                 Assert.Equal("p0.png,p1.png", Column("Products", "PhotoGallery", id));
 
-                site.Post("/admin/MaterialMangement/Delete/" + id);
+                site.PostWithToken("/admin/MaterialMangement/Delete/" + id);
                 Assert.Equal(0L, Site.Scalar("SELECT COUNT(*) FROM Materials WHERE Id = @p0", id));
                 Assert.Equal(title, Column("Products", "Title", id));
             }
@@ -275,6 +289,33 @@ namespace RaldaDor.Tests
                     "SELECT group_concat(Image || '|' || Description || '|' || IFNULL(DescriptionAr, ''), ';') FROM (SELECT * FROM PhotoGalleryItems WHERE PhotoGalleryId = @p0 ORDER BY Id)", gallery));
                 Assert.Equal((long)kept, Site.Scalar("SELECT MIN(Id) FROM PhotoGalleryItems WHERE PhotoGalleryId = @p0", gallery));
                 Assert.True(Uploaded("PhotoGallery", title + ".png"));
+
+                // With every item row removed the form posts no items, and the gallery is emptied.
+                site.PostFiles("/admin/PhotoGalleryManagement/EditPhotoGallary", new[] { "Id", gallery.ToString() });
+                Assert.Equal(0L, Site.Scalar("SELECT COUNT(*) FROM PhotoGalleryItems WHERE PhotoGalleryId = @p0", gallery));
+            }
+        }
+
+        [Fact]
+        public void SearchesWithoutOrWithAnUnknownSortingListTheRecords()
+        {
+            Site.Execute("INSERT INTO Careers (Name) VALUES ('listed')");
+            foreach (var table in new[] { "EventCategories", "Events", "Materials", "ProductCategories" })
+                Site.Execute("INSERT INTO " + table + " (Title) VALUES ('listed')");
+            foreach (var table in new[] { "PhotoGalleries", "Products", "Projects" })
+                Site.Execute("INSERT INTO " + table + " (Title, Featured) VALUES ('listed', 0)");
+            using (var site = Site.Admin())
+            {
+                foreach (var controller in new[] { "Career", "EventCategoryMangement", "EventMangement", "MaterialMangement", "NewsMangement",
+                    "PhotoGalleryManagement", "ProductCategoryMangement", "ProductMangement", "ProjectMangement" })
+                {
+                    foreach (var sorting in new[] { new string[0], new[] { "jtSorting", "Unknown ASC" } })
+                    {
+                        var result = JObject.Parse(site.Post("/admin/" + controller + "/Search", new[] { "jtPageSize", "3" }.Concat(sorting).ToArray()).Text);
+                        Assert.True((int)result["TotalRecordCount"] > 0, controller);
+                        Assert.Equal(Math.Min(3, (int)result["TotalRecordCount"]), result["Records"].Count());
+                    }
+                }
             }
         }
     }

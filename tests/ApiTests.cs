@@ -101,6 +101,8 @@ namespace RaldaDor.Tests
                 Assert.DoesNotContain(JArray.Parse(site.Get("/en/api/news/2026-01-10/getall").Text), n => (int)n["Id"] == 13);
 
                 Assert.Contains(JArray.Parse(site.Get("/en/api/project/first/getall").Text), p => (int)p["Id"] == project);
+                // Without a categoryId the web mode lists every category.
+                Assert.NotEmpty(JArray.Parse(site.Get("/en/api/project/web/getall").Text));
                 Assert.Equal("Api Http Project", (string)JObject.Parse(site.Get("/en/api/project/" + project + "/projectdetail").Text)["Title"]);
                 Assert.Contains(JArray.Parse(site.Get("/en/api/project/2026-01-01/syncprojects").Text), p => (int)p["Id"] == project);
             }

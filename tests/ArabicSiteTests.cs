@@ -104,6 +104,15 @@ namespace RaldaDor.Tests
                 // Without the form's token the post is refused and nothing is stored.
                 site.PostFiles("/ar/Careers/SendCVcareerar/", new[] { "JobId", job.ToString(), "Name", name + "-x" }, Site.File("filew", "cv.pdf"));
                 Assert.Equal(0L, Site.Scalar("SELECT COUNT(*) FROM Careers WHERE Name = @p0", name + "-x"));
+                // A second applicant of the same name keeps the first one's CV; a CV that is no PDF
+                // or Word file is refused, with a message on the form.
+                site.PostFiles("/ar/Careers/SendCVcareerar/", fields, Site.File("filew", "cv.pdf", "%PDF second"));
+                Assert.Equal("%PDF cv of " + name, System.IO.File.ReadAllText(System.IO.Path.Combine(Site.Root, "Uploads", "CV", name + ".pdf")));
+                Assert.Equal(2L, Site.Scalar("SELECT COUNT(DISTINCT cvpath) FROM Careers WHERE Name = @p0", name));
+                var refused = site.PostFiles("/ar/Careers/SendCVcareerar/", fields, Site.File("filew", "cv.html", "<p>cv</p>"));
+                Assert.Contains("السيرة الذاتية ملف PDF أو Word فقط", refused.Text);
+                Assert.Equal(2L, Site.Scalar("SELECT COUNT(*) FROM Careers WHERE Name = @p0", name));
+                Assert.False(System.IO.File.Exists(System.IO.Path.Combine(Site.Root, "Uploads", "CV", name + ".html")));
             }
             using (var admin = Site.Admin())
             {
@@ -209,11 +218,15 @@ namespace RaldaDor.Tests
         }
 
         [Fact]
-        public void UnknownMaterialIsNotFound()
+        public void UnknownPagesAreNotFound()
         {
-            int missing = Convert.ToInt32(Site.Scalar("SELECT IFNULL(MAX(Id), 0) + 1000 FROM Materials"));
+            int missing = Convert.ToInt32(Site.Scalar("SELECT MAX(seq) + 1000 FROM sqlite_sequence"));
             using (var site = new Site())
-                Assert.Equal(404, site.Get("/ar/Material/Details/" + missing + "/x").Status);
+            {
+                foreach (var path in new[] { "/ar/Material/Details/" + missing + "/x", "/ar/Project/Details/" + missing + "/x", "/ar/Event/Details/" + missing + "/x",
+                    "/ar/News/Details/" + missing + "/x?Title=Missing", "/ar/Home/Content?Title=-Missing" })
+                    Assert.Equal(404, site.Get(path).Status);
+            }
         }
 
         [Fact]

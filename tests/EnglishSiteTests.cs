@@ -211,16 +211,18 @@ namespace RaldaDor.Tests
         }
 
         [Fact]
-        public void GalleryShowsEveryGalleryWithItsCover()
+        public void GalleryShowsEveryGalleryWithItsCoverAndPhotos()
         {
             var u = Site.Unique();
-            Site.Insert("INSERT INTO PhotoGalleries (Title, Featured, Photo) VALUES (@p0, 0, @p1)", "Gallery " + u, "cover" + u + ".jpg");
+            var gallery = Site.Insert("INSERT INTO PhotoGalleries (Title, Featured, Photo) VALUES (@p0, 0, @p1)", "Gallery " + u, "cover" + u + ".jpg");
+            Site.Execute("INSERT INTO PhotoGalleryItems (Image, Description, PhotoGalleryId) VALUES (@p0, 'item', @p1)", "item" + u + ".jpg", gallery);
             using (var site = new Site())
             {
                 Assert.Equal(200, site.Get("/en/PhotoGallery/Index").Status);
                 var text = site.Get("/en/PhotoGallery/Gallery").Text;
                 Assert.Contains("<h3>Gallery " + u + "</h3>", text);
                 Assert.Contains("/Uploads/PhotoGallery/cover" + u + ".jpg", text);
+                Assert.Contains("/Uploads/PhotoGallery/item" + u + ".jpg", text);
                 Assert.Equal(Convert.ToInt32(Site.Scalar("SELECT COUNT(*) FROM PhotoGalleries")), Regex.Matches(text, "<h3>").Count);
             }
         }
@@ -281,8 +283,8 @@ namespace RaldaDor.Tests
             using (var site = new Site())
             {
                 Assert.Contains("href=\"/en/Home/Content?Title=-Slug-Page-" + u + "\"", site.Get("/").Text);
-                Assert.Equal(500, site.Get("/en/Home/Content?Title=Slug-Page-" + u).Status);
-                Assert.Equal(500, site.Get("/en/Products/Details?Title=Slug%20Bar%20" + u).Status);
+                Assert.Equal(404, site.Get("/en/Home/Content?Title=Slug-Page-" + u).Status);
+                Assert.Equal(404, site.Get("/en/Products/Details?Title=Slug%20Bar%20" + u).Status);
                 Assert.Equal(200, site.Get("/en/Products/Details?Title=Slug-Bar-" + u).Status);
             }
         }
@@ -335,6 +337,41 @@ namespace RaldaDor.Tests
                 Assert.Contains("dir=\"rtl\"", arabic);
                 Assert.Contains(">عربي Switch Board " + u + "</a>", arabic);
                 Assert.DoesNotContain("Switch Bar " + u, arabic);
+            }
+        }
+
+        [Fact]
+        public void UnknownSlugsAreNotFoundAndAProductWithoutCategoryOpens()
+        {
+            var u = Site.Unique();
+            AddProduct("Uncategorised " + u, DBNull.Value);
+            using (var site = new Site())
+            {
+                foreach (var path in new[] { "/en/Home/Content?Title=-Missing-", "/en/Product/Details?Title=Missing-", "/en/Products/Details?Title=Missing-",
+                    "/en/Material/Details?Title=Missing-", "/en/News/Details?Title=Missing-", "/en/Supports/Details?Title=Missing-" })
+                    Assert.Equal(404, site.Get(path + u).Status);
+                foreach (var controller in new[] { "Product", "Products" })
+                    Assert.Contains("<h1>Uncategorised " + u + "</h1>", site.Get("/en/" + controller + "/Details?Title=Uncategorised-" + u).Text);
+            }
+        }
+
+        [Fact]
+        public void PagesOpenWithoutTheFixedNewsRowsTheyRead()
+        {
+            // Rows 24 (a home and contact text) and 42 (the support text) are moved away for the test.
+            Site.Execute("UPDATE News SET Id = -Id WHERE Id IN (24, 42)");
+            try
+            {
+                using (var site = new Site())
+                {
+                    foreach (var path in new[] { "/", "/en/Supports/Index", "/ar/Home/Index", "/ar/ContactUs" })
+                        Assert.Equal(200, site.Get(path).Status);
+                    Assert.Contains(Site.Scalar("SELECT Title FROM News WHERE Id = 27").ToString(), site.Get("/").Text);
+                }
+            }
+            finally
+            {
+                Site.Execute("UPDATE News SET Id = -Id WHERE Id IN (-24, -42)");
             }
         }
     }

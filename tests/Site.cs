@@ -5,6 +5,7 @@ using System.IO;
 using System.Net;
 using System.Net.Http;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -60,6 +61,14 @@ namespace RaldaDor.Tests
             return new Page(client.PostAsync(path, new FormUrlEncodedContent(pairs)).Result);
         }
 
+        /// <summary>Posts a form as the admin pages do: with the anti-forgery token of their layout.</summary>
+        public Page PostWithToken(string path, params string[] fields)
+        {
+            var layout = Get("/admin/DashBoard/Index").Text;
+            var token = Regex.Match(layout, "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)\"").Groups[1].Value;
+            return Post(path, fields.Concat(new[] { "__RequestVerificationToken", token }).ToArray());
+        }
+
         /// <summary>Posts a multipart form: the fields, then each file as field, file name, content.</summary>
         public Page PostFiles(string path, string[] fields, params Tuple<string, string, byte[]>[] files)
         {
@@ -67,7 +76,18 @@ namespace RaldaDor.Tests
             for (int i = 0; i < fields.Length; i += 2)
                 content.Add(new StringContent(fields[i + 1]), fields[i]);
             foreach (var file in files)
-                content.Add(new ByteArrayContent(file.Item3), file.Item1, file.Item2);
+            {
+                var part = new ByteArrayContent(file.Item3);
+                if (file.Item2 != "")
+                {
+                    content.Add(part, file.Item1, file.Item2);
+                    continue;
+                }
+                // A file input left empty: a browser still sends its part, with an empty file name.
+                part.Headers.Add("Content-Disposition", "form-data; name=\"" + file.Item1 + "\"; filename=\"\"");
+                part.Headers.Add("Content-Type", "application/octet-stream");
+                content.Add(part);
+            }
             return new Page(client.PostAsync(path, content).Result);
         }
 

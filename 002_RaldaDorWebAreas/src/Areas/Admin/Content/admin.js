@@ -1,7 +1,9 @@
 // Fills each table.grid from its controller's Search action (POST; JSON with Records and
 // TotalRecordCount), taking the fields of the form whose data-grid names the table, with sorting
-// by the column headers, paging, and per row a link to AddEdit and a delete.
+// by the column headers, paging, and per row a link to AddEdit and a delete (a POST with the
+// layout's anti-forgery token).
 (function () {
+    var token = document.querySelector('input[name="__RequestVerificationToken"]');
     function format(value) {
         var date = /^\/Date\((-?\d+)\)\/$/.exec(value);
         if (date) return new Date(+date[1]).toISOString().slice(0, 10);
@@ -15,8 +17,17 @@
         function remove(id) {
             if (!confirm('Delete this record?')) return;
             var url = table.getAttribute('data-delete') + '/' + id;
-            if (table.hasAttribute('data-delete-navigates')) { location.href = url; return; }
-            fetch(url, { method: 'POST', credentials: 'same-origin' }).then(load, load);
+            if (table.hasAttribute('data-delete-navigates')) {
+                var post = document.createElement('form');
+                post.method = 'post';
+                post.action = url;
+                post.appendChild(token.cloneNode());
+                document.body.appendChild(post).submit();
+                return;
+            }
+            var body = new URLSearchParams();
+            body.set(token.name, token.value);
+            fetch(url, { method: 'POST', body: body, credentials: 'same-origin' }).then(load, load);
         }
         function load() {
             var body = new URLSearchParams(form ? new FormData(form) : undefined);

@@ -3,7 +3,10 @@ using RaldaDor.DAL;
 using RaldaDor.Web.Helpers.Notification;
 using RaldaDor.Web.Areas.admin.DataModels.Models.Configuration;
 using RaldaDor.Web.Helpers;
+using System;
+using System.IO;
 using System.Linq;
+using System.Web;
 using Microsoft.AspNet.Identity;
 namespace RaldaDor.Web.Areas.admin.Controllers
 {
@@ -19,6 +22,34 @@ namespace RaldaDor.Web.Areas.admin.Controllers
         public ToastMessage AddToastMessage(string title, string message, ToastType toastType)
         {
             return Toastr.AddToastMessage(title, message, toastType);
+        }
+
+        protected static bool IsImageFile(string fileName)
+        {
+            if (string.IsNullOrEmpty(fileName))
+                return false;
+            return MimeMapping.GetMimeMapping(fileName).StartsWith("image/", StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
+        /// The name an upload is saved under in the folder (such as "/Uploads/Product/"): the
+        /// client's file name, with "-1", "-2", ... before the extension while a file of that name
+        /// is there, so that no upload replaces another.
+        /// </summary>
+        protected string FreeFileName(string folder, string fileName)
+        {
+            fileName = Path.GetFileName(fileName);
+            string name = Path.GetFileNameWithoutExtension(fileName), extension = Path.GetExtension(fileName);
+            for (int n = 1; System.IO.File.Exists(Server.MapPath(folder + fileName)); n++)
+                fileName = name + "-" + n + extension;
+            return fileName;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                context.Dispose();
+            base.Dispose(disposing);
         }
         #endregion
         public void AdminSetting(BaseModel model)

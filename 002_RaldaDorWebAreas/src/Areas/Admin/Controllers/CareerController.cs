@@ -29,6 +29,8 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             if (Id != null && Id > 0)
             {
                 DAL.Career objCareer = context.Careers.Where(x => x.Id == Id).FirstOrDefault();
+                if (objCareer == null)
+                    return HttpNotFound();
                 model.Id = objCareer.Id;
                 model.Name = objCareer.Name;
                 model.Position = objCareer.Position;
@@ -99,9 +101,13 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                 return View(model);
             }
         }
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(int id)
         {
             var ToDel = context.Careers.Find(id);
+            if (ToDel == null)
+                return HttpNotFound();
             context.Careers.Remove(ToDel);
             context.SaveChanges();
 
@@ -151,6 +157,10 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             else if (jtSorting == "Title DESC")
             {
                 array = (q.OrderByDescending(item => item.Name).Skip(jtStartIndex).Take(jtPageSize).ToList());
+            }
+            else
+            {
+                array = (q.OrderByDescending(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList());
             }
 
             return Json(new { Result = "OK", Records = array, TotalRecordCount = TotalCount });

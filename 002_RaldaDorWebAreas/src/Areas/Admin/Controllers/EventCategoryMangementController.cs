@@ -38,6 +38,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                                      };
             var count = EventCategoryQuery.Count();
             List<EventCategoryModel> model = new List<EventCategoryModel>();
+            jtSorting = jtSorting ?? string.Empty;
             if (jtSorting.Equals("Id ASC"))
             {
                 model = EventCategoryQuery.OrderBy(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
@@ -53,6 +54,10 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             else if (jtSorting.Equals("Title DESC"))
             {
                 model = EventCategoryQuery.OrderByDescending(item => item.Title).Skip(jtStartIndex).Take(jtPageSize).ToList();
+            }
+            else
+            {
+                model = EventCategoryQuery.OrderByDescending(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
             }
             return Json(new
             {
@@ -85,6 +90,8 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             if (Id.HasValue && Id.Value > 0)
             {
                 var entity = context.EventCategories.Where(x => x.Id == Id.Value).FirstOrDefault();
+                if (entity == null)
+                    return HttpNotFound();
 
                 model.Id = entity.Id;
                 model.Title = entity.Title;
@@ -155,9 +162,13 @@ namespace RaldaDor.Web.Areas.admin.Controllers
         }
 
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(int id)
         {
             var entity = context.EventCategories.Find(id);
+            if (entity == null)
+                return HttpNotFound();
             context.EventCategories.Remove(entity);
             context.SaveChanges();
             return Json(new { status = true, entity = entity }, JsonRequestBehavior.AllowGet);

@@ -45,7 +45,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                               };
             var count = EventsQuery.Count();
             List<EventModel> model = new List<EventModel>();
-
+            jtSorting = jtSorting ?? string.Empty;
 
             if (jtSorting.Equals("Id ASC"))
             {
@@ -62,6 +62,10 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             else if (jtSorting.Equals("Title DESC"))
             {
                 model = EventsQuery.OrderByDescending(item => item.Title).Skip(jtStartIndex).Take(jtPageSize).ToList();
+            }
+            else
+            {
+                model = EventsQuery.OrderByDescending(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
             }
             return Json(new
             {
@@ -92,6 +96,8 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             if (id.HasValue && id.Value > 0)
             {
                 var entity = context.Events.Where(d => d.Id == id).FirstOrDefault();
+                if (entity == null)
+                    return HttpNotFound();
 
                 model.Id = entity.Id;
                 model.Title = entity.Title;
@@ -132,6 +138,12 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                         return View(model);
                     }
                 }
+                else if (model.MainImage.ContentLength > 0 && !IsImageFile(model.MainImage.FileName))
+                {
+                    AddToastMessage("Error", "Only image files are allowed", ToastType.Error);
+                    LoadLookups(model);
+                    return View(model);
+                }
                 Event eventpost = null;
                 string errors = "";
                 if (model.Id > 0)
@@ -155,7 +167,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                 if (model.MainImage != null && model.MainImage.ContentLength > 0)
                 {
                     Stream fileStream = model.MainImage.InputStream;
-                    var fileName = Path.GetFileName(model.MainImage.FileName);
+                    var fileName = FreeFileName("/Uploads/Event/", model.MainImage.FileName);
                     var link = string.Format("/Uploads/Event/{0}", fileName);
                     model.MainImage.SaveAs(Server.MapPath(link));
                     eventpost.Image = fileName;
@@ -206,9 +218,13 @@ ToastType.Success);
             }
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(int id)
         {
             var entity = context.Events.Find(id);
+            if (entity == null)
+                return HttpNotFound();
             context.Events.Remove(entity);
             context.SaveChanges();
             return Json(new { status = true, entity = entity }, JsonRequestBehavior.AllowGet);

@@ -55,6 +55,10 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             {
                 cpg = Materials.OrderByDescending(item => item.Title).Skip(jtStartIndex).Take(jtPageSize).ToList();
             }
+            else
+            {
+                cpg = Materials.OrderByDescending(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
+            }
 
             return Json(new { Result = "OK", Records = cpg, TotalRecordCount = TotalRecords, JsonRequestBehavior.AllowGet });
         }
@@ -79,6 +83,8 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             if (id.HasValue && id.Value > 0)
             {
                 var cpg = context.Materials.Where(d => d.Id == id).FirstOrDefault();
+                if (cpg == null)
+                    return HttpNotFound();
                 model.Id = cpg.Id;
                 model.Title = cpg.Title;
                 model.TitleAr = cpg.TitleAr;
@@ -147,12 +153,12 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                 material.Type = model.Type;
 
                 if (model.ProductId != null)
-                    material.ProductId = model.ProductId;
+                    material.ProductId = model.ProductId != -1 ? model.ProductId : null;
 
                 if (model.MainImage != null && model.MainImage.ContentLength > 0)
                 {
                     var stream = model.MainImage.InputStream;
-                    var fileName = Path.GetFileName(model.MainImage.FileName);
+                    var fileName = FreeFileName("/Uploads/Material/", model.MainImage.FileName);
                     var path = string.Format("/Uploads/Material/{0}", fileName);
                     model.MainImage.SaveAs(Server.MapPath(path));
                     material.Image = fileName;
@@ -210,7 +216,9 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             {
                 foreach (var file in files)
                 {
-                    var fileName = Path.GetFileName(file.FileName);
+                    if (file == null)
+                        continue;
+                    var fileName = FreeFileName("/Uploads/Material/", file.FileName);
                     if (!IsImageFile(fileName))
                         continue;
                     var path = string.Format("/Uploads/Material/{0}", fileName);
@@ -230,7 +238,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
 
             if (cpg.PhotoGallery == null || cpg.PhotoGallery == "")
                 cpg.PhotoGallery = s;
-            else
+            else if (s != "")
                 cpg.PhotoGallery = cpg.PhotoGallery + "," + s;
 
             context.SaveChanges();
@@ -241,11 +249,15 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             return RedirectToAction("/Index");
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(int id)
         {
             
 
             var prod = context.Materials.Find(id);
+            if (prod == null)
+                return HttpNotFound();
             context.Materials.Remove(prod);
             context.SaveChanges();
 
@@ -254,6 +266,8 @@ namespace RaldaDor.Web.Areas.admin.Controllers
         }
 
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult DeletePhoto(int Id, int Index)
         {
             var cpg = context.Materials.Where(f => f.Id == Id).SingleOrDefault();
@@ -284,13 +298,6 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             {
                 id = Id
             });
-        }
-
-        private static bool IsImageFile(string fileName)
-        {
-            if (string.IsNullOrEmpty(fileName))
-                return false;
-            return MimeMapping.GetMimeMapping(fileName).StartsWith("image/", StringComparison.OrdinalIgnoreCase);
         }
 
         private static string ConvertStringArrayToString(string[] array)

@@ -61,6 +61,8 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                 List = dbList.OrderBy(item => item.Date).Skip(jtStartIndex).Take(jtPageSize).ToList();
             else if (jtSorting.Equals("Date DESC"))
                 List = dbList.OrderByDescending(item => item.Date).Skip(jtStartIndex).Take(jtPageSize).ToList();
+            else
+                List = dbList.OrderByDescending(item => item.Date).Skip(jtStartIndex).Take(jtPageSize).ToList();
 
             return Json(new { Result = "OK", Records = List, TotalRecordCount = count, JsonRequestBehavior.DenyGet });
         }
@@ -93,6 +95,8 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             if (id != null && id > 0)
             {
                 var row = context.News.Where(d => d.Id == id).FirstOrDefault();
+                if (row == null)
+                    return HttpNotFound();
                 model.Id = row.Id;
                 model.Title = row.Title;
                 model.TitleAr = row.TitleAr;
@@ -158,7 +162,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                 if (model.MainImage != null && model.MainImage.ContentLength > 0)
                 {
                     Stream stream = model.MainImage.InputStream;
-                    string lastPathSegment = System.IO.Path.GetFileName(model.MainImage.FileName);
+                    string lastPathSegment = FreeFileName("/Uploads/News/", model.MainImage.FileName);
 
                     string url = string.Format("/Uploads/News/{0}", lastPathSegment);
                     model.MainImage.SaveAs(Server.MapPath(url));
@@ -224,12 +228,16 @@ namespace RaldaDor.Web.Areas.admin.Controllers
         #region Delete
 
 
-        // GET: /admin/NewsMangement/Delete/5
+        // POST: /admin/NewsMangement/Delete/5
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(int id)
         {
 
            
                 var row = context.News.Find(id);
+                if (row == null)
+                    return HttpNotFound();
                 context.News.Remove(row);
                 context.SaveChanges();
                 return Json(new { result = true, ProductClient = row });

@@ -32,7 +32,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                                     });
             var count = query.Count();
             var records = new List<PhotoGalleryModel>();
-
+            jtSorting = jtSorting ?? string.Empty;
             if (jtSorting.Equals("Id ASC"))
                 records = query.OrderBy(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
             else if (jtSorting.Equals("Id DESC"))
@@ -41,6 +41,8 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                 records = query.OrderBy(item => item.Title).Skip(jtStartIndex).Take(jtPageSize).ToList();
             else if (jtSorting.Equals("Title DESC"))
                 records = query.OrderByDescending(item => item.Title).Skip(jtStartIndex).Take(jtPageSize).ToList();
+            else
+                records = query.OrderByDescending(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
 
             return Json(new
             {
@@ -58,6 +60,8 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             if (id != null)
             {
                 PhotoGallery db = context.PhotoGalleries.Where(p => p.Id == id).FirstOrDefault();
+                if (db == null)
+                    return HttpNotFound();
                 model.Id = db.Id;
                 model.Title = db.Title;
                 model.TitleAr = db.TitleAr;
@@ -98,6 +102,11 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                         return View(model);
                     }
                 }
+                else if (model.MainImage.ContentLength > 0 && !IsImageFile(model.MainImage.FileName))
+                {
+                    AddToastMessage("Error", "Only image files are allowed", Notification.ToastType.Error);
+                    return View(model);
+                }
                 PhotoGallery db = null;
                 if (model.Id > 0)
                 {
@@ -114,7 +123,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                 if (model.MainImage != null && model.MainImage.ContentLength > 0)
                 {
 
-                    string FileName = System.IO.Path.GetFileName(model.MainImage.FileName);
+                    string FileName = FreeFileName("/Uploads/PhotoGallery/", model.MainImage.FileName);
                     string path = string.Format("/Uploads/PhotoGallery/{0}", FileName);
                     model.MainImage.SaveAs(Server.MapPath(path));
 
@@ -153,7 +162,12 @@ namespace RaldaDor.Web.Areas.admin.Controllers
         public ActionResult Upload(int? id)
         {
             var file = Request.Files["Filedata"];
-            string fileName = System.IO.Path.GetFileName(file.FileName);
+            if (!IsImageFile(file.FileName))
+            {
+                AddToastMessage("Error", "Only image files are allowed", Notification.ToastType.Error);
+                return new HttpStatusCodeResult(400);
+            }
+            string fileName = FreeFileName("/Uploads/PhotoGallery/", file.FileName);
             string filePath = Server.MapPath("~/Uploads/PhotoGallery/" + fileName);
 
             file.SaveAs(filePath);
@@ -171,11 +185,13 @@ namespace RaldaDor.Web.Areas.admin.Controllers
         {
             return PartialView("~/Areas/Admin/Views/Shared/Editor/_AddEditItem.cshtml", new Item());
         }
+        [HttpPost]
         public ActionResult EditPhotoGallary(PhotoGalleryModel model)
         {
             PhotoGallery photoGalleryModel = context.PhotoGalleries.Where(p => p.Id == model.Id).FirstOrDefault();
 
-        
+            // A gallery whose item rows were all removed posts no Items.
+            model.Items = model.Items ?? new List<Item>();
             if (model.Items != null)
             {
                 var newItems = model.Items.Where(x => !x.Id.HasValue).ToList();
@@ -196,10 +212,10 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                         PhotoGalleryId = model.Id
                   
                     };
-                    if (item.ItemImage != null && item.ItemImage.ContentLength > 0)
+                    if (item.ItemImage != null && item.ItemImage.ContentLength > 0 && IsImageFile(item.ItemImage.FileName))
                     {
 
-                        string FileName = System.IO.Path.GetFileName(item.ItemImage.FileName);
+                        string FileName = FreeFileName("/Uploads/PhotoGallery/", item.ItemImage.FileName);
                         string path = string.Format("/Uploads/PhotoGallery/{0}", FileName);
                         item.ItemImage.SaveAs(Server.MapPath(path));
 
@@ -222,10 +238,10 @@ namespace RaldaDor.Web.Areas.admin.Controllers
 
                         if (editItem.Photo==null)
                         {
-                            if (editItem.ItemImage != null && editItem.ItemImage.ContentLength > 0)
+                            if (editItem.ItemImage != null && editItem.ItemImage.ContentLength > 0 && IsImageFile(editItem.ItemImage.FileName))
                             {
 
-                                string FileName = System.IO.Path.GetFileName(editItem.ItemImage.FileName);
+                                string FileName = FreeFileName("/Uploads/PhotoGallery/", editItem.ItemImage.FileName);
                                 string path = string.Format("/Uploads/PhotoGallery/{0}", FileName);
                                 editItem.ItemImage.SaveAs(Server.MapPath(path));
 
@@ -269,6 +285,8 @@ namespace RaldaDor.Web.Areas.admin.Controllers
 
             return result;
         }
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(int id)
         {
             try
@@ -281,7 +299,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             }
             catch (Exception)
             {
-                AddToastMessage("Error", "gallery removed successfully", Notification.ToastType.Error);
+                AddToastMessage("Error", "gallery could not be removed", Notification.ToastType.Error);
                 return RedirectToAction("/Index");
             }
 

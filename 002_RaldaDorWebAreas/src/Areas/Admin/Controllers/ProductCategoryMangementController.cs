@@ -38,6 +38,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                 });
             var Data_Count = Query_All_Product.Count();
             var Data_Query = new List<ProductCategoryModel>();
+            jtSorting = jtSorting ?? string.Empty;
 
             if (jtSorting.Equals("Id ASC"))
             {
@@ -58,6 +59,11 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                 Data_Query =
                     Query_All_Product.OrderByDescending(item => item.Title).Skip(jtStartIndex).Take(jtPageSize).ToList();
             }
+            else
+            {
+                Data_Query =
+                    Query_All_Product.OrderByDescending(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
+            }
             return Json(new { Result = "OK", Records = Data_Query, TotalRecordCount = Data_Count });
         }
 
@@ -68,6 +74,8 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             if (Id.HasValue && Id.Value > 0)
             {
                 var category = context.ProductCategories.Where(x => x.Id == Id.Value).FirstOrDefault();
+                if (category == null)
+                    return HttpNotFound();
 
                 model.Id = category.Id;
                 model.Title = category.Title;
@@ -76,7 +84,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                 model.DescriptionAr = category.DescriptionAr;
 
                 model.MainPhoto = category.Image;
-                model.ParentId = category.ParentId.Value;
+                model.ParentId = category.ParentId;
             }
 
             AdminSetting(model);
@@ -164,7 +172,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                 {
                     //Save Main image
                     Stream fileStream = model.MainImage.InputStream;
-                    string fileName = Path.GetFileName(model.MainImage.FileName);
+                    string fileName = FreeFileName("/Uploads/ProductCategory/", model.MainImage.FileName);
                     string savedFileName = string.Format("/Uploads/ProductCategory/{0}", fileName);
                     model.MainImage.SaveAs(Server.MapPath(savedFileName));
                     item.Image = fileName;
@@ -204,9 +212,13 @@ namespace RaldaDor.Web.Areas.admin.Controllers
         }
         #endregion
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(int id)
         {
             var cat = context.ProductCategories.Find(id);
+            if (cat == null)
+                return HttpNotFound();
 
             context.ProductCategories.Remove(cat);
 

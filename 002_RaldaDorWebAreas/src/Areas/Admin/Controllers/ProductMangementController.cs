@@ -37,6 +37,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
 
             int numberOfRecords = elements.Count();
             var result = new List<Models.Products.ProductModel>();
+            jtSorting = jtSorting ?? string.Empty;
             if (jtSorting.Equals("Id ASC"))
             {
                 result = elements.OrderBy(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
@@ -61,6 +62,10 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             {
                 result = elements.OrderByDescending(item => item.ProductCategory).Skip(jtStartIndex).Take(jtPageSize).ToList();
             }
+            else
+            {
+                result = elements.OrderByDescending(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
+            }
 
             return Json(new { Result = "OK", Records = result, TotalRecordCount = numberOfRecords, JsonRequestBehavior.DenyGet });
         }
@@ -71,6 +76,8 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             if (id != null && id > 0)
             {
                 var dt = context.Products.Where(d => d.Id == id).FirstOrDefault();
+                if (dt == null)
+                    return HttpNotFound();
 
                 model.Id = dt.Id;
                 model.Title = dt.Title;
@@ -146,7 +153,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                     if (model.MainImage.ContentLength > 0)
                     {
                         var fileInputStreamMain = model.MainImage.InputStream;
-                        var fileNameMain = Path.GetFileName(model.MainImage.FileName);
+                        var fileNameMain = FreeFileName("/Uploads/Product/", model.MainImage.FileName);
                         var pathMain = string.Format(@"{0}", "/Uploads/Product/" + fileNameMain);
                         model.MainImage.SaveAs(Server.MapPath(pathMain));
                         product.MainImage = fileNameMain;
@@ -200,9 +207,10 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             {
                 foreach (var file in files)
                 {
+                    if (file == null)
+                        continue;
 
-
-                    var fileName = Path.GetFileName(file.FileName);
+                    var fileName = FreeFileName("/Uploads/Product/", file.FileName);
                     if (!IsImageFile(fileName))
                         continue;
                     var path = string.Format(@"{0}", "/Uploads/Product/" + fileName);
@@ -221,7 +229,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             }
             if (product.PhotoGallery == null || product.PhotoGallery == "")
                 product.PhotoGallery = fileNames;
-            else
+            else if (fileNames != "")
                 product.PhotoGallery = product.PhotoGallery + "," + fileNames;
             context.SaveChanges();
             AddToastMessage("Success", "Product updated successfully", Web.Helpers.Notification.ToastType.Success);
@@ -241,15 +249,20 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             return RedirectToAction("/Index");
         }
 
-        
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(int id)
         {
             Product model = context.Products.Find(id);
+            if (model == null)
+                return HttpNotFound();
             context.Products.Remove(model);
             context.SaveChanges();
             return Json(new { Result = true, Record = model }, JsonRequestBehavior.DenyGet);
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult DeletePhoto(int Id, int Index)
         {
             var item = context.Products.SingleOrDefault(f => f.Id == Id);
@@ -273,13 +286,6 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             context.SaveChanges();
             TempData["Delete"] = "Delete";
             return RedirectToAction("AddEdit", "ProductMangement", new { Id = Id });
-        }
-
-        private static bool IsImageFile(string fileName)
-        {
-            if (string.IsNullOrEmpty(fileName))
-                return false;
-            return MimeMapping.GetMimeMapping(fileName).StartsWith("image/", StringComparison.OrdinalIgnoreCase);
         }
 
         private static String ConvertStringArrayToString(string[] array)

@@ -41,6 +41,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
 
             var count = result.Count();
             var userObjectList = new List<ProjectModel>();
+            jtSorting = jtSorting ?? string.Empty;
 
             if (jtSorting.Equals("Id ASC"))
             {
@@ -66,6 +67,10 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             {
                 userObjectList = result.OrderByDescending(item => item.ProjectCategory).Skip(jtStartIndex).Take(jtPageSize).ToList();
             }
+            else
+            {
+                userObjectList = result.OrderByDescending(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
+            }
             return Json(new { Result = "OK", Records = userObjectList, TotalRecordCount = count, JsonRequestBehavior.AllowGet });
 
         }
@@ -76,6 +81,8 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             {
                 var logo = context.Settings.Where(x => x.Id == 1).FirstOrDefault();
                 var Project = context.Projects.Where(d => d.Id == id).FirstOrDefault();
+                if (Project == null)
+                    return HttpNotFound();
                 model.Id = Project.Id;
                 model.Title = Project.Title;
                 model.TitleAr = Project.TitleAr;
@@ -121,6 +128,12 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                         return View(model);
                     }
                 }
+                else if (model.MainImage.ContentLength > 0 && !IsImageFile(model.MainImage.FileName))
+                {
+                    AddToastMessage("Error", "Only image files are allowed", Notification.ToastType.Error);
+                    LoadLookups(model);
+                    return View(model);
+                }
                 RaldaDor.DAL.Project Project = null;
 
                 if (model.Id > 0)
@@ -142,7 +155,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                 // save main image
                 if (model.MainImage != null && model.MainImage.ContentLength > 0)
                 {
-                    var fileName = Path.GetFileName(model.MainImage.FileName);
+                    var fileName = FreeFileName("/Uploads/Project/", model.MainImage.FileName);
                     var path = string.Format("/Uploads/Project/{0}", fileName);
                     model.MainImage.SaveAs(Server.MapPath(path));
                     Project.MainImage = fileName;
@@ -207,7 +220,9 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             {
                 foreach (var item in files)
                 {
-                    var fileName = Path.GetFileName(item.FileName);
+                    if (item == null || !IsImageFile(item.FileName))
+                        continue;
+                    var fileName = FreeFileName("/Uploads/Project/", item.FileName);
                     var path = string.Format("/Uploads/Project/{0}", fileName);
                     item.SaveAs(Server.MapPath(path));
                     if (names == "")
@@ -224,7 +239,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                 
                 if(Project.PhotoGallery==null || Project.PhotoGallery=="")
                   Project.PhotoGallery = names;
-                else
+                else if (names != "")
                     Project.PhotoGallery = Project.PhotoGallery + "," + names;
 
             context.SaveChanges();
@@ -233,14 +248,20 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             return RedirectToAction("/Index");
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(int id)
         {
             var Project = context.Projects.Find(id);
+            if (Project == null)
+                return HttpNotFound();
             context.Projects.Remove(Project);
             context.SaveChanges();
             return Json(new { Result = true, Record = Project }, JsonRequestBehavior.AllowGet);
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult DeletePhoto(int Id, int Index)
         {
             var m = context.Projects.SingleOrDefault(f => f.Id == Id);

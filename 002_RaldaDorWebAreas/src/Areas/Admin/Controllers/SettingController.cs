@@ -107,9 +107,14 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                 entity.ArAddress = model.ArAddress;
                 entity.EnCompanyName = model.ENCompanyName;
                 entity.ArCompanyName = model.ArComapnyName;
-                // The phone is stored as an int. Null converts to 0, non-digits throw
-                // FormatException, anything above 2147483647 throws OverflowException, and "0123"
-                // is saved as 123.
+                // The phone is stored as an int. Null converts to 0, "0123" is saved as 123, and
+                // non-digits or anything above 2147483647 are refused with nothing saved.
+                int companyPhone;
+                if (model.CompanyPhone != null && !int.TryParse(model.CompanyPhone, out companyPhone))
+                {
+                    AddToastMessage("Error", "The company phone must be a number", Helpers.Notification.ToastType.Error);
+                    return View(model);
+                }
                 entity.CompanyPhone = Convert.ToInt32(model.CompanyPhone);
                 entity.Latitude = model.Latitude;
                 entity.Longitude = model.Longitude;
@@ -117,18 +122,18 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                 entity.ShowFooterImages = model.ShowFooterIamges;
 
 
-                // Each upload is saved under the client's own file name in /Uploads/Setting, so a
-                // file with the same name there is overwritten. The entity stores only the name,
-                // and a slot left empty keeps its previous name.
+                // Each upload is saved in /Uploads/Setting under the client's own file name, with
+                // a number added when that name is taken. The entity stores only the name, and a
+                // slot left empty keeps its previous name.
                 if (model.MainImage != null)
                 {
                     if (model.MainImage != null && model.MainImage.ContentLength > 0)
                     {
                         Stream stream = model.MainImage.InputStream;
 
-                        // GetFileName drops any client directory part, so "C:\pics\a.png" becomes
+                        // FreeFileName drops any client directory part, so "C:\pics\a.png" becomes
                         // "a.png".
-                        var fileName = Path.GetFileName(model.MainImage.FileName);
+                        var fileName = FreeFileName("/Uploads/Setting/", model.MainImage.FileName);
 
                         var path = string.Format("/Uploads/Setting/{0}", fileName);
                         model.MainImage.SaveAs(Server.MapPath(path));
@@ -144,7 +149,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                     {
                         Stream stream = files.InputStream;
 
-                        var fileName = Path.GetFileName(files.FileName);
+                        var fileName = FreeFileName("/Uploads/Setting/", files.FileName);
 
                         var path = string.Format("/Uploads/Setting/{0}", fileName);
                         files.SaveAs(Server.MapPath(path));
@@ -159,7 +164,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                     {
                         Stream stream = ProjFooter.InputStream;
 
-                        var fileName = Path.GetFileName(ProjFooter.FileName);
+                        var fileName = FreeFileName("/Uploads/Setting/", ProjFooter.FileName);
 
                         var path = string.Format("/Uploads/Setting/{0}", fileName);
                         ProjFooter.SaveAs(Server.MapPath(path));
@@ -174,7 +179,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                     {
                         Stream stream = ProdFooter.InputStream;
 
-                        var fileName = Path.GetFileName(ProdFooter.FileName);
+                        var fileName = FreeFileName("/Uploads/Setting/", ProdFooter.FileName);
 
                         var path = string.Format("/Uploads/Setting/{0}", fileName);
                         ProdFooter.SaveAs(Server.MapPath(path));
@@ -189,7 +194,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                     {
                         Stream stream = GFooter.InputStream;
 
-                        var fileName = Path.GetFileName(GFooter.FileName);
+                        var fileName = FreeFileName("/Uploads/Setting/", GFooter.FileName);
 
                         var path = string.Format("/Uploads/Setting/{0}", fileName);
                         GFooter.SaveAs(Server.MapPath(path));
@@ -204,7 +209,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                     {
                         Stream stream = EFooter.InputStream;
 
-                        var fileName = Path.GetFileName(EFooter.FileName);
+                        var fileName = FreeFileName("/Uploads/Setting/", EFooter.FileName);
 
                         var path = string.Format("/Uploads/Setting/{0}", fileName);
                         EFooter.SaveAs(Server.MapPath(path));
@@ -219,7 +224,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                     {
                         Stream stream = MFooter.InputStream;
 
-                        var fileName = Path.GetFileName(MFooter.FileName);
+                        var fileName = FreeFileName("/Uploads/Setting/", MFooter.FileName);
 
                         var path = string.Format("/Uploads/Setting/{0}", fileName);
                         MFooter.SaveAs(Server.MapPath(path));
@@ -234,7 +239,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                     {
                         Stream stream = WFooter.InputStream;
 
-                        var fileName = Path.GetFileName(WFooter.FileName);
+                        var fileName = FreeFileName("/Uploads/Setting/", WFooter.FileName);
 
                         var path = string.Format("/Uploads/Setting/{0}", fileName);
                         WFooter.SaveAs(Server.MapPath(path));

@@ -50,14 +50,11 @@ namespace RaldaDor.Web.Areas.ar.Controllers
 
             var vision = context.News.Where(x => x.Id == 13).FirstOrDefault();
             model.newsmodel.VisionTitle = vision.TitleAr;
-            model.newsmodel.Id = vision.Id;
             model.newsmodel.VisionDescription = vision.DescriptionAr;
 
             var mission = context.News.Where(x => x.Id == 14).FirstOrDefault();
             model.newsmodel.MisionTitle = mission.TitleAr;
-            model.newsmodel.Id = mission.Id;
             model.newsmodel.MisionDescription = mission.DescriptionAr;
-            model.newsmodel.Header_Image=mission.Image;
 
             var Logistics = context.News.Where(f => f.Id == 16).FirstOrDefault();
             model.newsmodel.LogisticsDecrition = Logistics.DescriptionAr;

@@ -12,6 +12,8 @@ namespace RaldaDor.Web.Areas.ar.Controllers
 {
     public class CareersController : BaseController
     {
+        static readonly string[] CvExtensions = { ".pdf", ".doc", ".docx" };
+
         //
         // GET: /ar/careers/
         public ActionResult Index()
@@ -87,7 +89,7 @@ namespace RaldaDor.Web.Areas.ar.Controllers
             if (setting.ShowRoomsMenu != null) model.ShowRoomsMenu = setting.ShowRoomsMenu.Value;
             if (setting.GalleryMenu != null) model.GalleryMenu = setting.GalleryMenu.Value;
             if (setting.NewsMenu != null) model.NewsMenu = setting.NewsMenu.Value;
-            model.careermodel.JobId = JobId.Value;
+            model.careermodel.JobId = JobId.GetValueOrDefault();
             return View(model);
         }
 
@@ -100,7 +102,12 @@ namespace RaldaDor.Web.Areas.ar.Controllers
                {
                    var fileName = Path.GetFileName(filew.FileName);
                    var extension = Path.GetExtension(filew.FileName);
-                   var savedName = Path.GetFileName(Name + extension);
+                   if (!CvExtensions.Contains(extension.ToLowerInvariant()))
+                   {
+                       TempData["alertMessage"] = "السيرة الذاتية ملف PDF أو Word فقط";
+                       return RedirectToAction("ApplyOnJob", new { JobId });
+                   }
+                   var savedName = FreeFileName("~/Uploads/CV/", Name + extension);
                    var path = Path.Combine(Server.MapPath("~/Uploads/CV"), savedName);
                    filew.SaveAs(path);
                    Career.cvpath = savedName;

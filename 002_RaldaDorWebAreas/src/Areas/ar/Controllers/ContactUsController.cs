@@ -105,14 +105,14 @@ namespace RaldaDor.Web.Areas.ar.Controllers
             var text2 = context.News.Where(s => s.Id == 27).FirstOrDefault();
             var text3 = context.News.Where(s => s.Id == 31).FirstOrDefault();
             var text4 = context.News.Where(s => s.Id == 36).FirstOrDefault();
-            model.title1 = text1.TitleAr;
-            model.title2 = text2.TitleAr;
-            model.title3 = text3.TitleAr;
-            model.title4 = text4.TitleAr;
-            model.desc1 = text1.DescriptionAr;
-            model.desc2 = text2.DescriptionAr;
-            model.desc3 = text3.DescriptionAr;
-            model.desc4 = text4.DescriptionAr;
+            model.title1 = text1?.TitleAr;
+            model.title2 = text2?.TitleAr;
+            model.title3 = text3?.TitleAr;
+            model.title4 = text4?.TitleAr;
+            model.desc1 = text1?.DescriptionAr;
+            model.desc2 = text2?.DescriptionAr;
+            model.desc3 = text3?.DescriptionAr;
+            model.desc4 = text4?.DescriptionAr;
             return View(model);
         }
         [HttpPost]

@@ -68,8 +68,8 @@ namespace RaldaDor.Web.Areas.ar.Controllers
             {
                 // AsEnumerable loads every event into memory so Convert.ToInt32 can run per row.
                 // Months compare within a year only, so dateFrom 11 and dateTo 2 match nothing. A
-                // non-numeric value throws, and an event with no Date throws on Date.Value.
-                model.EventItems = context.Events.AsEnumerable().Where(x => x.Date.Value.Month >= Convert.ToInt32(dateFrom) && x.Date.Value.Month <= Convert.ToInt32(dateTo)).OrderByDescending(x => x.Id).Select(c => new EventModel
+                // non-numeric value throws; an event with no Date is left out.
+                model.EventItems = context.Events.AsEnumerable().Where(x => x.Date.HasValue && x.Date.Value.Month >= Convert.ToInt32(dateFrom) && x.Date.Value.Month <= Convert.ToInt32(dateTo)).OrderByDescending(x => x.Id).Select(c => new EventModel
                 {
                     Id = c.Id,
                     TitleAr = c.TitleAr,
@@ -144,13 +144,15 @@ namespace RaldaDor.Web.Areas.ar.Controllers
 
         public ActionResult Details(int? Id, EventModel model)
         {
-            // An unknown or null Id yields null here, and the next line then throws.
+            // An unknown or null Id yields null here, which is answered with 404.
             var events = context.Events.Where(x => x.Id == Id).FirstOrDefault();
+            if (events == null)
+                return HttpNotFound();
 
             model.TitleAr = events.TitleAr;                  
             model.DescriptionAr = events.DescriptionAr;
             model.MainPhoto = events.Image;
-            model.Date = events.Date.Value;
+            model.Date = events.Date.GetValueOrDefault();
             model.PhotoGalleryId = events.PhotoGalleryId;
             // Gallery photos are matched on the event's PhotoGalleryId, so an event without a
             // gallery gets an empty photo list.

@@ -178,7 +178,7 @@ namespace RaldaDor.Web.Areas.ar.Controllers
             if (settings.NewsMenu != null)
                 model.NewsMenu = settings.NewsMenu.Value;
             // Four News rows are read by fixed Id to fill the home page blocks. FirstOrDefault
-            // gives null for a missing Id, and the TitleAr reads below then throw.
+            // gives null for a missing Id, whose block is then left empty.
             RaldaDor.DAL.New pag = context.News.Where(s => s.Id == 24).FirstOrDefault();
             RaldaDor.DAL.New pag1 = context.News.Where(s => s.Id == 27).FirstOrDefault();
 
@@ -187,14 +187,14 @@ namespace RaldaDor.Web.Areas.ar.Controllers
             RaldaDor.DAL.New pag3 = context.News.Where(s => s.Id == 36).FirstOrDefault();
 
             // The Arabic columns are used because this is the ar area.
-            model.title1 = pag.TitleAr;
-            model.title2 = pag1.TitleAr;
-            model.title3 = pag2.TitleAr;
-            model.title4 = pag3.TitleAr;
-            model.desc1 = pag.DescriptionAr;
-            model.desc2 = pag1.DescriptionAr;
-            model.desc3 = pag2.DescriptionAr;
-            model.desc4 = pag3.DescriptionAr;
+            model.title1 = pag?.TitleAr;
+            model.title2 = pag1?.TitleAr;
+            model.title3 = pag2?.TitleAr;
+            model.title4 = pag3?.TitleAr;
+            model.desc1 = pag?.DescriptionAr;
+            model.desc2 = pag1?.DescriptionAr;
+            model.desc3 = pag2?.DescriptionAr;
+            model.desc4 = pag3?.DescriptionAr;
 
             return View(model);
         }
@@ -324,8 +324,9 @@ namespace RaldaDor.Web.Areas.ar.Controllers
                 Content = c.Content,
                 SeoTitle = c.Title.Replace(" ", "-")
             }).FirstOrDefault();
+            if (model == null)
+                return HttpNotFound();
             var settings = context.Settings.Where(x => x.Id == 1).FirstOrDefault();
-            // When no page matches the Title, model is null here and this line throws.
             model.Header_Image = settings.Header_Photo;
             model.ENCompanyName = settings.EnCompanyName;
             model.Photo = settings.Image;

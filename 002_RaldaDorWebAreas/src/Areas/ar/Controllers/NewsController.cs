@@ -77,6 +77,8 @@ namespace RaldaDor.Web.Areas.ar.Controllers
         public ActionResult Details(string Title,NewsModel model)
         {
             RaldaDor.DAL.New news = context.News.Where(x => x.Title.Replace(" ", "-") == Title).FirstOrDefault();
+            if (news == null)
+                return HttpNotFound();
             var setting = context.Settings.Where(x => x.Id == 1).FirstOrDefault();
             model.Header_Image = setting.Header_Photo;
             model.ENCompanyName = setting.EnCompanyName;

@@ -24,13 +24,13 @@ namespace RaldaDor.Web.Areas.ar.Controllers
             PhotoGalleryModel model = new PhotoGalleryModel();
             model.PhotoGalleryItems = context.PhotoGalleries.Select(x => new PhotoGalleryModel
             {
+                Id = x.Id,
                 TitleAr = x.TitleAr,
                 Photo = x.Photo,
             }).ToList();
 
-            // Items are filtered by the Id of the model created above, read right after it is
-            // constructed.
-            model.Items = context.PhotoGalleryItems.Where(x => x.PhotoGalleryId == model.Id)
+            // The items of every gallery, each with the Id of its gallery.
+            model.Items = context.PhotoGalleryItems.Where(x => x.PhotoGalleryId != null)
                 .Select(x => new admin.DataModels.Models.PhotoGallery.Item
                 {
                     Photo = x.Image,

@@ -374,6 +374,8 @@ namespace RaldaDor.Web.Areas.ar.Controllers
             var productModel = context.Products
                 .Where(x => x.Title.Replace(" ", "-") == Title)
                 .FirstOrDefault();
+            if (productModel == null)
+                return HttpNotFound();
             var settings = context.Settings.Where(x => x.Id == 1).FirstOrDefault();
             model.Header_Image = settings.Header_Photo;
             model.Footer_Image = settings.Product_Footer;
@@ -397,7 +399,7 @@ namespace RaldaDor.Web.Areas.ar.Controllers
             model.Description = productModel.Description;
 
             model.MainPhoto = productModel.MainImage;
-            model.ProductCategory = productModel.ProductCategory.Title;
+            model.ProductCategory = productModel.ProductCategory?.Title;
             // PhotoGallery holds image names joined by commas. A value of "a.jpg,b.jpg" becomes a
             // two-item list, and a null value leaves PhotosUpload as the model already had it.
             if (productModel.PhotoGallery != null)

@@ -131,13 +131,15 @@ namespace RaldaDor.Web.Areas.ar.Controllers
         }
 
         /// <summary>
-        /// With a null Id or one that matches nothing, FirstOrDefault returns null and the next
-        /// line throws.
+        /// With a null Id or one that matches nothing, FirstOrDefault returns null and the answer
+        /// is 404.
         /// </summary>
         public ActionResult Details(int? Id, RaldaDor.Web.Areas.admin.DataModels.Models.Projects.ProjectModel model)
         {
 
             var data = context.Projects.Where(x => x.Id == Id).FirstOrDefault();
+            if (data == null)
+                return HttpNotFound();
             model.TitleAr = data.TitleAr;
             model.DescriptionAr = data.DescriptionAr;
             model.MainPhoto = data.MainImage;

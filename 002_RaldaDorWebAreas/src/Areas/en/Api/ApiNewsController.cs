@@ -119,6 +119,12 @@ namespace RaldaDor.Web.Areas.en.Api
 
             return News;
         }
-        
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                context.Dispose();
+            base.Dispose(disposing);
+        }
     }
 }

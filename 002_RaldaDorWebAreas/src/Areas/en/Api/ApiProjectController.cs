@@ -49,14 +49,13 @@ namespace RaldaDor.Web.Areas.en.Api
         /// </summary>
         [Route("{date}/getall")]
         [HttpGet]
-        public IEnumerable<ProjectModel> GetProjects(int id = 0 ,int? categoryId = 0, string date="")
+        public IEnumerable<ProjectModel> GetProjects(int id = 0 ,int? categoryId = null, string date="")
         {
             // The page index id is zero-based, so id=1 skips 10 rows.
             if (date == "web") {
                 int skip = id * recordsPerPage;
                 // Ordering by Id keeps pages stable between requests. The category filter applies
-                // whenever categoryId has a value, including the default 0; only an explicit null
-                // lists every category.
+                // whenever categoryId has a value; without one every category is listed.
                 var projects = context.Projects.OrderBy(x=>x.Id).Where(p=>!categoryId.HasValue || p.ProjectCategory.Id == categoryId).Select(p => new ProjectModel
                 {
                     Id = p.Id,
@@ -157,6 +156,13 @@ namespace RaldaDor.Web.Areas.en.Api
 
                 return projects;
             }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                context.Dispose();
+            base.Dispose(disposing);
         }
     }
 }

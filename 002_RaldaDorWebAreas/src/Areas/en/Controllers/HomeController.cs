@@ -187,19 +187,19 @@ namespace RaldaDor.Web.Areas.en.Controllers
             if (dataBase.GalleryMenu != null) model.GalleryMenu = dataBase.GalleryMenu.Value;
             if (dataBase.NewsMenu != null) model.NewsMenu = dataBase.NewsMenu.Value;
             // The featured news items are chosen by fixed Ids 24, 27, 31 and 36. If any of them is
-            // deleted, its variable is null and reading Title below throws.
+            // deleted, its variable is null and its block is left empty.
             var data = context.News.Where(s => s.Id == (24)).FirstOrDefault();
             var data1 = context.News.Where(s => s.Id == (27)).FirstOrDefault();
             var data2 = context.News.Where(s => s.Id == (31)).FirstOrDefault();
             var data3 = context.News.Where(s => s.Id == (36)).FirstOrDefault();
-            model.title1 = data.Title;
-            model.title2 = data1.Title;
-            model.title3 = data2.Title;
-            model.title4 = data3.Title;
-            model.desc1 = data.Description;
-            model.desc2 = data1.Description;
-            model.desc3 = data2.Description;
-            model.desc4 = data3.Description;
+            model.title1 = data?.Title;
+            model.title2 = data1?.Title;
+            model.title3 = data2?.Title;
+            model.title4 = data3?.Title;
+            model.desc1 = data?.Description;
+            model.desc2 = data1?.Description;
+            model.desc3 = data2?.Description;
+            model.desc4 = data3?.Description;
             return View(model);
         }
         /// <summary>
@@ -290,8 +290,7 @@ namespace RaldaDor.Web.Areas.en.Controllers
         public ActionResult Content(string Title)
         {
             // Matches a slug of the form "-" plus the title with spaces replaced by hyphens. For
-            // example, "About Us" matches "-About-Us". If nothing matches, data is null and the
-            // next assignment throws.
+            // example, "About Us" matches "-About-Us". If nothing matches, the answer is 404.
             var data = context.Pages.Where(p => "-" + p.Title.Replace(" ", "-") == Title).Select(c => new MenuModel()
             {
                 Id = c.Id,
@@ -299,6 +298,8 @@ namespace RaldaDor.Web.Areas.en.Controllers
                 Content = c.Content,
                 SeoTitle = c.Title.Replace(" ", "-")
             }).FirstOrDefault();
+            if (data == null)
+                return HttpNotFound();
             var dataBse = context.Settings.Where(x => x.Id == (1)).FirstOrDefault();
             data.Header_Image = dataBse.Header_Photo;
             data.ENCompanyName = dataBse.EnCompanyName;

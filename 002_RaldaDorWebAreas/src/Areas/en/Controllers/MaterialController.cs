@@ -57,8 +57,10 @@ namespace RaldaDor.Web.Areas.en.Controllers
         public ActionResult Details(string Title, MaterialModel model)
         {
             // Title is the material title with spaces replaced by hyphens, for example "Red Oak"
-            // becomes "Red-Oak". With no match, data is null and reading data.Title below throws.
+            // becomes "Red-Oak". With no match the answer is 404.
             var data = context.Materials.Where(x => x.Title.Replace(" ", "-") == Title).FirstOrDefault();
+            if (data == null)
+                return HttpNotFound();
             var dataBse = context.Settings.Where(x => x.Id == (1)).FirstOrDefault();
             model.Header_Image = dataBse.Header_Photo;
             model.Footer_Image = dataBse.Material_Footer;

@@ -60,6 +60,8 @@ namespace RaldaDor.Web.Areas.en.Controllers
             // Fair" matches "Spring-Fair". The first match wins when two titles map to the same
             // slug.
             var news = context.News.Where(x => x.Title.Replace(" ", "-") == Title).FirstOrDefault();
+            if (news == null)
+                return HttpNotFound();
             // Settings row 1 must exist, as in List.
             var setting = context.Settings.Where(x => x.Id == 1).FirstOrDefault();
             model.Header_Image = setting.Header_Photo;
@@ -79,7 +81,6 @@ namespace RaldaDor.Web.Areas.en.Controllers
                 model.GalleryMenu = setting.GalleryMenu.Value;
             if (setting.NewsMenu.HasValue)
                 model.NewsMenu = setting.NewsMenu.Value;
-            // A slug with no match leaves news null, so these reads require an existing title.
             model.Title = news.Title;
             model.Description = news.Description;
             model.MainPhoto = news.Image;

@@ -19,8 +19,9 @@ namespace RaldaDor.Web.Areas.en.Controllers
         {
             PhotoGalleryModel model = new PhotoGalleryModel();
             // Every gallery, shown by its title and cover photo.
-            model.PhotoGalleryItems = context.PhotoGalleries.Select(x => new PhotoGalleryModel { Title = x.Title, Photo = x.Photo }).ToList();
-            model.Items = context.PhotoGalleryItems.Where(x => x.PhotoGalleryId == model.Id).Select(x => new Item { Photo = x.Image, Description = x.Description,PhotoGalleryId =x.PhotoGalleryId.Value }).ToList();
+            model.PhotoGalleryItems = context.PhotoGalleries.Select(x => new PhotoGalleryModel { Id = x.Id, Title = x.Title, Photo = x.Photo }).ToList();
+            // The items of every gallery, each with the Id of its gallery.
+            model.Items = context.PhotoGalleryItems.Where(x => x.PhotoGalleryId != null).Select(x => new Item { Photo = x.Image, Description = x.Description,PhotoGalleryId =x.PhotoGalleryId.Value }).ToList();
             // Settings row 1 must exist. Besides the shared header and menu flags, this page also
             // takes the gallery footer image.
             var setting = context.Settings.Where(x => x.Id == 1).FirstOrDefault();

@@ -78,8 +78,10 @@ namespace RaldaDor.Web.Areas.en.Controllers
         public ActionResult Details(string Title, ProductModel model)
         {
             // URL titles use hyphens for spaces, so "Oak Table" is reached as "Oak-Table"; the
-            // first match wins when two titles map to the same slug, and no match leaves row null.
+            // first match wins when two titles map to the same slug, and no match is answered with 404.
             var row = context.Products.Where(x => x.Title.Replace(" ", "-") == Title).FirstOrDefault();
+            if (row == null)
+                return HttpNotFound();
             var item = context.Settings.Where(x => x.Id == 1).FirstOrDefault();
             model.Header_Image = item.Header_Photo;
             model.Footer_Image = item.Product_Footer;
@@ -102,7 +104,7 @@ namespace RaldaDor.Web.Areas.en.Controllers
             model.Title = row.Title;
             model.Description = row.Description;
             model.MainPhoto = row.MainImage;
-            model.ProductCategory = row.ProductCategory.Title;
+            model.ProductCategory = row.ProductCategory?.Title;
             // The gallery is stored as one comma-separated string, e.g. "a.jpg,b.jpg" gives two
             // entries; a null value leaves PhotosUpload unset.
             if (row.PhotoGallery != null)

@@ -404,6 +404,8 @@ namespace RaldaDor.Web.Areas.en.Controllers
             // Bar 12" matches the route value "Steel-Bar-12". Only spaces are replaced, and the
             // first match wins when two titles give the same slug.
             var product = context.Products.FirstOrDefault(x => x.Title.Replace(" ", "-") == Title);
+            if (product == null)
+                return HttpNotFound();
                         var setting = context.Settings.FirstOrDefault(x => x.Id == 1);
             model.Header_Image = setting.Header_Photo;
             model.Footer_Image = setting.Product_Footer;
@@ -423,14 +425,12 @@ namespace RaldaDor.Web.Areas.en.Controllers
                 model.GalleryMenu = setting.GalleryMenu.Value;
             if (setting.NewsMenu != null)
                 model.NewsMenu = setting.NewsMenu.Value;
-            // A null product means no title produced the requested slug, and the field reads from
-            // here on depend on a match.
             model.Title = product.Title;
             model.Description = product.Description;
             model.MainPhoto = product.MainImage;
-            // This reads the category through the navigation property, so every product must have
-            // a category row to reach this point.
-            model.ProductCategory = product.ProductCategory.Title;
+            // This reads the category through the navigation property; a product without one
+            // shows no category.
+            model.ProductCategory = product.ProductCategory?.Title;
             // PhotoGallery holds image names as one comma-separated string. "a.jpg,b.jpg" becomes
             // two entries. A null value leaves PhotosUpload as the model built it.
             if (product.PhotoGallery != null)

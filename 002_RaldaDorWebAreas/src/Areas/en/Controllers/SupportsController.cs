@@ -72,12 +72,12 @@ namespace RaldaDor.Web.Areas.en.Controllers
             // the query, so the language is chosen per request.
             model.listOfSupportModel = context.Supports.Select(c => new SupportModel { Id = c.Id, Title = CultureHelper.CurrentCulture == Lang.English ? c.TitleEn : CultureHelper.CurrentCulture == Lang.French ? c.TitleFr : c.TitleNl, Description = CultureHelper.CurrentCulture == Lang.English ? c.Description : CultureHelper.CurrentCulture == Lang.French ? c.DescriptionFr : c.DescriptionNl }).ToList();
 
-            // The featured news item is fixed at Id 42; if that row is absent, news is null and
-            // the next line throws.
+            // The featured news item is fixed at Id 42; if that row is absent, its text is left
+            // empty.
             var news = context.News.Where(c => c.Id == 42).FirstOrDefault();
             // This writes into model.newsmodel, so the model must create that object itself.
-            model.newsmodel.qualityTitle4 = CultureHelper.CurrentCulture == Lang.English ? news.Title : CultureHelper.CurrentCulture == Lang.French ? news.TitleFr : news.TitleNl;
-            model.newsmodel.qualityDecrition4 = CultureHelper.CurrentCulture == Lang.English ? news.Description : CultureHelper.CurrentCulture == Lang.French ? news.DescriptionFr : news.DescriptionNl;
+            model.newsmodel.qualityTitle4 = CultureHelper.CurrentCulture == Lang.English ? news?.Title : CultureHelper.CurrentCulture == Lang.French ? news?.TitleFr : news?.TitleNl;
+            model.newsmodel.qualityDecrition4 = CultureHelper.CurrentCulture == Lang.English ? news?.Description : CultureHelper.CurrentCulture == Lang.French ? news?.DescriptionFr : news?.DescriptionNl;
             // TitleEn and DescriptionEn hold the visitor's language, not always English, because
             // the same three-way choice is applied.
             model.listOfJobModel = context.Jobs.Select(c => new admin.DataModels.Models.Career.JobModel { TitleEn = CultureHelper.CurrentCulture == Lang.English ? c.TitleEn : CultureHelper.CurrentCulture == Lang.French ? c.TitleFr : c.TitleNl, DescriptionEn = CultureHelper.CurrentCulture == Lang.English ? c.DescriptionEn : CultureHelper.CurrentCulture == Lang.French ? c.DescriptionFr : c.DescriptionNl, Id = c.Id }).ToList();
@@ -119,6 +119,8 @@ namespace RaldaDor.Web.Areas.en.Controllers
             // News slugs follow the same rule as products: spaces become hyphens and the first
             // match is used.
             var row = context.News.Where(x => x.Title.Replace(" ", "-") == Title).FirstOrDefault();
+            if (row == null)
+                return HttpNotFound();
             var item = context.Settings.Where(x => x.Id == 1).FirstOrDefault();
             model.Header_Image = item.Header_Photo;
             model.ENCompanyName = item.EnCompanyName;
