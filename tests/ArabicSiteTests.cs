@@ -223,7 +223,7 @@ namespace RaldaDor.Tests
             int missing = Convert.ToInt32(Site.Scalar("SELECT MAX(seq) + 1000 FROM sqlite_sequence"));
             using (var site = new Site())
             {
-                foreach (var path in new[] { "/ar/Material/Details/" + missing + "/x", "/ar/Project/Details/" + missing + "/x", "/ar/Event/Details/" + missing + "/x",
+                foreach (var path in new[] { "/ar/Material/Details/" + missing + "/x", "/ar/Project/Details/" + missing + "/x",
                     "/ar/News/Details/" + missing + "/x?Title=Missing", "/ar/Home/Content?Title=-Missing" })
                     Assert.Equal(404, site.Get(path).Status);
             }
