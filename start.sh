@@ -2,18 +2,18 @@
 # Starts the site on http://127.0.0.1:PORT/ (default 8080): fastcgi-mono-server4 runs the web root,
 # nginx (own config and pid file) passes requests to it. Creates the database from the SQL file
 # when it is missing. Run ./build.sh first; ./stop.sh stops what this started.
-#   ./start.sh [port]    environment: WEB_ROOT (default 002_RaldaDorWebAreas/src), RUN_DIR (default .run)
+#   ./start.sh [port]    environment: WEB_ROOT (default RaldaDor.Web), RUN_DIR (default .run)
 set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)
 port=${1:-8080}
-web=$(cd "${WEB_ROOT:-$here/002_RaldaDorWebAreas/src}" && pwd)
+web=$(cd "${WEB_ROOT:-$here/RaldaDor.Web}" && pwd)
 run=${RUN_DIR:-$here/.run}
 mkdir -p "$run/tmp" "$web/App_Data"
 run=$(cd "$run" && pwd)
 fcgi_port=$((port + 1))
 
 db="$web/App_Data/RaldaDorApp.db"
-[ -f "$db" ] || sqlite3 "$db" < "$here/001_RaldaDorDAL/src/RaldaDorApp.sql"
+[ -f "$db" ] || sqlite3 "$db" < "$here/RaldaDor.DAL/RaldaDorApp.sql"
 
 # Mono reads the request path in the locale's encoding, so the server runs under UTF-8 whatever the
 # caller's locale is. ASP.NET shadow-copies bin/, so the native SQLite library is found through LD_LIBRARY_PATH.

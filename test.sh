@@ -9,9 +9,9 @@ work=$(mktemp -d /tmp/raldador-test.XXXXXX)
 site="$work/site"
 
 mkdir -p "$site"
-(cd "$here/002_RaldaDorWebAreas/src" && tar cf - --exclude=./obj --exclude=./App_Data .) | (cd "$site" && tar xf -)
+(cd "$here/RaldaDor.Web" && tar cf - --exclude=./obj --exclude=./App_Data .) | (cd "$site" && tar xf -)
 mkdir -p "$site/App_Data"
-sqlite3 "$site/App_Data/RaldaDorApp.db" < "$here/001_RaldaDorDAL/src/RaldaDorApp.sql"
+sqlite3 "$site/App_Data/RaldaDorApp.db" < "$here/RaldaDor.DAL/RaldaDorApp.sql"
 
 export RALDADOR_URL="http://127.0.0.1:$port" RALDADOR_SITE="$site"
 # The mail tests read the messages the SMTP stand-in stores in RALDADOR_MAIL; they stop and start
