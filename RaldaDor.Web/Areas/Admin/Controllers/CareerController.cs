@@ -88,12 +88,10 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             }
             else
             {
-                List<string> errorList = new List<string>();
                 foreach (ModelState modelState in ModelState.Values)
                 {
                     foreach (var error in modelState.Errors)
                     {
-                        errorList.Add(error.ErrorMessage);
                         AddToastMessage("Error", error.ErrorMessage, Helpers.Notification.ToastType.Error);
                     }
                 }

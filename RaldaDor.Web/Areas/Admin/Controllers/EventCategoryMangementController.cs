@@ -146,12 +146,10 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             }
             else
             {
-                List<string> errors = new List<string>();
                 foreach (var modelState in ModelState.Values)
                 {
                     foreach (var error in modelState.Errors)
                     {
-                        errors.Add(error.ErrorMessage);
                         AddToastMessage("Error", error.ErrorMessage,
                  ToastType.Error);
                     }

@@ -124,8 +124,6 @@ namespace RaldaDor.Web.Areas.admin.Controllers
         [ValidateInput(false)]
         public ActionResult AddEdit(EventModel model, IEnumerable<HttpPostedFileBase> files)
         {
-            var projects = context.Projects.ToList();
-
             if (ModelState.IsValid)
             {
                 if (model.MainImage == null)
@@ -145,7 +143,6 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                     return View(model);
                 }
                 Event eventpost = null;
-                string errors = "";
                 if (model.Id > 0)
                 {
                     eventpost = context.Events.Where(p => p.Id == model.Id).FirstOrDefault();
@@ -166,7 +163,6 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                 eventpost.Date = model.Date;
                 if (model.MainImage != null && model.MainImage.ContentLength > 0)
                 {
-                    Stream fileStream = model.MainImage.InputStream;
                     var fileName = FreeFileName("/Uploads/Event/", model.MainImage.FileName);
                     var link = string.Format("/Uploads/Event/{0}", fileName);
                     model.MainImage.SaveAs(Server.MapPath(link));
@@ -194,12 +190,10 @@ ToastType.Success);
             else
             {
                 LoadLookups(model);
-                List<string> errors = new List<string>();
                 foreach (var modelState in ModelState.Values)
                 {
                     foreach (var error in modelState.Errors)
                     {
-                        errors.Add(error.ErrorMessage);
                         AddToastMessage("Error", error.ErrorMessage,
                  ToastType.Error);
                     }
@@ -210,7 +204,6 @@ ToastType.Success);
                     {
 
                         AddToastMessage("Error", "Image are required", ToastType.Error);
-                        errors.Add("Image are required");
                     }
                 }
 

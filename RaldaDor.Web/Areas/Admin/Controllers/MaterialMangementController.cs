@@ -115,8 +115,6 @@ namespace RaldaDor.Web.Areas.admin.Controllers
         [ValidateInput(false)]
         public ActionResult AddEdit(MaterialModel model, IEnumerable<HttpPostedFileBase> files, string[] SelectedProducts)
         {
-            var products = context.Products.ToList();
-
             if (ModelState.IsValid)
             {
                 if (model.MainImage == null)
@@ -136,7 +134,6 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                 }
 
                 Material material = null;
-                string message = "";
                 if (model.Id.HasValue && model.Id.Value > 0)
                 {
                     material = context.Materials.Where(p => p.Id == model.Id).FirstOrDefault();
@@ -157,7 +154,6 @@ namespace RaldaDor.Web.Areas.admin.Controllers
 
                 if (model.MainImage != null && model.MainImage.ContentLength > 0)
                 {
-                    var stream = model.MainImage.InputStream;
                     var fileName = FreeFileName("/Uploads/Material/", model.MainImage.FileName);
                     var path = string.Format("/Uploads/Material/{0}", fileName);
                     model.MainImage.SaveAs(Server.MapPath(path));

@@ -141,7 +141,6 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                 }
 
                   New row = null;
-                  string old = "";
                 if (model.Id > 0)
                 {
                     row = context.News.Where(p => p.Id == model.Id).FirstOrDefault();
@@ -161,7 +160,6 @@ namespace RaldaDor.Web.Areas.admin.Controllers
 
                 if (model.MainImage != null && model.MainImage.ContentLength > 0)
                 {
-                    Stream stream = model.MainImage.InputStream;
                     string lastPathSegment = FreeFileName("/Uploads/News/", model.MainImage.FileName);
 
                     string url = string.Format("/Uploads/News/{0}", lastPathSegment);
@@ -194,13 +192,11 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             else
             {
                 LoadLookups(model);
-                List<string> userNames = new List<string>();
                 foreach (ModelState modelState in ModelState.Values)
                 {
                     foreach (ModelError error in modelState.Errors)
                     {
 
-                        userNames.Add(error.ErrorMessage);
                         AddToastMessage("Error", error.ErrorMessage, Notification.ToastType.Error);
 
                     }
@@ -210,7 +206,6 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                     if (string.IsNullOrEmpty(model.MainPhoto))
                     {
                         AddToastMessage("Error", "Image are required", Notification.ToastType.Error);
-                        userNames.Add("Image are required");
                     }
 
                 }

@@ -171,7 +171,6 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                 if (model.MainImage != null && model.MainImage.ContentLength > 0)
                 {
                     //Save Main image
-                    Stream fileStream = model.MainImage.InputStream;
                     string fileName = FreeFileName("/Uploads/ProductCategory/", model.MainImage.FileName);
                     string savedFileName = string.Format("/Uploads/ProductCategory/{0}", fileName);
                     model.MainImage.SaveAs(Server.MapPath(savedFileName));

@@ -109,8 +109,6 @@ namespace RaldaDor.Web.Areas.admin.Controllers
         [ValidateInput(false)]
         public ActionResult AddEdit(Models.Products.ProductModel model, IEnumerable<HttpPostedFileBase> files, string[] SelectedProducts)
         {
-            List<Product> features = context.Products.ToList();
-
             if (ModelState.IsValid)
             {
 
@@ -131,7 +129,6 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                 }
 
                 Product product = null;
-                string path = "";
 
                 if (model.Id > 0)
                 {
@@ -152,7 +149,6 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                 {
                     if (model.MainImage.ContentLength > 0)
                     {
-                        var fileInputStreamMain = model.MainImage.InputStream;
                         var fileNameMain = FreeFileName("/Uploads/Product/", model.MainImage.FileName);
                         var pathMain = string.Format(@"{0}", "/Uploads/Product/" + fileNameMain);
                         model.MainImage.SaveAs(Server.MapPath(pathMain));

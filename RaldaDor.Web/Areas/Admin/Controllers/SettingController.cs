@@ -91,7 +91,6 @@ namespace RaldaDor.Web.Areas.admin.Controllers
 
                 var entity = (context.Settings.Where(p => p.Id == 1)).FirstOrDefault();
 
-                string url = "";
                 entity.SMTP = model.SMTP;
                 entity.UserName = model.UserName;
                 entity.Password = model.Password;
@@ -129,8 +128,6 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                 {
                     if (model.MainImage != null && model.MainImage.ContentLength > 0)
                     {
-                        Stream stream = model.MainImage.InputStream;
-
                         // FreeFileName drops any client directory part, so "C:\pics\a.png" becomes
                         // "a.png".
                         var fileName = FreeFileName("/Uploads/Setting/", model.MainImage.FileName);
@@ -147,8 +144,6 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                 {
                     if (files != null && files.ContentLength > 0)
                     {
-                        Stream stream = files.InputStream;
-
                         var fileName = FreeFileName("/Uploads/Setting/", files.FileName);
 
                         var path = string.Format("/Uploads/Setting/{0}", fileName);
@@ -162,8 +157,6 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                 {
                     if (ProjFooter != null && ProjFooter.ContentLength > 0)
                     {
-                        Stream stream = ProjFooter.InputStream;
-
                         var fileName = FreeFileName("/Uploads/Setting/", ProjFooter.FileName);
 
                         var path = string.Format("/Uploads/Setting/{0}", fileName);
@@ -177,8 +170,6 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                 {
                     if (ProdFooter != null && ProdFooter.ContentLength > 0)
                     {
-                        Stream stream = ProdFooter.InputStream;
-
                         var fileName = FreeFileName("/Uploads/Setting/", ProdFooter.FileName);
 
                         var path = string.Format("/Uploads/Setting/{0}", fileName);
@@ -192,8 +183,6 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                 {
                     if (GFooter != null && GFooter.ContentLength > 0)
                     {
-                        Stream stream = GFooter.InputStream;
-
                         var fileName = FreeFileName("/Uploads/Setting/", GFooter.FileName);
 
                         var path = string.Format("/Uploads/Setting/{0}", fileName);
@@ -207,8 +196,6 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                 {
                     if (EFooter != null && EFooter.ContentLength > 0)
                     {
-                        Stream stream = EFooter.InputStream;
-
                         var fileName = FreeFileName("/Uploads/Setting/", EFooter.FileName);
 
                         var path = string.Format("/Uploads/Setting/{0}", fileName);
@@ -222,8 +209,6 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                 {
                     if (MFooter != null && MFooter.ContentLength > 0)
                     {
-                        Stream stream = MFooter.InputStream;
-
                         var fileName = FreeFileName("/Uploads/Setting/", MFooter.FileName);
 
                         var path = string.Format("/Uploads/Setting/{0}", fileName);
@@ -237,8 +222,6 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                 {
                     if (WFooter != null && WFooter.ContentLength > 0)
                     {
-                        Stream stream = WFooter.InputStream;
-
                         var fileName = FreeFileName("/Uploads/Setting/", WFooter.FileName);
 
                         var path = string.Format("/Uploads/Setting/{0}", fileName);
@@ -260,14 +243,12 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                 return RedirectToAction("/Index");
             }
 
-            var Errors = new List<string>();
 
             // Each validation error gets its own toast.
             foreach (ModelState modelState in ModelState.Values)
             {
                 foreach (ModelError error in modelState.Errors)
                 {
-                    Errors.Add(error.ErrorMessage);
                     AddToastMessage("Error", error.ErrorMessage, Helpers.Notification.ToastType.Error);
                 }
             }
@@ -279,7 +260,6 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                 if (string.IsNullOrEmpty(model.Photo))
                 {
                     AddToastMessage("Error", "Image are required", Helpers.Notification.ToastType.Error);
-                    Errors.Add("Image are required");
                 }
 
             }
@@ -291,7 +271,6 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                 if (string.IsNullOrEmpty(model.headerImage))
                 {
                     AddToastMessage("Error", "Image are required", Helpers.Notification.ToastType.Error);
-                    Errors.Add("Image are required");
                 }
 
             }

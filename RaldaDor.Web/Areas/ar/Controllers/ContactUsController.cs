@@ -165,7 +165,7 @@ namespace RaldaDor.Web.Areas.ar.Controllers
                     // form instead of sending the enquiry again.
                     return RedirectToAction("SendMail");
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
                     // Any exception from building or sending the mail ends here. The Error view is
                     // rendered without setting an alert message.

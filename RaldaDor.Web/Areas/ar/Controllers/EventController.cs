@@ -27,9 +27,8 @@ namespace RaldaDor.Web.Areas.ar.Controllers
             var events = context.Events.OrderBy(x => x.Id);
             int pageSize = 30;
 
-            int pageIndex = 1;
             // A missing page number means page 1; pages hold 30 events ordered by ascending Id.
-            pageIndex = page.HasValue ? Convert.ToInt32(page) : 1;
+            int pageIndex = page ?? 1;
             // ToPagedList needs an ordered query, which is why the OrderBy above is applied before
             // paging.
             model.ListEvents = events.ToPagedList(pageIndex, pageSize);
@@ -122,13 +121,6 @@ namespace RaldaDor.Web.Areas.ar.Controllers
             {
                 Id = c.Id,
                 Category = c.TitleAr,
-            }).AsEnumerable();
-
-            // Every event is loaded here, and any event without a Date throws on Date.Value.
-            IEnumerable<BaseObject> date = context.Events.ToList().Select(c => new BaseObject
-            {
-                Id = c.Id,
-                Date = c.Date.Value
             }).AsEnumerable();
 
 

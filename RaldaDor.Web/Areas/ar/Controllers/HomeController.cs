@@ -117,7 +117,7 @@ namespace RaldaDor.Web.Areas.ar.Controllers
 
                     return Json(new { success = true, Error = "" });
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                     // Error is always empty, so callers can tell a failure only by the success
                     // flag.
@@ -389,7 +389,7 @@ namespace RaldaDor.Web.Areas.ar.Controllers
                     TempData["alertMessage"] = "Thank You For Your Message";
                     return RedirectToAction("Success", "Home");
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                     // The exception is not passed on, and the Error view gets no message from this
                     // path.
