@@ -141,8 +141,8 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                 else
                     material = new Material();
 
-                material.Title = (model.Title);
-                material.Description = (model.Description);
+                material.Title = model.Title;
+                material.Description = model.Description;
 
 
 

@@ -263,8 +263,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
 
             context.SaveChanges();
             AddToastMessage("Error", "Photogallery updated successfully", Notification.ToastType.Success);
-            var redirectResult = RedirectToAction("/Index");
-            return redirectResult;
+            return RedirectToAction("/Index");
 
 
         }

@@ -150,7 +150,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                     if (model.MainImage.ContentLength > 0)
                     {
                         var fileNameMain = FreeFileName("/Uploads/Product/", model.MainImage.FileName);
-                        var pathMain = string.Format(@"{0}", "/Uploads/Product/" + fileNameMain);
+                        var pathMain = "/Uploads/Product/" + fileNameMain;
                         model.MainImage.SaveAs(Server.MapPath(pathMain));
                         product.MainImage = fileNameMain;
                     }
@@ -209,7 +209,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                     var fileName = FreeFileName("/Uploads/Product/", file.FileName);
                     if (!IsImageFile(fileName))
                         continue;
-                    var path = string.Format(@"{0}", "/Uploads/Product/" + fileName);
+                    var path = "/Uploads/Product/" + fileName;
                     file.SaveAs(Server.MapPath(path));
 
                     if (fileNames == "")

@@ -20,7 +20,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
 
             // All site settings live in the single row with Id 1. The GET and the POST both read
             // that row.
-            var entity = (context.Settings.Where(d => d.Id == 1)).FirstOrDefault();
+            var entity = context.Settings.Where(d => d.Id == 1).FirstOrDefault();
 
             model.id = entity.Id;
             model.SMTP = entity.SMTP;
@@ -89,7 +89,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                     return View(model);
                 }
 
-                var entity = (context.Settings.Where(p => p.Id == 1)).FirstOrDefault();
+                var entity = context.Settings.Where(p => p.Id == 1).FirstOrDefault();
 
                 entity.SMTP = model.SMTP;
                 entity.UserName = model.UserName;

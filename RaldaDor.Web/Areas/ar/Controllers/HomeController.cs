@@ -344,7 +344,7 @@ namespace RaldaDor.Web.Areas.ar.Controllers
                 model.GalleryMenu = settings.GalleryMenu.Value;
             if (settings.NewsMenu != null)
                 model.NewsMenu = settings.NewsMenu.Value;
-            return View((model));
+            return View(model);
         }
 
         [HttpPost]
@@ -361,9 +361,9 @@ namespace RaldaDor.Web.Areas.ar.Controllers
                     SmtpClient smtp = new SmtpClient(settings.SMTP ?? "");
                     // The visitor's typed email becomes the sender. A null or malformed address
                     // throws, and the catch below turns it into the Error view.
-                    MailAddress fromAddress = new MailAddress(model.email.ToString());
+                    MailAddress fromAddress = new MailAddress(model.email);
                     StringBuilder Body = new StringBuilder();
-                    message.From = new MailAddress(model.email.ToString());
+                    message.From = new MailAddress(model.email);
                     // The recipient is the site's configured Email. A null value becomes an empty
                     // string.
                     message.To.Add(settings.Email ?? "");

@@ -135,7 +135,7 @@ namespace RaldaDor.Web.Areas.ar.Controllers
 
             }
 
-            return Json(new { status = true, msg = "" }); ;
+            return Json(new { status = true, msg = "" });
 
         }
 
@@ -351,7 +351,7 @@ namespace RaldaDor.Web.Areas.ar.Controllers
                 context.ProductCategories.ToList()
                     .Select(c => new BaseObject()
                      {
-                         Id = (int)c.Id,
+                         Id = c.Id,
                          Category = c.Title
 
                      });
@@ -429,7 +429,7 @@ namespace RaldaDor.Web.Areas.ar.Controllers
             var viewResult = RenderPartialViewToString("_ProductitemAr", model);
 
             // The rendered HTML travels in msg, and status is always true here.
-            return Json(new { status = true, msg = viewResult }); ;
+            return Json(new { status = true, msg = viewResult });
 
         }
 
@@ -448,7 +448,7 @@ namespace RaldaDor.Web.Areas.ar.Controllers
             model.products = products.ToList();
             var viewResult = RenderPartialViewToString("_ProductItem", model);
 
-            return Json(new { status = true, msg = viewResult }); ;
+            return Json(new { status = true, msg = viewResult });
 
         }
 

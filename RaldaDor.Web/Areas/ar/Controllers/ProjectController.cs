@@ -117,7 +117,7 @@ namespace RaldaDor.Web.Areas.ar.Controllers
 
             var cat = context.ProjectCategories.ToList().Select(c => new RaldaDor.Web.Areas.admin.DataModels.Models.FrameWorkModels.BaseObject()
             {
-                Id = (int?)c.Id,
+                Id = c.Id,
                 Category = c.TitleAr
             });
 

@@ -79,7 +79,7 @@ namespace RaldaDor.Web.Areas.en.Controllers
         {
             // The settings row with Id 1 holds the SMTP host, the sender account and its password.
             // If the row is missing, dataBse is null and the next lines throw inside the try.
-            var dataBse = context.Settings.Where(x => x.Id == (1)).SingleOrDefault();
+            var dataBse = context.Settings.Where(x => x.Id == 1).SingleOrDefault();
             try
             {
                 MailMessage mail = new MailMessage();
@@ -161,7 +161,7 @@ namespace RaldaDor.Web.Areas.en.Controllers
         public ActionResult Index()
         {
             ContactUsModel model = new ContactUsModel();
-            var dataBase = context.Settings.Where(x => x.Id == (1)).SingleOrDefault();
+            var dataBase = context.Settings.Where(x => x.Id == 1).SingleOrDefault();
             model.facebookURL = dataBase.FaceBookURL;
             model.twitterURL = dataBase.TwitterURL;
             model.googleURL = dataBase.GoogleURL;
@@ -188,10 +188,10 @@ namespace RaldaDor.Web.Areas.en.Controllers
             if (dataBase.NewsMenu != null) model.NewsMenu = dataBase.NewsMenu.Value;
             // The featured news items are chosen by fixed Ids 24, 27, 31 and 36. If any of them is
             // deleted, its variable is null and its block is left empty.
-            var data = context.News.Where(s => s.Id == (24)).FirstOrDefault();
-            var data1 = context.News.Where(s => s.Id == (27)).FirstOrDefault();
-            var data2 = context.News.Where(s => s.Id == (31)).FirstOrDefault();
-            var data3 = context.News.Where(s => s.Id == (36)).FirstOrDefault();
+            var data = context.News.Where(s => s.Id == 24).FirstOrDefault();
+            var data1 = context.News.Where(s => s.Id == 27).FirstOrDefault();
+            var data2 = context.News.Where(s => s.Id == 31).FirstOrDefault();
+            var data3 = context.News.Where(s => s.Id == 36).FirstOrDefault();
             model.title1 = data?.Title;
             model.title2 = data1?.Title;
             model.title3 = data2?.Title;
@@ -209,7 +209,7 @@ namespace RaldaDor.Web.Areas.en.Controllers
         public ActionResult Success()
         {
             BaseModel model = new BaseModel();
-            var dataBase = context.Settings.Where(x => x.Id == (1)).FirstOrDefault();
+            var dataBase = context.Settings.Where(x => x.Id == 1).FirstOrDefault();
             model.ENCompanyName = dataBase.EnCompanyName;
             return View(model);
         }
@@ -220,7 +220,7 @@ namespace RaldaDor.Web.Areas.en.Controllers
         public ActionResult Inner()
         {
             ContactUsModel model = new ContactUsModel();
-            var dataBase = context.Settings.Where(x => x.Id == (1)).SingleOrDefault();
+            var dataBase = context.Settings.Where(x => x.Id == 1).SingleOrDefault();
             model.facebookURL = dataBase.FaceBookURL;
             model.twitterURL = dataBase.TwitterURL;
             model.googleURL = dataBase.GoogleURL;
@@ -251,7 +251,7 @@ namespace RaldaDor.Web.Areas.en.Controllers
         /// </summary>
         public ActionResult MenuSections()
         {
-            var dataBase = context.Settings.Where(x => x.Id == (1)).SingleOrDefault();
+            var dataBase = context.Settings.Where(x => x.Id == 1).SingleOrDefault();
 
             var model = new BaseModel();
 
@@ -300,7 +300,7 @@ namespace RaldaDor.Web.Areas.en.Controllers
             }).FirstOrDefault();
             if (data == null)
                 return HttpNotFound();
-            var dataBse = context.Settings.Where(x => x.Id == (1)).FirstOrDefault();
+            var dataBse = context.Settings.Where(x => x.Id == 1).FirstOrDefault();
             data.Header_Image = dataBse.Header_Photo;
             data.ENCompanyName = dataBse.EnCompanyName;
             data.Photo = dataBse.Image;
@@ -322,7 +322,7 @@ namespace RaldaDor.Web.Areas.en.Controllers
 
         public ActionResult SendMail(ContactUsModel model)
         {
-            var dataBase = context.Settings.Where(x => x.Id == (1)).SingleOrDefault();
+            var dataBase = context.Settings.Where(x => x.Id == 1).SingleOrDefault();
 
             if (ModelState.IsValid)
             {
@@ -332,12 +332,12 @@ namespace RaldaDor.Web.Areas.en.Controllers
                     SmtpClient SmtpServer = new SmtpClient(dataBase.SMTP ?? "");
                     // A null or malformed visitor e-mail throws here and goes to the catch block,
                     // which shows the Error view without setting alertMessage.
-                    var fromAdress = new MailAddress(model.email.ToString());
+                    var fromAdress = new MailAddress(model.email);
                     StringBuilder ss = new StringBuilder();
 
                     // The visitor's own address is used as the sender, while authentication uses
                     // the configured account.
-                    mail.From = new MailAddress(model.email.ToString());
+                    mail.From = new MailAddress(model.email);
                     mail.To.Add(dataBase.Email ?? "");
                     mail.Subject = "Contact Us";
 

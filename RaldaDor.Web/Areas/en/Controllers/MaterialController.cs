@@ -19,7 +19,7 @@ namespace RaldaDor.Web.Areas.en.Controllers
         {
             var model = new MaterialModel();
 
-            var dataBse = context.Settings.Where(x => x.Id == (1)).FirstOrDefault();
+            var dataBse = context.Settings.Where(x => x.Id == 1).FirstOrDefault();
 
             model.ENCompanyName = dataBse.EnCompanyName;
             model.Photo = dataBse.Image;
@@ -47,7 +47,7 @@ namespace RaldaDor.Web.Areas.en.Controllers
                 Title = c.Title,
                 MainPhoto = c.Image
             }).ToList();
-            var dataBse = context.Settings.Where(x => x.Id == (1)).FirstOrDefault();
+            var dataBse = context.Settings.Where(x => x.Id == 1).FirstOrDefault();
             model.Header_Image = dataBse.Header_Photo;
             model.Footer_Image = dataBse.Material_Footer;
             model.ENCompanyName = dataBse.EnCompanyName;
@@ -61,7 +61,7 @@ namespace RaldaDor.Web.Areas.en.Controllers
             var data = context.Materials.Where(x => x.Title.Replace(" ", "-") == Title).FirstOrDefault();
             if (data == null)
                 return HttpNotFound();
-            var dataBse = context.Settings.Where(x => x.Id == (1)).FirstOrDefault();
+            var dataBse = context.Settings.Where(x => x.Id == 1).FirstOrDefault();
             model.Header_Image = dataBse.Header_Photo;
             model.Footer_Image = dataBse.Material_Footer;
             model.ENCompanyName = dataBse.EnCompanyName;
