@@ -56,8 +56,8 @@ namespace RaldaDor.Web.Areas.admin.Controllers
         {
             var AdminSetting = context.Settings.Where(x => x.Id == 1).FirstOrDefault();
 
-        var claimsIdentity = User.Identity;
-            if (claimsIdentity.GetUserName() == "superadmin@admin.com")
+        var identity = User.Identity;
+            if (identity.GetUserName() == "superadmin@admin.com")
                 model.UserRole = "superadmin@admin.com";
             if(AdminSetting.AdminEvents != null)
             model.AdminMenuEvents = (bool)AdminSetting.AdminEvents;

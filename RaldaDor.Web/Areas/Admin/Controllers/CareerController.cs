@@ -139,29 +139,29 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             int TotalCount = q.Count();
 
             
-            var array = new List<CareerModel>();
+            var records = new List<CareerModel>();
             if (jtSorting == "Id ASC")
             {
-                array = (q.OrderBy(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList());
+                records = (q.OrderBy(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList());
             }
             else if (jtSorting == "Id DESC")
             {
-                array = (q.OrderByDescending(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList());
+                records = (q.OrderByDescending(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList());
             }
             else if (jtSorting == "Title ASC")
             {
-                array = (q.OrderBy(item => item.Name).Skip(jtStartIndex).Take(jtPageSize).ToList());
+                records = (q.OrderBy(item => item.Name).Skip(jtStartIndex).Take(jtPageSize).ToList());
             }
             else if (jtSorting == "Title DESC")
             {
-                array = (q.OrderByDescending(item => item.Name).Skip(jtStartIndex).Take(jtPageSize).ToList());
+                records = (q.OrderByDescending(item => item.Name).Skip(jtStartIndex).Take(jtPageSize).ToList());
             }
             else
             {
-                array = (q.OrderByDescending(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList());
+                records = (q.OrderByDescending(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList());
             }
 
-            return Json(new { Result = "OK", Records = array, TotalRecordCount = TotalCount });
+            return Json(new { Result = "OK", Records = records, TotalRecordCount = TotalCount });
         }
         #endregion
 

@@ -71,9 +71,9 @@ namespace RaldaDor.Web.Areas.admin.Controllers
         [HttpPost]
         public ActionResult AddEditAr(EventCategoryModel model)
         {
-            var productcat = context.EventCategories.Where(p => p.Id == model.Id).FirstOrDefault();
+            var category = context.EventCategories.Where(p => p.Id == model.Id).FirstOrDefault();
 
-            productcat.TitleAr = model.TitleAr;
+            category.TitleAr = model.TitleAr;
             context.SaveChanges();
                 AddToastMessage("Error", "Product updated successfully",
                     ToastType.Success);

@@ -79,10 +79,10 @@ namespace RaldaDor.Web.Areas.admin.Controllers
         [ValidateInput(false)]
         public ActionResult AddEditAr(EventModel model)
         {
-            var modelcat = context.Events.Where(p => p.Id == model.Id).FirstOrDefault();
+            var entity = context.Events.Where(p => p.Id == model.Id).FirstOrDefault();
 
-            modelcat.TitleAr = model.TitleAr;
-            modelcat.DescriptionAr = model.DescriptionAr;
+            entity.TitleAr = model.TitleAr;
+            entity.DescriptionAr = model.DescriptionAr;
             
             context.SaveChanges();
                 AddToastMessage("Error", "Product updated successfully",
@@ -225,31 +225,31 @@ ToastType.Success);
 
         private void LoadLookups(EventModel model)
         {
-            var projs = context.PhotoGalleries.ToList().Select((c) =>
+            var galleries = context.PhotoGalleries.ToList().Select((c) =>
             {
-                var notification = new BaseObject();
-                notification.Id = c.Id;
-                notification.Name = c.Title;
-                return notification;
+                var item = new BaseObject();
+                item.Id = c.Id;
+                item.Name = c.Title;
+                return item;
             });
             model.PhotoGalleryList = new List<BaseObject>();
 
             model.PhotoGalleryList.Add(new BaseObject { Id = null, Name = "Select PhotoGallery" });
-            model.PhotoGalleryList.AddRange(projs.ToList());
+            model.PhotoGalleryList.AddRange(galleries.ToList());
 
 
-            var projsCategoies = context.EventCategories.ToList().Select((c) =>
+            var categories = context.EventCategories.ToList().Select((c) =>
             {
-                var notification = new BaseObject();
-                notification.Id =c.Id;
-                notification.Name = c.Title;
-                return notification;
+                var item = new BaseObject();
+                item.Id =c.Id;
+                item.Name = c.Title;
+                return item;
             }
            );
             model.EventCategoryList = new List<BaseObject>();
 
             model.EventCategoryList.Add(new BaseObject { Id = null, Name = "Select Event Category" });
-            model.EventCategoryList.AddRange(projsCategoies.ToList());
+            model.EventCategoryList.AddRange(categories.ToList());
         }
     }
 }

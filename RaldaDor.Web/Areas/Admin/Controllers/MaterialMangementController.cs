@@ -38,38 +38,38 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                                      string.IsNullOrEmpty(Title) || p.Title.ToLower().Contains(Title.ToLower())).Select(
                                          p => new MaterialModel { Id = p.Id, Title = p.Title });
             var TotalRecords = Materials.Count();
-            List<MaterialModel> cpg = new List<MaterialModel>();
+            List<MaterialModel> records = new List<MaterialModel>();
             if (string.Equals(jtSorting, "Id ASC"))
             {
-                cpg = Materials.OrderBy(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
+                records = Materials.OrderBy(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
             }
             else if (string.Equals(jtSorting, "Id DESC"))
             {
-                cpg = Materials.OrderByDescending(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
+                records = Materials.OrderByDescending(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
             }
             else if (string.Equals(jtSorting, "Title ASC"))
             {
-                cpg = Materials.OrderBy(item => item.Title).Skip(jtStartIndex).Take(jtPageSize).ToList();
+                records = Materials.OrderBy(item => item.Title).Skip(jtStartIndex).Take(jtPageSize).ToList();
             }
             else if (string.Equals(jtSorting, "Title DESC"))
             {
-                cpg = Materials.OrderByDescending(item => item.Title).Skip(jtStartIndex).Take(jtPageSize).ToList();
+                records = Materials.OrderByDescending(item => item.Title).Skip(jtStartIndex).Take(jtPageSize).ToList();
             }
             else
             {
-                cpg = Materials.OrderByDescending(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
+                records = Materials.OrderByDescending(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
             }
 
-            return Json(new { Result = "OK", Records = cpg, TotalRecordCount = TotalRecords, JsonRequestBehavior.AllowGet });
+            return Json(new { Result = "OK", Records = records, TotalRecordCount = TotalRecords, JsonRequestBehavior.AllowGet });
         }
 
         [HttpPost]
         [ValidateInput(false)]
         public ActionResult AddEditAr(MaterialModel model)
         {
-            var cpg = context.Materials.Where(p => p.Id == model.Id).FirstOrDefault();
-            cpg.TitleAr = model.TitleAr;
-            cpg.DescriptionAr = model.DescriptionAr;
+            var material = context.Materials.Where(p => p.Id == model.Id).FirstOrDefault();
+            material.TitleAr = model.TitleAr;
+            material.DescriptionAr = model.DescriptionAr;
 
             context.SaveChanges();
 
@@ -82,21 +82,21 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             var model = new MaterialModel();
             if (id.HasValue && id.Value > 0)
             {
-                var cpg = context.Materials.Where(d => d.Id == id).FirstOrDefault();
-                if (cpg == null)
+                var material = context.Materials.Where(d => d.Id == id).FirstOrDefault();
+                if (material == null)
                     return HttpNotFound();
-                model.Id = cpg.Id;
-                model.Title = cpg.Title;
-                model.TitleAr = cpg.TitleAr;
-                model.Description = cpg.Description;
-                model.DescriptionAr = cpg.DescriptionAr;
+                model.Id = material.Id;
+                model.Title = material.Title;
+                model.TitleAr = material.TitleAr;
+                model.Description = material.Description;
+                model.DescriptionAr = material.DescriptionAr;
 
-                model.MainPhoto = cpg.Image;
-                model.ProductId = cpg.ProductId;
-                model.Color = cpg.Color;
-                model.Type = cpg.Type;
-                if (cpg.PhotoGallery != null)
-                    model.PhotosUpload = cpg.PhotoGallery.Split(',').ToList();
+                model.MainPhoto = material.Image;
+                model.ProductId = material.ProductId;
+                model.Color = material.Color;
+                model.Type = material.Type;
+                if (material.PhotoGallery != null)
+                    model.PhotosUpload = material.PhotoGallery.Split(',').ToList();
 
                 LoadLookups(model);
                 AdminSetting(model);
@@ -202,12 +202,12 @@ namespace RaldaDor.Web.Areas.admin.Controllers
         public ActionResult EditPhotoGallary(MaterialModel model, IEnumerable<HttpPostedFileBase> files)
         {
 
-            var cpg = context.Materials.Where(p => p.Id == model.Id).FirstOrDefault();
+            var material = context.Materials.Where(p => p.Id == model.Id).FirstOrDefault();
             //setting
             var setting = context.Settings.Where(x => x.Id == 1).FirstOrDefault();
             model.ENCompanyName = setting.EnCompanyName;
 
-            string s = "";
+            string fileNames = "";
             if (files != null)
             {
                 foreach (var file in files)
@@ -220,22 +220,22 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                     var path = string.Format("/Uploads/Material/{0}", fileName);
                     file.SaveAs(Server.MapPath(path));
 
-                    if (s == "")
+                    if (fileNames == "")
                     {
-                        s = fileName;
+                        fileNames = fileName;
                     }
                     else
                     {
-                        s = s + "," + fileName;
+                        fileNames = fileNames + "," + fileName;
                     }
                 }
             }
 
 
-            if (cpg.PhotoGallery == null || cpg.PhotoGallery == "")
-                cpg.PhotoGallery = s;
-            else if (s != "")
-                cpg.PhotoGallery = cpg.PhotoGallery + "," + s;
+            if (material.PhotoGallery == null || material.PhotoGallery == "")
+                material.PhotoGallery = fileNames;
+            else if (fileNames != "")
+                material.PhotoGallery = material.PhotoGallery + "," + fileNames;
 
             context.SaveChanges();
 
@@ -251,13 +251,13 @@ namespace RaldaDor.Web.Areas.admin.Controllers
         {
             
 
-            var prod = context.Materials.Find(id);
-            if (prod == null)
+            var material = context.Materials.Find(id);
+            if (material == null)
                 return HttpNotFound();
-            context.Materials.Remove(prod);
+            context.Materials.Remove(material);
             context.SaveChanges();
 
-            return Json(new { s = true, p = prod }, JsonRequestBehavior.AllowGet);
+            return Json(new { s = true, p = material }, JsonRequestBehavior.AllowGet);
 
         }
 
@@ -266,25 +266,25 @@ namespace RaldaDor.Web.Areas.admin.Controllers
         [ValidateAntiForgeryToken]
         public ActionResult DeletePhoto(int Id, int Index)
         {
-            var cpg = context.Materials.Where(f => f.Id == Id).SingleOrDefault();
+            var material = context.Materials.Where(f => f.Id == Id).SingleOrDefault();
 
-            List<string> list = cpg.PhotoGallery.Split(',').ToList();
+            List<string> list = material.PhotoGallery.Split(',').ToList();
 
             list.RemoveAt(Index);
-            var p = "";
+            var names = "";
             foreach (var item in list)
             {
-                if (p == "")
+                if (names == "")
                 {
-                    p = item;
+                    names = item;
                 }
                 else
                 {
-                    p = p + "," + item;
+                    names = names + "," + item;
                 }
             }
 
-            cpg.PhotoGallery = p;
+            material.PhotoGallery = names;
 
             context.SaveChanges();
 
@@ -312,7 +312,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
 
         void LoadLookups(MaterialModel model)
         {
-            var productLitView = context.Products.ToList().Select(c =>
+            var products = context.Products.ToList().Select(c =>
             {
                 var p = new BaseObject();
                 p.Id = c.Id;
@@ -326,7 +326,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                 Id = -1,
                 Name = "Select Product"
             });
-            model.ProductList.AddRange(productLitView.ToList());
+            model.ProductList.AddRange(products.ToList());
         }
     }
 }

@@ -47,24 +47,24 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                 pageTitle = p.PageTitle
             });
             var count = dbList.Count();
-            var List = new List<NewsModel>();
+            var records = new List<NewsModel>();
             jtSorting = jtSorting ?? string.Empty;
             if (jtSorting.Equals("Id ASC"))
-                List = dbList.OrderBy(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
+                records = dbList.OrderBy(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
             else if (jtSorting.Equals("Id DESC"))
-                List = dbList.OrderByDescending(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
+                records = dbList.OrderByDescending(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
             else if (jtSorting.Equals("Title ASC"))
-                List = dbList.OrderBy(item => item.Title).Skip(jtStartIndex).Take(jtPageSize).ToList();
+                records = dbList.OrderBy(item => item.Title).Skip(jtStartIndex).Take(jtPageSize).ToList();
             else if (jtSorting.Equals("Title DESC"))
-                List = dbList.OrderByDescending(item => item.Title).Skip(jtStartIndex).Take(jtPageSize).ToList();
+                records = dbList.OrderByDescending(item => item.Title).Skip(jtStartIndex).Take(jtPageSize).ToList();
             else if (jtSorting.Equals("Date ASC"))
-                List = dbList.OrderBy(item => item.Date).Skip(jtStartIndex).Take(jtPageSize).ToList();
+                records = dbList.OrderBy(item => item.Date).Skip(jtStartIndex).Take(jtPageSize).ToList();
             else if (jtSorting.Equals("Date DESC"))
-                List = dbList.OrderByDescending(item => item.Date).Skip(jtStartIndex).Take(jtPageSize).ToList();
+                records = dbList.OrderByDescending(item => item.Date).Skip(jtStartIndex).Take(jtPageSize).ToList();
             else
-                List = dbList.OrderByDescending(item => item.Date).Skip(jtStartIndex).Take(jtPageSize).ToList();
+                records = dbList.OrderByDescending(item => item.Date).Skip(jtStartIndex).Take(jtPageSize).ToList();
 
-            return Json(new { Result = "OK", Records = List, TotalRecordCount = count, JsonRequestBehavior.DenyGet });
+            return Json(new { Result = "OK", Records = records, TotalRecordCount = count, JsonRequestBehavior.DenyGet });
         }
         [HttpPost]
         [ValidateInput(false)]
@@ -245,12 +245,12 @@ namespace RaldaDor.Web.Areas.admin.Controllers
         {
 
 
-            var Lists = context.PhotoGalleries.ToList().Select(c =>
+            var galleries = context.PhotoGalleries.ToList().Select(c =>
             {
-                var object_ = new BaseObject();
-                object_.Id = c.Id;
-                object_.Name = c.Title;
-                return object_;
+                var item = new BaseObject();
+                item.Id = c.Id;
+                item.Name = c.Title;
+                return item;
             }
            );
 
@@ -259,7 +259,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             model.PhotoGalleryList = new List<BaseObject>();
             model.PhotoGalleryList.Add(new BaseObject { Id = null, Name = "Select PhotoGallery" });
 
-            model.PhotoGalleryList.AddRange(Lists.ToList());
+            model.PhotoGalleryList.AddRange(galleries.ToList());
         }
         #endregion
 

@@ -59,16 +59,16 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             AdminSetting(model);
             if (id != null)
             {
-                PhotoGallery db = context.PhotoGalleries.Where(p => p.Id == id).FirstOrDefault();
-                if (db == null)
+                PhotoGallery gallery = context.PhotoGalleries.Where(p => p.Id == id).FirstOrDefault();
+                if (gallery == null)
                     return HttpNotFound();
-                model.Id = db.Id;
-                model.Title = db.Title;
-                model.TitleAr = db.TitleAr;
-                model.Featured = db.Featured;
-                model.Photo = db.Photo;
-                if (db.PhotoGalleryItems.Count() > 0)
-                    model.Items = db.PhotoGalleryItems.Select(a => new Item
+                model.Id = gallery.Id;
+                model.Title = gallery.Title;
+                model.TitleAr = gallery.TitleAr;
+                model.Featured = gallery.Featured;
+                model.Photo = gallery.Photo;
+                if (gallery.PhotoGalleryItems.Count() > 0)
+                    model.Items = gallery.PhotoGalleryItems.Select(a => new Item
                     {
                         Id = a.Id,
                         Description = a.Description,
@@ -81,8 +81,8 @@ namespace RaldaDor.Web.Areas.admin.Controllers
         [HttpPost]
         public ActionResult AddEditAr(PhotoGalleryModel model)
         {
-            PhotoGallery db = context.PhotoGalleries.Where(p => p.Id == model.Id).FirstOrDefault();
-            db.TitleAr = model.TitleAr;
+            PhotoGallery gallery = context.PhotoGalleries.Where(p => p.Id == model.Id).FirstOrDefault();
+            gallery.TitleAr = model.TitleAr;
         
             context.SaveChanges();
             AddToastMessage("Error", "Product updated successfully", Notification.ToastType.Success);
@@ -107,16 +107,16 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                     AddToastMessage("Error", "Only image files are allowed", Notification.ToastType.Error);
                     return View(model);
                 }
-                PhotoGallery db = null;
+                PhotoGallery gallery = null;
                 if (model.Id > 0)
                 {
-                    db = context.PhotoGalleries.Where(p => p.Id == model.Id).FirstOrDefault();
+                    gallery = context.PhotoGalleries.Where(p => p.Id == model.Id).FirstOrDefault();
                 }
                 else
-                    db = new PhotoGallery();
+                    gallery = new PhotoGallery();
 
-                db.Title = model.Title;              
-                db.Featured = model.Featured;
+                gallery.Title = model.Title;              
+                gallery.Featured = model.Featured;
 
                 #region image
 
@@ -127,7 +127,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                     string path = string.Format("/Uploads/PhotoGallery/{0}", FileName);
                     model.MainImage.SaveAs(Server.MapPath(path));
 
-                    db.Photo = FileName;
+                    gallery.Photo = FileName;
 
                 }
 
@@ -135,14 +135,14 @@ namespace RaldaDor.Web.Areas.admin.Controllers
 
                 #endregion
 
-                if (db.Id == 0)
+                if (gallery.Id == 0)
                 {
 
-                    context.PhotoGalleries.Add(db);
+                    context.PhotoGalleries.Add(gallery);
                     context.SaveChanges();
                     TempData["Delete"] = "Delete";
                     AddToastMessage("Success", "Photogallery Added Successfully", Notification.ToastType.Success);
-                    return RedirectToAction("AddEdit", new { id = db.Id });
+                    return RedirectToAction("AddEdit", new { id = gallery.Id });
 
                 }
 
@@ -172,8 +172,8 @@ namespace RaldaDor.Web.Areas.admin.Controllers
 
             file.SaveAs(filePath);
             TempData["Delete"] = "Delete";
-           PhotoGallery db= context.PhotoGalleries.Find(id);
-            db.PhotoGalleryItems.Add(new PhotoGalleryItem
+           PhotoGallery gallery= context.PhotoGalleries.Find(id);
+            gallery.PhotoGalleryItems.Add(new PhotoGalleryItem
             {
                 Image = fileName
             });
@@ -188,18 +188,18 @@ namespace RaldaDor.Web.Areas.admin.Controllers
         [HttpPost]
         public ActionResult EditPhotoGallary(PhotoGalleryModel model)
         {
-            PhotoGallery photoGalleryModel = context.PhotoGalleries.Where(p => p.Id == model.Id).FirstOrDefault();
+            PhotoGallery gallery = context.PhotoGalleries.Where(p => p.Id == model.Id).FirstOrDefault();
 
             // A gallery whose item rows were all removed posts no Items.
             model.Items = model.Items ?? new List<Item>();
             if (model.Items != null)
             {
                 var newItems = model.Items.Where(x => !x.Id.HasValue).ToList();
-                var existItems = photoGalleryModel.PhotoGalleryItems
+                var existItems = gallery.PhotoGalleryItems
                                .Where(dbItem => model.Items.Any(e => e.Id == dbItem.Id))
                                .ToList();
    
-                var deleteItems = photoGalleryModel.PhotoGalleryItems
+                var deleteItems = gallery.PhotoGalleryItems
                                             .Except(existItems)
                                             .ToList();
                
@@ -222,7 +222,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                         photoGalleryItem.Image = FileName;
 
                     }
-                    photoGalleryModel.PhotoGalleryItems.Add(photoGalleryItem);
+                    gallery.PhotoGalleryItems.Add(photoGalleryItem);
                 }
                
 
@@ -290,8 +290,8 @@ namespace RaldaDor.Web.Areas.admin.Controllers
         {
             try
             {
-                PhotoGallery db = context.PhotoGalleries.Where(p => p.Id == id).FirstOrDefault();
-                context.PhotoGalleries.Remove(db);
+                PhotoGallery gallery = context.PhotoGalleries.Where(p => p.Id == id).FirstOrDefault();
+                context.PhotoGalleries.Remove(gallery);
                 context.SaveChanges();
                 AddToastMessage("Error", "gallery removed successfully", Notification.ToastType.Error);
                 return RedirectToAction("/Index");

@@ -28,7 +28,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
         [HttpPost]
         public JsonResult Search(string Title, int jtStartIndex = 0, int jtPageSize = 20, string jtSorting = null)
         {
-            var Query_All_Product = context.ProductCategories
+            var categories = context.ProductCategories
                 .Where(p => string.IsNullOrEmpty(Title) ||
                             p.Title.ToLower().Contains(Title.ToLower()))
                 .Select(p => new ProductCategoryModel
@@ -36,35 +36,35 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                     Id = p.Id,
                     Title = p.Title
                 });
-            var Data_Count = Query_All_Product.Count();
-            var Data_Query = new List<ProductCategoryModel>();
+            var count = categories.Count();
+            var records = new List<ProductCategoryModel>();
             jtSorting = jtSorting ?? string.Empty;
 
             if (jtSorting.Equals("Id ASC"))
             {
-                Data_Query = Query_All_Product.OrderBy(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
+                records = categories.OrderBy(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
             }
             else if (jtSorting.Equals("Id DESC"))
             {
-                Data_Query =
-                    Query_All_Product.OrderByDescending(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
+                records =
+                    categories.OrderByDescending(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
             }
             else if (jtSorting.Equals("Title ASC"))
             {
-                Data_Query =
-                    Query_All_Product.OrderBy(item => item.Title).Skip(jtStartIndex).Take(jtPageSize).ToList();
+                records =
+                    categories.OrderBy(item => item.Title).Skip(jtStartIndex).Take(jtPageSize).ToList();
             }
             else if (jtSorting.Equals("Title DESC"))
             {
-                Data_Query =
-                    Query_All_Product.OrderByDescending(item => item.Title).Skip(jtStartIndex).Take(jtPageSize).ToList();
+                records =
+                    categories.OrderByDescending(item => item.Title).Skip(jtStartIndex).Take(jtPageSize).ToList();
             }
             else
             {
-                Data_Query =
-                    Query_All_Product.OrderByDescending(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
+                records =
+                    categories.OrderByDescending(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
             }
-            return Json(new { Result = "OK", Records = Data_Query, TotalRecordCount = Data_Count });
+            return Json(new { Result = "OK", Records = records, TotalRecordCount = count });
         }
 
         #region Add Edit Category
@@ -215,15 +215,15 @@ namespace RaldaDor.Web.Areas.admin.Controllers
         [ValidateAntiForgeryToken]
         public ActionResult Delete(int id)
         {
-            var cat = context.ProductCategories.Find(id);
-            if (cat == null)
+            var category = context.ProductCategories.Find(id);
+            if (category == null)
                 return HttpNotFound();
 
-            context.ProductCategories.Remove(cat);
+            context.ProductCategories.Remove(category);
 
             context.SaveChanges();
 
-            return Json(new { Success = true, ProductCategory = cat }, JsonRequestBehavior.AllowGet);
+            return Json(new { Success = true, ProductCategory = category }, JsonRequestBehavior.AllowGet);
         }
 
 

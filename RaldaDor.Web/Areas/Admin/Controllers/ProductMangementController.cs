@@ -75,22 +75,22 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             Models.Products.ProductModel model = new Models.Products.ProductModel();
             if (id != null && id > 0)
             {
-                var dt = context.Products.Where(d => d.Id == id).FirstOrDefault();
-                if (dt == null)
+                var product = context.Products.Where(d => d.Id == id).FirstOrDefault();
+                if (product == null)
                     return HttpNotFound();
 
-                model.Id = dt.Id;
-                model.Title = dt.Title;
-                model.TitleAr = dt.TitleAr;
-                model.Description = dt.Description;
-                model.DescriptionAr = dt.DescriptionAr;
-                model.ShortDescription = dt.ShortDescription;
-                model.ShortDescriptionAr = dt.ShortDescriptionAr;
-                model.MainPhoto = dt.MainImage;
-                model.ProductCategoryId = dt.CategoryId;
-                model.Featured = dt.Featured;
-                if (dt.PhotoGallery != null)
-                    model.PhotosUpload = dt.PhotoGallery.Split(',').ToList();
+                model.Id = product.Id;
+                model.Title = product.Title;
+                model.TitleAr = product.TitleAr;
+                model.Description = product.Description;
+                model.DescriptionAr = product.DescriptionAr;
+                model.ShortDescription = product.ShortDescription;
+                model.ShortDescriptionAr = product.ShortDescriptionAr;
+                model.MainPhoto = product.MainImage;
+                model.ProductCategoryId = product.CategoryId;
+                model.Featured = product.Featured;
+                if (product.PhotoGallery != null)
+                    model.PhotosUpload = product.PhotoGallery.Split(',').ToList();
                 AdminSetting(model);
                 LoadLookups(model);
                 return View(model);
@@ -249,12 +249,12 @@ namespace RaldaDor.Web.Areas.admin.Controllers
         [ValidateAntiForgeryToken]
         public ActionResult Delete(int id)
         {
-            Product model = context.Products.Find(id);
-            if (model == null)
+            Product product = context.Products.Find(id);
+            if (product == null)
                 return HttpNotFound();
-            context.Products.Remove(model);
+            context.Products.Remove(product);
             context.SaveChanges();
-            return Json(new { Result = true, Record = model }, JsonRequestBehavior.DenyGet);
+            return Json(new { Result = true, Record = product }, JsonRequestBehavior.DenyGet);
         }
 
         [HttpPost]

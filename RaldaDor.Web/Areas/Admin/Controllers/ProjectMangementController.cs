@@ -40,38 +40,38 @@ namespace RaldaDor.Web.Areas.admin.Controllers
 
 
             var count = result.Count();
-            var userObjectList = new List<ProjectModel>();
+            var records = new List<ProjectModel>();
             jtSorting = jtSorting ?? string.Empty;
 
             if (jtSorting.Equals("Id ASC"))
             {
-                userObjectList = result.OrderBy(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
+                records = result.OrderBy(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
             }
             else if (jtSorting.Equals("Id DESC"))
             {
-                userObjectList = result.OrderByDescending(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
+                records = result.OrderByDescending(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
             }
             else if (jtSorting.Equals("Title ASC"))
             {
-                userObjectList = result.OrderBy(item => item.Title).Skip(jtStartIndex).Take(jtPageSize).ToList();
+                records = result.OrderBy(item => item.Title).Skip(jtStartIndex).Take(jtPageSize).ToList();
             }
             else if (jtSorting.Equals("Title DESC"))
             {
-                userObjectList = result.OrderByDescending(item => item.Title).Skip(jtStartIndex).Take(jtPageSize).ToList();
+                records = result.OrderByDescending(item => item.Title).Skip(jtStartIndex).Take(jtPageSize).ToList();
             }
             else if (jtSorting.Equals("ProjectCategory ASC"))
             {
-                userObjectList = result.OrderBy(item => item.ProjectCategory).Skip(jtStartIndex).Take(jtPageSize).ToList();
+                records = result.OrderBy(item => item.ProjectCategory).Skip(jtStartIndex).Take(jtPageSize).ToList();
             }
             else if (jtSorting.Equals("ProjectCategory DESC"))
             {
-                userObjectList = result.OrderByDescending(item => item.ProjectCategory).Skip(jtStartIndex).Take(jtPageSize).ToList();
+                records = result.OrderByDescending(item => item.ProjectCategory).Skip(jtStartIndex).Take(jtPageSize).ToList();
             }
             else
             {
-                userObjectList = result.OrderByDescending(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
+                records = result.OrderByDescending(item => item.Id).Skip(jtStartIndex).Take(jtPageSize).ToList();
             }
-            return Json(new { Result = "OK", Records = userObjectList, TotalRecordCount = count, JsonRequestBehavior.AllowGet });
+            return Json(new { Result = "OK", Records = records, TotalRecordCount = count, JsonRequestBehavior.AllowGet });
 
         }
         public ActionResult AddEdit(int? id)
@@ -79,7 +79,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             var model = new ProjectModel();
             if (id.HasValue && id.Value > 0)
             {
-                var logo = context.Settings.Where(x => x.Id == 1).FirstOrDefault();
+                var setting = context.Settings.Where(x => x.Id == 1).FirstOrDefault();
                 var Project = context.Projects.Where(d => d.Id == id).FirstOrDefault();
                 if (Project == null)
                     return HttpNotFound();
@@ -94,7 +94,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
                 model.MainPhoto = Project.MainImage;
                 model.ProjectCategoryId = Project.CategoryId;
                 model.Featured = Project.Featured;
-                model.Footer_Image = logo.Project_Footer;
+                model.Footer_Image = setting.Project_Footer;
 
 
                 if (Project.PhotoGallery != null)
@@ -264,14 +264,14 @@ namespace RaldaDor.Web.Areas.admin.Controllers
         [ValidateAntiForgeryToken]
         public ActionResult DeletePhoto(int Id, int Index)
         {
-            var m = context.Projects.SingleOrDefault(f => f.Id == Id);
+            var Project = context.Projects.SingleOrDefault(f => f.Id == Id);
 
-            var list1 = m.PhotoGallery.Split(',').ToList();
+            var list = Project.PhotoGallery.Split(',').ToList();
 
-            list1.RemoveAt(Index);
+            list.RemoveAt(Index);
 
             string names = "";
-            foreach (var name in list1)
+            foreach (var name in list)
             {
                 if (names == "")
                 {
@@ -284,7 +284,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
             }
 
 
-            m.PhotoGallery = names;
+            Project.PhotoGallery = names;
 
 
             context.SaveChanges();
@@ -306,7 +306,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
 
         private void LoadLookups(ProjectModel model)
         {
-            var selectionCategory = context.ProjectCategories.ToList().Select(c => new DataModels.Models.FrameWorkModels.BaseObject()
+            var categories = context.ProjectCategories.ToList().Select(c => new DataModels.Models.FrameWorkModels.BaseObject()
             {
                 Id = c.Id,
                 Name = c.Title
@@ -316,7 +316,7 @@ namespace RaldaDor.Web.Areas.admin.Controllers
 
             model.ProjectCategoryList = new List<DataModels.Models.FrameWorkModels.BaseObject>();
             model.ProjectCategoryList.Add(new DataModels.Models.FrameWorkModels.BaseObject() { Id = null, Name = "Select Project Category" });
-            model.ProjectCategoryList.AddRange(selectionCategory.ToList());
+            model.ProjectCategoryList.AddRange(categories.ToList());
 
         }
     }
