@@ -76,29 +76,29 @@ namespace RaldaDor.Web.Areas.ar.Controllers
         public ActionResult SendMail()
         {
             var model = new ContactUsModel();
-            var x = context.Settings.Where(s => s.Id == 1).SingleOrDefault();
-            model.headerImage = x.Header_Photo;
-            model.facebookURL = x.FaceBookURL;
-            model.twitterURL = x.TwitterURL;
-            model.googleURL = x.GoogleURL;
-            model.address = x.Address;
-            model.contactMail = x.Email;
-            model.ENCompanyName = x.EnCompanyName;
-            model.Photo = x.Image;
-            if (x.MaterialMenu.HasValue)
-                model.MaterialsMenu = x.MaterialMenu.Value;
-            if (x.EventMenu.HasValue)
-                model.EventsMenu = x.EventMenu.Value;
-            if (x.ProjectMenu.HasValue)
-                model.ProjectMenu = x.ProjectMenu.Value;
-            if (x.ProductMenu.HasValue)
-                model.ProductMenu = x.ProductMenu.Value;
-            if (x.ShowRoomsMenu.HasValue)
-                model.ShowRoomsMenu = x.ShowRoomsMenu.Value;
-            if (x.GalleryMenu.HasValue)
-                model.GalleryMenu = x.GalleryMenu.Value;
-            if (x.NewsMenu.HasValue)
-                model.NewsMenu = x.NewsMenu.Value;
+            var setting = context.Settings.Where(s => s.Id == 1).SingleOrDefault();
+            model.headerImage = setting.Header_Photo;
+            model.facebookURL = setting.FaceBookURL;
+            model.twitterURL = setting.TwitterURL;
+            model.googleURL = setting.GoogleURL;
+            model.address = setting.Address;
+            model.contactMail = setting.Email;
+            model.ENCompanyName = setting.EnCompanyName;
+            model.Photo = setting.Image;
+            if (setting.MaterialMenu.HasValue)
+                model.MaterialsMenu = setting.MaterialMenu.Value;
+            if (setting.EventMenu.HasValue)
+                model.EventsMenu = setting.EventMenu.Value;
+            if (setting.ProjectMenu.HasValue)
+                model.ProjectMenu = setting.ProjectMenu.Value;
+            if (setting.ProductMenu.HasValue)
+                model.ProductMenu = setting.ProductMenu.Value;
+            if (setting.ShowRoomsMenu.HasValue)
+                model.ShowRoomsMenu = setting.ShowRoomsMenu.Value;
+            if (setting.GalleryMenu.HasValue)
+                model.GalleryMenu = setting.GalleryMenu.Value;
+            if (setting.NewsMenu.HasValue)
+                model.NewsMenu = setting.NewsMenu.Value;
             // Four fixed News rows (24, 27, 31, 36) supply the page's info texts. Only their
             // Arabic title and description are shown, in this order as title1..4 and desc1..4.
             var text1 = context.News.Where(s => s.Id == 24).FirstOrDefault();
@@ -123,13 +123,13 @@ namespace RaldaDor.Web.Areas.ar.Controllers
             {
                 try
                 {
-                    MailMessage mess = new MailMessage();
+                    MailMessage mail = new MailMessage();
                     SmtpClient client = new SmtpClient(setting.SMTP ?? "");
                     MailAddress fromMail = new MailAddress(setting.Email);
-                    StringBuilder conts = new StringBuilder();
-                    mess.From = new MailAddress(email, name);
-                    mess.To.Add(new MailAddress("info@company.example"));
-                    mess.Subject = "Contact Us";
+                    StringBuilder body = new StringBuilder();
+                    mail.From = new MailAddress(email, name);
+                    mail.To.Add(new MailAddress("info@company.example"));
+                    mail.Subject = "Contact Us";
                     client.EnableSsl = true;
                     client.UseDefaultCredentials = false;
                     client.DeliveryMethod = SmtpDeliveryMethod.Network;
@@ -142,22 +142,22 @@ namespace RaldaDor.Web.Areas.ar.Controllers
                     // The body is plain text with one "label: value" line per field, in this
                     // order: name, address, email, budget, country, phone, message. The last line
                     // has no trailing newline.
-                    conts.Append("name: " + name);
-                    conts.Append(Environment.NewLine);
-                    conts.Append("Address: " + Address);
-                    conts.Append(Environment.NewLine);
-                    conts.Append("Email: " + email);
-                    conts.Append(Environment.NewLine);
-                    conts.Append("Budget: " + budget);
-                    conts.Append(Environment.NewLine);
-                    conts.Append("Country: " + country);
-                    conts.Append(Environment.NewLine);
-                    conts.Append("Phone " + Phone);
-                    conts.Append(Environment.NewLine);
-                    conts.Append("Message: " + Message);
-                    mess.Body = conts.ToString();
-                    client.Send(mess);
-                    mess.Dispose();
+                    body.Append("name: " + name);
+                    body.Append(Environment.NewLine);
+                    body.Append("Address: " + Address);
+                    body.Append(Environment.NewLine);
+                    body.Append("Email: " + email);
+                    body.Append(Environment.NewLine);
+                    body.Append("Budget: " + budget);
+                    body.Append(Environment.NewLine);
+                    body.Append("Country: " + country);
+                    body.Append(Environment.NewLine);
+                    body.Append("Phone " + Phone);
+                    body.Append(Environment.NewLine);
+                    body.Append("Message: " + Message);
+                    mail.Body = body.ToString();
+                    client.Send(mail);
+                    mail.Dispose();
                     // TempData outlives the redirect below, so the GET SendMail view can read this
                     // message once after the redirect.
                     TempData["alertMessage"] = "Thank You For Your Message";

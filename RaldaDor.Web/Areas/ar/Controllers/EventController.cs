@@ -112,10 +112,10 @@ namespace RaldaDor.Web.Areas.ar.Controllers
             };
             // Month ids are strings "1" to "12", matching the dateFrom and dateTo values parsed in
             // List.
-            SelectList str = new SelectList(dateArr, "ID", "Name", 1);
-            this.ViewData["list"] = str;
-            model.DateListFrom = str.ToString();
-            model.DateListTo = str.ToString();
+            SelectList months = new SelectList(dateArr, "ID", "Name", 1);
+            this.ViewData["list"] = months;
+            model.DateListFrom = months.ToString();
+            model.DateListTo = months.ToString();
 
             IEnumerable<BaseObject> categoryItems = context.EventCategories.ToList().Select(c => new BaseObject
             {

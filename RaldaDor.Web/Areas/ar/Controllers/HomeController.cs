@@ -179,35 +179,35 @@ namespace RaldaDor.Web.Areas.ar.Controllers
                 model.NewsMenu = settings.NewsMenu.Value;
             // Four News rows are read by fixed Id to fill the home page blocks. FirstOrDefault
             // gives null for a missing Id, whose block is then left empty.
-            RaldaDor.DAL.New pag = context.News.Where(s => s.Id == 24).FirstOrDefault();
-            RaldaDor.DAL.New pag1 = context.News.Where(s => s.Id == 27).FirstOrDefault();
+            RaldaDor.DAL.New text1 = context.News.Where(s => s.Id == 24).FirstOrDefault();
+            RaldaDor.DAL.New text2 = context.News.Where(s => s.Id == 27).FirstOrDefault();
 
-            RaldaDor.DAL.New pag2 = context.News.Where(s => s.Id == 31).FirstOrDefault();
+            RaldaDor.DAL.New text3 = context.News.Where(s => s.Id == 31).FirstOrDefault();
 
-            RaldaDor.DAL.New pag3 = context.News.Where(s => s.Id == 36).FirstOrDefault();
+            RaldaDor.DAL.New text4 = context.News.Where(s => s.Id == 36).FirstOrDefault();
 
             // The Arabic columns are used because this is the ar area.
-            model.title1 = pag?.TitleAr;
-            model.title2 = pag1?.TitleAr;
-            model.title3 = pag2?.TitleAr;
-            model.title4 = pag3?.TitleAr;
-            model.desc1 = pag?.DescriptionAr;
-            model.desc2 = pag1?.DescriptionAr;
-            model.desc3 = pag2?.DescriptionAr;
-            model.desc4 = pag3?.DescriptionAr;
+            model.title1 = text1?.TitleAr;
+            model.title2 = text2?.TitleAr;
+            model.title3 = text3?.TitleAr;
+            model.title4 = text4?.TitleAr;
+            model.desc1 = text1?.DescriptionAr;
+            model.desc2 = text2?.DescriptionAr;
+            model.desc3 = text3?.DescriptionAr;
+            model.desc4 = text4?.DescriptionAr;
 
             return View(model);
         }
 
         public ActionResult Success()
         {
-            admin.DataModels.Models.Configuration.BaseModel cat = new admin.DataModels.Models.Configuration.BaseModel();
+            admin.DataModels.Models.Configuration.BaseModel model = new admin.DataModels.Models.Configuration.BaseModel();
             // FirstOrDefault tolerates several rows with Id 1, unlike the SingleOrDefault used
             // elsewhere. A missing row still throws on the next line.
             var settings = context.Settings.Where(x => x.Id == 1).FirstOrDefault();
 
-            cat.ENCompanyName = settings.EnCompanyName;
-            return View(cat);
+            model.ENCompanyName = settings.EnCompanyName;
+            return View(model);
         }
 
         /// <summary>
@@ -268,23 +268,23 @@ namespace RaldaDor.Web.Areas.ar.Controllers
         public ActionResult MenuSections()
         {
             var settings = context.Settings.Where(x => x.Id == 1).SingleOrDefault();
-            admin.DataModels.Models.Configuration.BaseModel bazeModel = new admin.DataModels.Models.Configuration.BaseModel();
+            admin.DataModels.Models.Configuration.BaseModel model = new admin.DataModels.Models.Configuration.BaseModel();
             if (settings.MaterialMenu != null)
-                bazeModel.MaterialsMenu = settings.MaterialMenu.Value;
+                model.MaterialsMenu = settings.MaterialMenu.Value;
             if (settings.EventMenu != null)
-                bazeModel.EventsMenu = settings.EventMenu.Value;
+                model.EventsMenu = settings.EventMenu.Value;
             if (settings.ProjectMenu != null)
-                bazeModel.ProjectMenu = settings.ProjectMenu.Value;
+                model.ProjectMenu = settings.ProjectMenu.Value;
             if (settings.ProductMenu != null)
-                bazeModel.ProductMenu = settings.ProductMenu.Value;
+                model.ProductMenu = settings.ProductMenu.Value;
             if (settings.ShowRoomsMenu != null)
-                bazeModel.ShowRoomsMenu = settings.ShowRoomsMenu.Value;
+                model.ShowRoomsMenu = settings.ShowRoomsMenu.Value;
             if (settings.GalleryMenu != null)
-                bazeModel.GalleryMenu = settings.GalleryMenu.Value;
+                model.GalleryMenu = settings.GalleryMenu.Value;
             if (settings.NewsMenu != null)
-                bazeModel.NewsMenu = settings.NewsMenu.Value;
-            bazeModel.Photo = settings.Image;
-            return View(bazeModel);
+                model.NewsMenu = settings.NewsMenu.Value;
+            model.Photo = settings.Image;
+            return View(model);
 
         }
 

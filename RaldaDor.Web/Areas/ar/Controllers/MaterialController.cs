@@ -43,18 +43,18 @@ namespace RaldaDor.Web.Areas.ar.Controllers
 
         public ActionResult Details(int? Id, MaterialModel model)
         {
-            var ModelView = context.Materials.Where(x => x.Id == Id).FirstOrDefault();
+            var material = context.Materials.Where(x => x.Id == Id).FirstOrDefault();
             // Both a missing Id and an unknown Id end here, because comparing against a null Id
             // matches no row.
-            if (ModelView == null)
+            if (material == null)
                 return HttpNotFound();
 
-            model.TitleAr = ModelView.TitleAr;
-            model.DescriptionAr = ModelView.DescriptionAr;
-            model.Type = ModelView.Type;
-            model.Color = ModelView.Color;
-            model.MainPhoto = ModelView.Image;
-            model.ProductId = ModelView.ProductId;
+            model.TitleAr = material.TitleAr;
+            model.DescriptionAr = material.DescriptionAr;
+            model.Type = material.Type;
+            model.Color = material.Color;
+            model.MainPhoto = material.Image;
+            model.ProductId = material.ProductId;
 
             // A list is built even though at most one product matches the material's ProductId. If
             // no product matches, the list is empty rather than null.
@@ -69,8 +69,8 @@ namespace RaldaDor.Web.Areas.ar.Controllers
             // PhotoGallery holds one comma-separated string of photo paths, e.g. "a.jpg,b.jpg"
             // becomes two entries. When it is null, PhotosUpload keeps whatever the bound model
             // carried.
-            if (ModelView.PhotoGallery != null)
-                model.PhotosUpload = ModelView.PhotoGallery.Split(',').ToList();
+            if (material.PhotoGallery != null)
+                model.PhotosUpload = material.PhotoGallery.Split(',').ToList();
 
             return View(model);
         }

@@ -347,7 +347,7 @@ namespace RaldaDor.Web.Areas.ar.Controllers
 
             // ToList runs the query in the database first, so the cast and projection into
             // BaseObject happen in memory and not in SQL. Category holds the English Title.
-            IEnumerable<BaseObject> MembershipMaxWiDList =
+            IEnumerable<BaseObject> categoryItems =
                 context.ProductCategories.ToList()
                     .Select(c => new BaseObject()
                      {
@@ -365,16 +365,16 @@ namespace RaldaDor.Web.Areas.ar.Controllers
                 Id = null,
                 Category = "Select Category"
             });
-            model.ProductCategoryList.AddRange(MembershipMaxWiDList.ToList());
+            model.ProductCategoryList.AddRange(categoryItems.ToList());
         }
 
         public ActionResult Details(string Title, ProductModel model)
         {
 
-            var productModel = context.Products
+            var product = context.Products
                 .Where(x => x.Title.Replace(" ", "-") == Title)
                 .FirstOrDefault();
-            if (productModel == null)
+            if (product == null)
                 return HttpNotFound();
             var settings = context.Settings.Where(x => x.Id == 1).FirstOrDefault();
             model.Header_Image = settings.Header_Photo;
@@ -395,15 +395,15 @@ namespace RaldaDor.Web.Areas.ar.Controllers
                 model.GalleryMenu = (bool)settings.GalleryMenu;
             if (settings.NewsMenu != null)
                 model.NewsMenu = (bool)settings.NewsMenu;
-            model.Title = productModel.Title;
-            model.Description = productModel.Description;
+            model.Title = product.Title;
+            model.Description = product.Description;
 
-            model.MainPhoto = productModel.MainImage;
-            model.ProductCategory = productModel.ProductCategory?.Title;
+            model.MainPhoto = product.MainImage;
+            model.ProductCategory = product.ProductCategory?.Title;
             // PhotoGallery holds image names joined by commas. A value of "a.jpg,b.jpg" becomes a
             // two-item list, and a null value leaves PhotosUpload as the model already had it.
-            if (productModel.PhotoGallery != null)
-                model.PhotosUpload = productModel.PhotoGallery.Split(',').ToList();
+            if (product.PhotoGallery != null)
+                model.PhotosUpload = product.PhotoGallery.Split(',').ToList();
 
             return View(model);
         }
@@ -426,10 +426,10 @@ namespace RaldaDor.Web.Areas.ar.Controllers
             // The Arabic action renders "_ProductitemAr", and ChangeCategory renders
             // "_ProductItem" from the same kind of model. The two differ only in the view they
             // use.
-            var viewResult = RenderPartialViewToString("_ProductitemAr", model);
+            var view = RenderPartialViewToString("_ProductitemAr", model);
 
             // The rendered HTML travels in msg, and status is always true here.
-            return Json(new { status = true, msg = viewResult });
+            return Json(new { status = true, msg = view });
 
         }
 
@@ -446,9 +446,9 @@ namespace RaldaDor.Web.Areas.ar.Controllers
                 MainPhoto = v.MainImage
             });
             model.products = products.ToList();
-            var viewResult = RenderPartialViewToString("_ProductItem", model);
+            var view = RenderPartialViewToString("_ProductItem", model);
 
-            return Json(new { status = true, msg = viewResult });
+            return Json(new { status = true, msg = view });
 
         }
 

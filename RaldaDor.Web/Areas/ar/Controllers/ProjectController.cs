@@ -32,22 +32,22 @@ namespace RaldaDor.Web.Areas.ar.Controllers
         /// </summary>
         public ActionResult HomePage()
         {
-            RaldaDor.Web.Areas.admin.DataModels.Models.Projects.ProjectModel data = new RaldaDor.Web.Areas.admin.DataModels.Models.Projects.ProjectModel();
+            RaldaDor.Web.Areas.admin.DataModels.Models.Projects.ProjectModel model = new RaldaDor.Web.Areas.admin.DataModels.Models.Projects.ProjectModel();
 
-            data.PojectCategoryItems = context.ProjectCategories.Select(x => new RaldaDor.Web.Areas.admin.DataModels.Models.Projects.ProjectModel
+            model.PojectCategoryItems = context.ProjectCategories.Select(x => new RaldaDor.Web.Areas.admin.DataModels.Models.Projects.ProjectModel
             {
                 Id = x.Id,
                 TitleAr = x.TitleAr,
             }).ToList();
 
-            data.PojectItems = context.Projects.Where(x=>x.Featured==true).Select(c => new RaldaDor.Web.Areas.admin.DataModels.Models.Projects.ProjectModel
+            model.PojectItems = context.Projects.Where(x=>x.Featured==true).Select(c => new RaldaDor.Web.Areas.admin.DataModels.Models.Projects.ProjectModel
             {
                 Id = c.Id,
                 TitleAr = c.TitleAr,
                 MainPhoto = c.MainImage,
                 ProjectCategoryId = c.CategoryId
             }).Take(8).ToList();
-            return PartialView("_HomePage", data);
+            return PartialView("_HomePage", model);
         }
 
         /// <summary>
@@ -115,7 +115,7 @@ namespace RaldaDor.Web.Areas.ar.Controllers
         {
             #region select
 
-            var cat = context.ProjectCategories.ToList().Select(c => new RaldaDor.Web.Areas.admin.DataModels.Models.FrameWorkModels.BaseObject()
+            var categories = context.ProjectCategories.ToList().Select(c => new RaldaDor.Web.Areas.admin.DataModels.Models.FrameWorkModels.BaseObject()
             {
                 Id = c.Id,
                 Category = c.TitleAr
@@ -126,7 +126,7 @@ namespace RaldaDor.Web.Areas.ar.Controllers
             // The placeholder uses Id -1, which no stored category uses as its id.
             model.ProjectCategoryList.Add(new RaldaDor.Web.Areas.admin.DataModels.Models.FrameWorkModels.BaseObject { Id = -1, Category = "Select Category" });
 
-            model.ProjectCategoryList.AddRange(cat.ToList());
+            model.ProjectCategoryList.AddRange(categories.ToList());
             #endregion
         }
 
@@ -137,17 +137,17 @@ namespace RaldaDor.Web.Areas.ar.Controllers
         public ActionResult Details(int? Id, RaldaDor.Web.Areas.admin.DataModels.Models.Projects.ProjectModel model)
         {
 
-            var data = context.Projects.Where(x => x.Id == Id).FirstOrDefault();
-            if (data == null)
+            var project = context.Projects.Where(x => x.Id == Id).FirstOrDefault();
+            if (project == null)
                 return HttpNotFound();
-            model.TitleAr = data.TitleAr;
-            model.DescriptionAr = data.DescriptionAr;
-            model.MainPhoto = data.MainImage;
-            model.YouTubeLink = data.YoutubeLink;
+            model.TitleAr = project.TitleAr;
+            model.DescriptionAr = project.DescriptionAr;
+            model.MainPhoto = project.MainImage;
+            model.YouTubeLink = project.YoutubeLink;
             // The gallery is stored as one comma-separated string; without a gallery, PhotosUpload
             // is left as the bound model had it.
-            if (data.PhotoGallery != null)
-                model.PhotosUpload = data.PhotoGallery.Split(',').ToList();
+            if (project.PhotoGallery != null)
+                model.PhotosUpload = project.PhotoGallery.Split(',').ToList();
             return View(model);
         }
     }

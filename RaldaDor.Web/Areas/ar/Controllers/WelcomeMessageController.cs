@@ -18,13 +18,13 @@ namespace RaldaDor.Web.Areas.ar.Controllers
         public ActionResult HomePage()
         {
             var model = new RaldaDor.Web.Areas.admin.DataModels.Models.Configuration.WelcomeModel();
-            // The welcome text is always the News row with Id 45; if that row is deleted, wel is
+            // The welcome text is always the News row with Id 45; if that row is deleted, welcome is
             // null and the following lines throw.
-            var wel = context.News.Where(x => x.Id == 45).FirstOrDefault();
-            model.Title = wel.TitleAr;
-            model.Id = wel.Id;
-            model.Content = wel.DescriptionAr;
-            model.headerImage = wel.Image;
+            var welcome = context.News.Where(x => x.Id == 45).FirstOrDefault();
+            model.Title = welcome.TitleAr;
+            model.Id = welcome.Id;
+            model.Content = welcome.DescriptionAr;
+            model.headerImage = welcome.Image;
             return PartialView("_HomePage",model);
         }
 	}
