@@ -78,17 +78,17 @@ namespace RaldaDor.Web.Areas.en.Controllers
                 )
         {
             // The settings row with Id 1 holds the SMTP host, the sender account and its password.
-            // If the row is missing, dataBse is null and the next lines throw inside the try.
-            var dataBse = context.Settings.Where(x => x.Id == 1).SingleOrDefault();
+            // If the row is missing, setting is null and the next lines throw inside the try.
+            var setting = context.Settings.Where(x => x.Id == 1).SingleOrDefault();
             try
             {
                 MailMessage mail = new MailMessage();
                 // The ?? only covers a null SMTP column. An empty host still fails later, when
                 // Send is called.
-                SmtpClient SmtpServer = new SmtpClient(dataBse.SMTP ?? "");
+                SmtpClient SmtpServer = new SmtpClient(setting.SMTP ?? "");
                 // This throws FormatException if the configured Email is null or malformed, which
                 // sends the request to the catch block.
-                var fromAdress = new MailAddress(dataBse.Email);
+                var fromAdress = new MailAddress(setting.Email);
                 StringBuilder ss = new StringBuilder();
 
                 // The From address is fixed and only its display name comes from the form, so the
@@ -102,7 +102,7 @@ namespace RaldaDor.Web.Areas.en.Controllers
                 // Authenticates as the configured account on port 587 over SSL.
                 // UseDefaultCredentials is set to false first so these explicit credentials are
                 // the ones used.
-                SmtpServer.Credentials = new NetworkCredential(dataBse.Email, dataBse.Password);
+                SmtpServer.Credentials = new NetworkCredential(setting.Email, setting.Password);
                 SmtpServer.Port = 587;
                 ss.Append("Company Name: " + CompanyName);
                 ss.Append(Environment.NewLine);
@@ -188,18 +188,18 @@ namespace RaldaDor.Web.Areas.en.Controllers
             if (dataBase.NewsMenu != null) model.NewsMenu = dataBase.NewsMenu.Value;
             // The featured news items are chosen by fixed Ids 24, 27, 31 and 36. If any of them is
             // deleted, its variable is null and its block is left empty.
-            var data = context.News.Where(s => s.Id == 24).FirstOrDefault();
-            var data1 = context.News.Where(s => s.Id == 27).FirstOrDefault();
-            var data2 = context.News.Where(s => s.Id == 31).FirstOrDefault();
-            var data3 = context.News.Where(s => s.Id == 36).FirstOrDefault();
-            model.title1 = data?.Title;
-            model.title2 = data1?.Title;
-            model.title3 = data2?.Title;
-            model.title4 = data3?.Title;
-            model.desc1 = data?.Description;
-            model.desc2 = data1?.Description;
-            model.desc3 = data2?.Description;
-            model.desc4 = data3?.Description;
+            var text1 = context.News.Where(s => s.Id == 24).FirstOrDefault();
+            var text2 = context.News.Where(s => s.Id == 27).FirstOrDefault();
+            var text3 = context.News.Where(s => s.Id == 31).FirstOrDefault();
+            var text4 = context.News.Where(s => s.Id == 36).FirstOrDefault();
+            model.title1 = text1?.Title;
+            model.title2 = text2?.Title;
+            model.title3 = text3?.Title;
+            model.title4 = text4?.Title;
+            model.desc1 = text1?.Description;
+            model.desc2 = text2?.Description;
+            model.desc3 = text3?.Description;
+            model.desc4 = text4?.Description;
             return View(model);
         }
         /// <summary>
@@ -291,28 +291,28 @@ namespace RaldaDor.Web.Areas.en.Controllers
         {
             // Matches a slug of the form "-" plus the title with spaces replaced by hyphens. For
             // example, "About Us" matches "-About-Us". If nothing matches, the answer is 404.
-            var data = context.Pages.Where(p => "-" + p.Title.Replace(" ", "-") == Title).Select(c => new MenuModel()
+            var model = context.Pages.Where(p => "-" + p.Title.Replace(" ", "-") == Title).Select(c => new MenuModel()
             {
                 Id = c.Id,
                 Title = c.Title,
                 Content = c.Content,
                 SeoTitle = c.Title.Replace(" ", "-")
             }).FirstOrDefault();
-            if (data == null)
+            if (model == null)
                 return HttpNotFound();
-            var dataBse = context.Settings.Where(x => x.Id == 1).FirstOrDefault();
-            data.Header_Image = dataBse.Header_Photo;
-            data.ENCompanyName = dataBse.EnCompanyName;
-            data.Photo = dataBse.Image;
-            if (dataBse.MaterialMenu != null) data.MaterialsMenu = dataBse.MaterialMenu.Value;
-            if (dataBse.EventMenu != null) data.EventsMenu = dataBse.EventMenu.Value;
-            if (dataBse.ProjectMenu != null) data.ProjectMenu = dataBse.ProjectMenu.Value;
-            if (dataBse.ProductMenu != null) data.ProductMenu = dataBse.ProductMenu.Value;
-            if (dataBse.ShowRoomsMenu != null) data.ShowRoomsMenu = dataBse.ShowRoomsMenu.Value;
-            if (dataBse.GalleryMenu != null) data.GalleryMenu = dataBse.GalleryMenu.Value;
-            if (dataBse.NewsMenu != null) data.NewsMenu = dataBse.NewsMenu.Value;
+            var setting = context.Settings.Where(x => x.Id == 1).FirstOrDefault();
+            model.Header_Image = setting.Header_Photo;
+            model.ENCompanyName = setting.EnCompanyName;
+            model.Photo = setting.Image;
+            if (setting.MaterialMenu != null) model.MaterialsMenu = setting.MaterialMenu.Value;
+            if (setting.EventMenu != null) model.EventsMenu = setting.EventMenu.Value;
+            if (setting.ProjectMenu != null) model.ProjectMenu = setting.ProjectMenu.Value;
+            if (setting.ProductMenu != null) model.ProductMenu = setting.ProductMenu.Value;
+            if (setting.ShowRoomsMenu != null) model.ShowRoomsMenu = setting.ShowRoomsMenu.Value;
+            if (setting.GalleryMenu != null) model.GalleryMenu = setting.GalleryMenu.Value;
+            if (setting.NewsMenu != null) model.NewsMenu = setting.NewsMenu.Value;
 
-            return View(data);
+            return View(model);
         }
         /// <summary>
         /// Handles the contact form post. It validates the model, mails the settings address, then

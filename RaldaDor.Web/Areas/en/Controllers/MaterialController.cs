@@ -19,17 +19,17 @@ namespace RaldaDor.Web.Areas.en.Controllers
         {
             var model = new MaterialModel();
 
-            var dataBse = context.Settings.Where(x => x.Id == 1).FirstOrDefault();
+            var setting = context.Settings.Where(x => x.Id == 1).FirstOrDefault();
 
-            model.ENCompanyName = dataBse.EnCompanyName;
-            model.Photo = dataBse.Image;
-            if (dataBse.MaterialMenu != null) model.MaterialsMenu = dataBse.MaterialMenu.Value;
-            if (dataBse.EventMenu != null) model.EventsMenu = dataBse.EventMenu.Value;
-            if (dataBse.ProjectMenu != null) model.ProjectMenu = dataBse.ProjectMenu.Value;
-            if (dataBse.ProductMenu != null) model.ProductMenu = dataBse.ProductMenu.Value;
-            if (dataBse.ShowRoomsMenu != null) model.ShowRoomsMenu = dataBse.ShowRoomsMenu.Value;
-            if (dataBse.GalleryMenu != null) model.GalleryMenu = dataBse.GalleryMenu.Value;
-            if (dataBse.NewsMenu != null) model.NewsMenu = dataBse.NewsMenu.Value;
+            model.ENCompanyName = setting.EnCompanyName;
+            model.Photo = setting.Image;
+            if (setting.MaterialMenu != null) model.MaterialsMenu = setting.MaterialMenu.Value;
+            if (setting.EventMenu != null) model.EventsMenu = setting.EventMenu.Value;
+            if (setting.ProjectMenu != null) model.ProjectMenu = setting.ProjectMenu.Value;
+            if (setting.ProductMenu != null) model.ProductMenu = setting.ProductMenu.Value;
+            if (setting.ShowRoomsMenu != null) model.ShowRoomsMenu = setting.ShowRoomsMenu.Value;
+            if (setting.GalleryMenu != null) model.GalleryMenu = setting.GalleryMenu.Value;
+            if (setting.NewsMenu != null) model.NewsMenu = setting.NewsMenu.Value;
 
             return View(model);
         }
@@ -47,38 +47,38 @@ namespace RaldaDor.Web.Areas.en.Controllers
                 Title = c.Title,
                 MainPhoto = c.Image
             }).ToList();
-            var dataBse = context.Settings.Where(x => x.Id == 1).FirstOrDefault();
-            model.Header_Image = dataBse.Header_Photo;
-            model.Footer_Image = dataBse.Material_Footer;
-            model.ENCompanyName = dataBse.EnCompanyName;
-            model.Photo = dataBse.Image;
+            var setting = context.Settings.Where(x => x.Id == 1).FirstOrDefault();
+            model.Header_Image = setting.Header_Photo;
+            model.Footer_Image = setting.Material_Footer;
+            model.ENCompanyName = setting.EnCompanyName;
+            model.Photo = setting.Image;
             return View(model);
         }
         public ActionResult Details(string Title, MaterialModel model)
         {
             // Title is the material title with spaces replaced by hyphens, for example "Red Oak"
             // becomes "Red-Oak". With no match the answer is 404.
-            var data = context.Materials.Where(x => x.Title.Replace(" ", "-") == Title).FirstOrDefault();
-            if (data == null)
+            var material = context.Materials.Where(x => x.Title.Replace(" ", "-") == Title).FirstOrDefault();
+            if (material == null)
                 return HttpNotFound();
-            var dataBse = context.Settings.Where(x => x.Id == 1).FirstOrDefault();
-            model.Header_Image = dataBse.Header_Photo;
-            model.Footer_Image = dataBse.Material_Footer;
-            model.ENCompanyName = dataBse.EnCompanyName;
-            model.Photo = dataBse.Image;
-            if (dataBse.MaterialMenu != null) model.MaterialsMenu = dataBse.MaterialMenu.Value;
-            if (dataBse.EventMenu != null) model.EventsMenu = dataBse.EventMenu.Value;
-            if (dataBse.ProjectMenu != null) model.ProjectMenu = dataBse.ProjectMenu.Value;
-            if (dataBse.ProductMenu != null) model.ProductMenu = dataBse.ProductMenu.Value;
-            if (dataBse.ShowRoomsMenu != null) model.ShowRoomsMenu = dataBse.ShowRoomsMenu.Value;
-            if (dataBse.GalleryMenu != null) model.GalleryMenu = dataBse.GalleryMenu.Value;
-            if (dataBse.NewsMenu != null) model.NewsMenu = dataBse.NewsMenu.Value;
-            model.Title = data.Title;
-            model.Description = data.Description;
-            model.Type = data.Type;
-            model.Color = data.Color;
-            model.MainPhoto = data.Image;
-            model.ProductId = data.ProductId;
+            var setting = context.Settings.Where(x => x.Id == 1).FirstOrDefault();
+            model.Header_Image = setting.Header_Photo;
+            model.Footer_Image = setting.Material_Footer;
+            model.ENCompanyName = setting.EnCompanyName;
+            model.Photo = setting.Image;
+            if (setting.MaterialMenu != null) model.MaterialsMenu = setting.MaterialMenu.Value;
+            if (setting.EventMenu != null) model.EventsMenu = setting.EventMenu.Value;
+            if (setting.ProjectMenu != null) model.ProjectMenu = setting.ProjectMenu.Value;
+            if (setting.ProductMenu != null) model.ProductMenu = setting.ProductMenu.Value;
+            if (setting.ShowRoomsMenu != null) model.ShowRoomsMenu = setting.ShowRoomsMenu.Value;
+            if (setting.GalleryMenu != null) model.GalleryMenu = setting.GalleryMenu.Value;
+            if (setting.NewsMenu != null) model.NewsMenu = setting.NewsMenu.Value;
+            model.Title = material.Title;
+            model.Description = material.Description;
+            model.Type = material.Type;
+            model.Color = material.Color;
+            model.MainPhoto = material.Image;
+            model.ProductId = material.ProductId;
             // Returns at most the single linked product. A null ProductId matches no product and
             // gives an empty list.
             model.ProductItemList = context.Products.Where(x => x.Id == model.ProductId).Select(c => new ProductModel()
@@ -88,8 +88,8 @@ namespace RaldaDor.Web.Areas.en.Controllers
             }).ToList();
             // PhotoGallery is stored as a comma-separated list of photo entries. When it is null,
             // PhotosUpload is left unset.
-            if (data.PhotoGallery != null)
-                model.PhotosUpload = data.PhotoGallery.Split(',').ToList();
+            if (material.PhotoGallery != null)
+                model.PhotosUpload = material.PhotoGallery.Split(',').ToList();
             return View(model);
         }
     }

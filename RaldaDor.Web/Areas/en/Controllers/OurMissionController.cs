@@ -20,15 +20,15 @@ namespace RaldaDor.Web.Areas.en.Controllers
             WelcomeModel model = new WelcomeModel();
             // Welcome rows 4, 5 and 6 fill slots one to three in that order. Each row must exist,
             // because a null result would throw on the next line.
-            var model1 = context.Welcomes.Where(x => x.Id == 4).FirstOrDefault();
-            model.Titleone = model1.Title;
-            model.Contentone = model1.Content;
-            var model2 = context.Welcomes.Where(x => x.Id == 5).FirstOrDefault();
-            model.Titletwo = model2.Title;
-            model.Contenttwo = model2.Content;
-            var model3 = context.Welcomes.Where(x => x.Id == 6).FirstOrDefault();
-            model.Titlethree = model3.Title;
-            model.Contentthree = model3.Content;
+            var welcome1 = context.Welcomes.Where(x => x.Id == 4).FirstOrDefault();
+            model.Titleone = welcome1.Title;
+            model.Contentone = welcome1.Content;
+            var welcome2 = context.Welcomes.Where(x => x.Id == 5).FirstOrDefault();
+            model.Titletwo = welcome2.Title;
+            model.Contenttwo = welcome2.Content;
+            var welcome3 = context.Welcomes.Where(x => x.Id == 6).FirstOrDefault();
+            model.Titlethree = welcome3.Title;
+            model.Contentthree = welcome3.Content;
             // The logo comes from settings row 1.
             var setting = context.Settings.Where(x => x.Id == 1).FirstOrDefault();
             model.Logo = setting.Image;

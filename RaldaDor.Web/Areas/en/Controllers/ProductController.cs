@@ -65,12 +65,12 @@ namespace RaldaDor.Web.Areas.en.Controllers
         void FilterModel(ProductModel model)
         {
             // ToList runs the query first, so the projection into BaseObject happens in memory.
-            var CatLists = context.ProductCategories.ToList().Select(c => new RaldaDor.Web.Areas.admin.DataModels.Models.FrameWorkModels.BaseObject() { Id = c.Id, Category = c.Title });
+            var categoryItems = context.ProductCategories.ToList().Select(c => new RaldaDor.Web.Areas.admin.DataModels.Models.FrameWorkModels.BaseObject() { Id = c.Id, Category = c.Title });
             model.ProductCategoryList = new List<RaldaDor.Web.Areas.admin.DataModels.Models.FrameWorkModels.BaseObject>();
             // The placeholder entry has a null Id and is always first, so posting it back sends no
             // category.
             model.ProductCategoryList.Add(new RaldaDor.Web.Areas.admin.DataModels.Models.FrameWorkModels.BaseObject() { Id = null, Category = "Select Category" });
-            model.ProductCategoryList.AddRange(CatLists.ToList());
+            model.ProductCategoryList.AddRange(categoryItems.ToList());
         }
 
 
